@@ -1,0 +1,26 @@
+namespace ModelProcessor.CommonSource.AbsFileFormats
+{
+    public abstract class AbsSQLiteFileFormatVM : AbsFileFormatVM
+    {
+        public override string FilePickerFormatNameKey => "FileFormats_SQLite_FilePicker_FormatName";
+        public override string FormatNameKey => "FileFormats_SQLite_Title";
+
+        /// <summary>
+        /// Assigned by no constructor in this class, so TableName access needs it set before use.
+        /// </summary>
+        private readonly AbsSQLiteFileFormatDM dm;
+        public override AbsSQLiteFileFormatDM DataModel => dm;
+
+        public string TableName
+        {
+            get
+            {
+                return dm.TableName;
+            }
+            set
+            {
+                SetDmProperty(val => dm.TableName = val, TableName, value);
+            }
+        }
+    }
+}

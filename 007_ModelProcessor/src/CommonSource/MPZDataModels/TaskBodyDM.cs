@@ -1,0 +1,91 @@
+using System;
+using GTViewModelPalette;
+using GTViewModelPalette.Attributes;
+using CyraRel.Attributes;
+using ModelProcessor.CommonSource.MPZDataModels;
+using ModelProcessor.Tasks;
+using ModelProcessor.Tasks.Attributes;
+using ModelProcessor.Tasks.TaskGroup.TaskGroupModes;
+using ModelProcessorControls.DataClasses;
+
+namespace ModelProcessor.CommonSource.MPZDataModels;
+
+/// <summary>
+/// One of the four fixed groups of a task list. It cannot be deleted and has no filter. The "Body"
+/// tag is read by MPZTaskListRootDM to recognize this group, so renaming it breaks loading of
+/// existing files.
+/// </summary>
+[GTXmlType("Body")]
+[TaskViewModel(typeof(TaskBodyVM))]
+[TitleKey("Tasks_TaskBody_Title")]
+[HideFromPalette]
+public sealed class TaskBodyDM : AbsTaskGroupDM, IDeepCopyable<TaskBodyDM>, IEquatable<TaskBodyDM>
+{
+    /// <summary>
+    /// Mapped to the "Mode" field so saved files keep that field. This class never assigns or uses
+    /// it.
+    /// </summary>
+    [GTXmlField("Mode")]
+    [Obsolete("Only task groups have modes, not head/body/foot/resources! These are not evaluated in C++")]
+    private readonly AbsTaskGroupModeDM __mode;
+
+    /// <summary>
+    /// Creates a new Task Body from scratch.
+    /// </summary>
+    public TaskBodyDM() { }
+
+    #region IDeepCopyable
+
+    /// <inheritdoc />
+    public override TaskBodyDM Clone()
+    {
+        // Starts empty, then copies the source's state through the inherited CloneFrom.
+        var clone = new TaskBodyDM();
+        clone.CloneFrom(this);
+        return clone;
+    }
+
+    #endregion
+
+    #region AbsTaskNodeDM
+
+    /// <inheritdoc />
+    public override bool CanBeDeleted => false;
+
+    #endregion
+
+    #region AbsTaskGroupDM
+
+    /// <inheritdoc />
+    public override bool HasFilter => false;
+
+    #endregion
+
+    #region IEquatable<TaskBodyDM>
+
+    /// <inheritdoc/>
+    public bool Equals(TaskBodyDM? other) => base.Equals(other);
+
+    #endregion
+
+    #region object
+
+    /// <inheritdoc/>
+    public override bool Equals(object? obj)
+    {
+        if (ReferenceEquals(null, obj))
+        {
+            return false;
+        }
+
+        if (ReferenceEquals(this, obj))
+        {
+            return true;
+        }
+
+        // Requires the exact type, then defers to the inherited equality.
+        return obj.GetType() == this.GetType() && this.Equals((TaskBodyDM)obj);
+    }
+
+    #endregion
+}

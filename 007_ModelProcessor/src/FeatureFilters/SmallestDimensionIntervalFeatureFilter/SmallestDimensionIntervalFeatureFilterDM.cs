@@ -1,0 +1,164 @@
+using CyraRel;
+using CyraRel.Attributes;
+using GTViewModelPalette;
+using GTViewModelPalette.Attributes;
+using GTViewModelPalette.ViewModels;
+using ModelProcessor.CommonSource;
+using ModelProcessor.Filters;
+using ModelProcessor.FModelFilters.SmallestDimFilter;
+using ModelProcessorControls.DataClasses;
+using ModelProcessorControls.DataParsing;
+using ModelProcessorControls.Translator;
+
+namespace ModelProcessor.FeatureFilters.SmallestDimensionIntervalFeatureFilter;
+
+/// <summary>
+/// Filter that keeps features whose smallest dimension of the chosen type lies between two values.
+/// Both bounds are kept as entered text, and either one may be blank.
+/// </summary>
+[GTXmlType("SmallestDimensionIntervalFeatureFilter")]
+[FeatureFilterViewModel(typeof(SmallestDimensionIntervalFeatureFilterVM))]
+[Categorized(Category.Dimensions)]
+[TitleKey("FeatureFilters_SmallestDimensionIntervalFeatureFilter_Title")]
+[DescriptionKey("FeatureFilters_SmallestDimensionIntervalFeatureFilter_Description")]
+[HelpKey("mp_FeatureFilter_SmallDimInterval")]
+[Since(2024, 9, 17)]
+public sealed class SmallestDimensionIntervalFeatureFilterDM : AbsFilterDM, IDeepCopyable<SmallestDimensionIntervalFeatureFilterDM>, ICloneable, IEquatable<SmallestDimensionIntervalFeatureFilterDM>
+{
+  /// <summary>
+  /// Gets or sets the dimension type for the filter.
+  /// </summary>
+  [GTXmlField("DimensionType")]
+  public SmallestDimensionFeatureFilter.DimensionType FilterDimType { get; set; } =
+    SmallestDimensionFeatureFilter.DimensionType.DIAMETER;
+
+  /// <summary>
+  /// Gets or sets the dimension value (must be smaller than or equal) (in the specified unit).
+  /// </summary>
+  [GTXmlField("DimensionValueLeq")]
+  public string DimensionValueLeq { get; set; } = "";
+
+  /// <summary>
+  /// Gets or sets the dimension value (must be greater than or equal) (in the specified unit).
+  /// </summary>
+  [GTXmlField("DimensionValueGeq")]
+  public string DimensionValueGeq { get; set; } = "";
+
+  /// <summary>
+  /// Determines whether the specified <see cref="object" /> is equal to this instance.
+  /// </summary>
+  /// <param name="other">The object to compare with the current object.</param>
+  /// <returns>
+  ///   <see langword="true" /> if the specified <see cref="object" /> is equal to this instance; otherwise, <see langword="false" />.
+  /// </returns>
+  public bool Equals(SmallestDimensionIntervalFeatureFilterDM? other)
+  {
+    // 'other' has no == overload, so this is a plain null reference check.
+    if (other == null)
+    {
+      return false;
+    }
+
+    // Bounds compare as text, so "2.5" and "2.50" are unequal even though they are numerically the
+    // same.
+    return base.Equals(other) && FilterDimType == other.FilterDimType &&
+           DimensionValueLeq == other.DimensionValueLeq && DimensionValueGeq == other.DimensionValueGeq;
+  }
+
+  /// <summary>
+  /// Determines whether the specified <see cref="object" /> is equal to this instance.
+  /// </summary>
+  /// <param name="obj">The object to compare with the current object.</param>
+  /// <returns>
+  ///   <see langword="true" /> if the specified <see cref="object" /> is equal to this instance; otherwise, <see langword="false" />.
+  /// </returns>
+  public override bool Equals(object? obj)
+  {
+    if (obj is null)
+    {
+      return false;
+    }
+
+    if (ReferenceEquals(this, obj))
+    {
+      return true;
+    }
+
+    // The class is sealed, so only another SmallestDimensionIntervalFeatureFilterDM can pass this
+    // exact-type check.
+    if (obj.GetType() != GetType())
+    {
+      return false;
+    }
+
+    return Equals((SmallestDimensionIntervalFeatureFilterDM)obj);
+  }
+
+  /// <summary>
+  /// Copies properties from the specified instance with the same base type to this instance.
+  /// </summary>
+  /// <param name="instance">The instance to copy data from.</param>
+  public override void CloneFrom(object instance)
+  {
+    // A different type throws InvalidCastException here, before any field is written. A null
+    // instance throws NullReferenceException.
+    FilterDimType = ((SmallestDimensionIntervalFeatureFilterDM)instance).FilterDimType;
+    DimensionValueLeq = ((SmallestDimensionIntervalFeatureFilterDM)instance).DimensionValueLeq;
+    DimensionValueGeq = ((SmallestDimensionIntervalFeatureFilterDM)instance).DimensionValueGeq;
+    base.CloneFrom(instance);
+  }
+
+  /// <summary>
+  /// Clones this instance to a new SmallestDimensionIntervalFeatureFilterDM instance.
+  /// </summary>
+  /// <returns>A new SmallestDimensionIntervalFeatureFilterDM instance.</returns>
+  public override SmallestDimensionIntervalFeatureFilterDM Clone()
+  {
+    // The clone starts from the property defaults, and CloneFrom then overwrites them. Any state
+    // that CloneFrom does not copy keeps its default.
+    SmallestDimensionIntervalFeatureFilterDM clone = new();
+    clone.CloneFrom(this);
+    return clone;
+  }
+
+  // overwritten
+  protected override string AutoGenerateDescription()
+  {
+    var sb = new System.Text.StringBuilder();
+    sb.Append(GTLangUtil.GetTranslation("FeatureFilters_SmallestDimensionIntervalFeatureFilter_Smallest"));
+    // The translation key is built from the enum member name, for example DIAMETER gives
+    // "DimensionType_DIAMETER". Renaming a member needs a matching key.
+    sb.Append($" {GTLangUtil.GetTranslation($"DimensionType_{FilterDimType}")} ");
+    if (string.IsNullOrWhiteSpace(DimensionValueLeq))
+    {
+      sb.Append(GTLangUtil.GetTranslation("FeatureFilters_SmallestDimensionIntervalFeatureFilter_Is"));
+      sb.Append($" <= {DimensionValueGeq}");
+    }
+    else if (string.IsNullOrWhiteSpace(DimensionValueGeq))
+    {
+      sb.Append(GTLangUtil.GetTranslation("FeatureFilters_SmallestDimensionIntervalFeatureFilter_Is"));
+      sb.Append($" >= {DimensionValueLeq}");
+    }
+    else
+    {
+      // With both bounds set the text reads as a closed range, for example "[2,5]".
+      sb.Append(GTLangUtil.GetTranslation("FeatureFilters_SmallestDimensionIntervalFeatureFilter_DimensionIs"));
+      sb.Append($" [{DimensionValueLeq},");
+      sb.Append($"{DimensionValueGeq}]");
+    }
+
+    return sb.ToString();
+  }
+
+  /// <summary>
+  /// Returns a string that represents the current object.
+  /// </summary>
+  /// <returns>
+  /// A string that represents the current object.
+  /// </returns>
+  public override string ToString()
+  {
+    // Blank bounds still print, so an empty lower bound shows as "[,5]".
+    return $"{base.ToString()} Smallest {FilterDimType} is in [{DimensionValueLeq},{DimensionValueGeq}]";
+  }
+}

@@ -1,0 +1,13 @@
+namespace ModelProcessor.Filters.DimensionToleranceFilter
+{
+    public partial class DimensionToleranceFilterView
+    {
+        public DimensionToleranceFilterView(DimensionToleranceFilterVM viewModel)
+        {
+            // DataContext is set before InitializeComponent so bindings resolve when the XAML
+            // loads.
+            DataContext = viewModel;
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using ModelProcessor.FileManager;
+using ModelProcessor.Filters.Attributes;
+using ModelProcessor.Tasks;
+using ModelProcessorControls.DataClasses;
+using ModelProcessorControls.ViewModel;
+using ServiceClients.APIFilters.Models;
+using CyraRel.Attributes;
+using APIFilter = ServiceClients.APIFilters.Models.Filters.APIFilter;
+
+namespace ModelProcessor.Filters.FormatsOnSheetsFilter;
+/// <summary>
+/// Decides whether one matching sheet is enough or every sheet must match. The XML names are the
+/// stored form.
+/// </summary>
+[GTXmlType("OneOrAll")]
+public enum OneOrAll
+{
+	[GTXmlEnumValue("AtLeastOne")]
+	AtLeastOne,
+
+	[GTXmlEnumValue("All")]
+	All
+}

@@ -1,0 +1,21 @@
+namespace ModelProcessor.Filters.UnregeneratedInstanceExistsFilter;
+
+[FilterSettingsView(typeof(UnregeneratedInstanceExistsFilterView))]
+public sealed class UnregeneratedInstanceExistsFilterVM : AbsFilterVM
+{
+    private UnregeneratedInstanceExistsFilterDM _dataModel;
+
+    /// <summary>
+    /// The backing field is never assigned here, so this returns null unless set elsewhere.
+    /// </summary>
+    public override UnregeneratedInstanceExistsFilterDM DataModel => _dataModel;
+
+    /// <summary>
+    /// Recursive is passed straight through to the data model.
+    /// </summary>
+    public bool Recursive
+    {
+        get => DataModel.Recursive;
+        set => SetDmProperty(val => DataModel.Recursive = val, DataModel.Recursive, value);
+    }
+}

@@ -1,0 +1,53 @@
+using MahApps.Metro.IconPacks;
+using MahApps.Metro.IconPacks.Converter;
+using ModelProcessor.CommonSource.MPZDataModels;
+using ModelProcessor.Menu;
+using ModelProcessor.Operations.Arguments;
+using ModelProcessor.Tasks.AddFeatureTask;
+using ModelProcessor.Tasks.Attributes;
+using ModelProcessor.UI.Controls.DataGridPresets;
+using ModelProcessorControls;
+using ModelProcessorControls.Dialogs;
+using ModelProcessorControls.ViewModels;
+using NLog;
+using System.Collections.ObjectModel;
+using System.Windows;
+
+namespace ModelProcessor.Tasks.AddNoteTask
+{
+    [SettingsView(typeof(AddNoteTaskView))]
+    public sealed class AddNoteTaskVM : AbsTaskVM
+    {
+        #region Fields
+
+        /// <summary>
+        /// Assigned by the base class; reading a property earlier dereferences null.
+        /// </summary>
+        private AddNoteTaskDM _manager = null!;
+
+        #endregion Fields
+
+        #region Properties
+
+        public string NoteFile
+        {
+            get => _manager.NoteFile;
+            set => this.SetDmProperty(note => _manager.NoteFile = note, NoteFile, value);
+        }
+
+        public string TextHeight
+        {
+            get => _manager.TextHeight;
+            // No numeric check happens here; any text is stored as the height.
+            set => this.SetDmProperty(height => _manager.TextHeight = height, TextHeight, value);
+        }
+        
+        public ObservableCollection<RegexValueTriple> Notes
+        {
+            get => _manager.Notes;
+            set => this.SetDmProperty(notes => _manager.Notes = notes, Notes, value);
+        }
+
+        #endregion Properties
+    }
+}

@@ -1,0 +1,44 @@
+using ModelProcessor.Tasks.Attributes;
+using ModelProcessor.License;
+
+namespace ModelProcessor.Tasks.BackupModelTask
+{
+    [SettingsView(typeof(BackupModelTaskView))]
+    public sealed class BackupModelTaskVM : AbsTaskVM
+    {
+        /// <summary>
+        /// This field is never assigned in this class, so the Path and ResetPath accessors need it
+        /// to be set elsewhere.
+        /// </summary>
+        private BackupModelTaskDM _dataModel;
+
+        public string Path
+        {
+            get => _dataModel.Path;
+            // Writes go through SetDmProperty, which receives the old value, the new value and the
+            // property name.
+            set => this.SetDmProperty(
+                val => _dataModel.Path = val,
+                Path,
+                value, nameof(Path));
+        }
+
+        public bool ResetPath
+        {
+            get => _dataModel.ResetPath;
+            set => this.SetDmProperty(
+                val => _dataModel.ResetPath = val,
+                ResetPath,
+                value, nameof(ResetPath));
+        }
+
+        /// <summary>
+        /// Registers this task under SaveTasks when licensed tasks are counted, using its full task
+        /// id.
+        /// </summary>
+        public override void CountLicensedTasks(LicenseCheckCounter counter)
+        {
+            counter.SaveTasks.Add(GetFullTaskId());
+        }
+    }
+}

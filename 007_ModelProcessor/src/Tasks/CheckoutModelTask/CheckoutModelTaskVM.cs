@@ -1,0 +1,20 @@
+using ModelProcessor.Tasks.Attributes;
+
+namespace ModelProcessor.Tasks.CheckoutModelTask
+{
+    [SettingsView(typeof(CheckoutModelTaskView))]
+    public sealed class CheckoutModelTaskVM : AbsTaskVM
+    {
+        private CheckoutModelTaskDM dm;
+
+        /// <summary>
+        /// Each change goes through SetDmProperty, which stores it in the data model and records
+        /// undo.
+        /// </summary>
+        public CheckoutModelInstanceLevel InstanceLevel
+        {
+            set => SetDmProperty(set => dm.InstanceLevel = set, InstanceLevel, value);
+            get => dm.InstanceLevel;
+        }
+    }
+}

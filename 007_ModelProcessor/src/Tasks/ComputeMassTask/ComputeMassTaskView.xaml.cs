@@ -1,0 +1,21 @@
+using System.Windows.Controls;
+
+namespace ModelProcessor.Tasks.ComputeMassTask;
+/// <summary>
+///   Interaction logic for ComputeMassTaskView.xaml
+/// </summary>
+public partial class ComputeMassTaskView : UserControl
+{
+    /// <summary>
+    ///   Initializes a new instance of the <see cref="ComputeMassTaskView"/> class.
+    ///   <para>Pass the view model instance to be used for the current view.</para>
+    /// </summary>
+    /// <param name="viewModel"> The view model instance to be used for the view</param>
+    public ComputeMassTaskView ( ComputeMassTaskVM viewModel )
+    {
+        // The view model is assigned before InitializeComponent, so the bindings in the XAML
+        // resolve against it as soon as they are created.
+        DataContext = viewModel;
+        InitializeComponent ();
+    }
+}

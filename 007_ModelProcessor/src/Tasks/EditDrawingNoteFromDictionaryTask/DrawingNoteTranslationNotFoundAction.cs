@@ -1,0 +1,23 @@
+using GTProtoGen.areas.ModelProcessor;
+using MTE.DataClasses.ConversionTableSupply;
+using System.Security.Cryptography.X509Certificates;
+using CyraRel.Attributes;
+using ModelProcessor.TempStructureString;
+
+namespace ModelProcessor.Tasks.EditDrawingNoteFromDictionaryTask;
+
+/// <summary>
+/// What happens to a note when the dictionary has no translation for it.
+/// </summary>
+[GTXmlType("DrawingNoteTranslationNotFoundAction")]
+public enum DrawingNoteTranslationNotFoundAction
+{
+	[GTXmlEnumValue("DoNothing")]
+	DoNothing,
+
+	[GTXmlEnumValue("DeleteNote")]
+	DeleteNote,
+
+	[GTXmlEnumValue("UseFallbackValue")]
+	UseFallbackValue
+}

@@ -1,0 +1,25 @@
+using CyraRel.Attributes;
+using ModelProcessor.Tasks.Models;
+using ModelProcessor.Filters.RelationExistsFilter;
+using ModelProcessor.TempStructureString;
+
+namespace ModelProcessor.Tasks.EditDrawingParameterFromModelTask;
+
+/// <summary>
+/// The member is named Nothing, but its stored XML name is "None".
+/// </summary>
+[GTXmlType("EditDrawingParameterModelSelectionMode")]
+public enum EditDrawingParameterModelSelectionMode
+{
+	[GTXmlEnumValue("Active")]
+	Active,
+
+	[GTXmlEnumValue("Selected")]
+	Selected,
+
+	[GTXmlEnumValue("Error")]
+	Error,
+
+	[GTXmlEnumValue("None")]
+	Nothing
+}

@@ -1,0 +1,17 @@
+using System.Windows.Controls;
+
+namespace ModelProcessor.Tasks.ExportIGESTask;
+
+/// <summary>
+/// A task's view is used to display a specialized UI for a task. This UI will appear in the window manager of ModelProcessor.
+/// </summary>
+public partial class ExportIGESTaskView : UserControl
+{
+	public ExportIGESTaskView(ExportIGESTaskVM vm)
+	{
+		// DataContext is set before InitializeComponent, so bindings resolve against the view
+		// model as the XAML loads.
+		this.DataContext = vm;
+		InitializeComponent();
+	}
+}

@@ -1,0 +1,79 @@
+using System;
+using GTViewModelPalette;
+using GTViewModelPalette.Attributes;
+using CyraRel;
+using CyraRel.Attributes;
+using ModelProcessor.CommonSource;
+using ModelProcessor.Tasks;
+using ModelProcessor.Tasks.Attributes;
+using ModelProcessorControls.DataClasses;
+using System.Collections.ObjectModel;
+using System.Linq;
+
+namespace ModelProcessor.Tasks.ExportURDFTask;
+
+[GTXmlType( "ExportURDF" )]
+[Categorized( Category.Export )]
+[TaskColor( TaskColor.Environment )]
+[TaskViewModel( typeof( ExportURDFTaskVM ) )]
+[TitleKey("Tasks_ExportURDFTask_Title")]
+[DescriptionKey("Tasks_ExportURDFTask_Description")]
+[HelpKey("mp_Task_ExportURDF")]
+[TaskScope( Scope.Body )]
+[HideFromPalette( "IP Protected" )]
+[Since( 2026, 6, 8 )]
+public sealed class ExportURDFTaskDM
+    : AbsExportTaskDM
+    , IEquatable< ExportURDFTaskDM >
+    , IDeepCopyable< ExportURDFTaskDM >
+{
+    [field: GTXmlField( "CreoScope" )]
+    internal sealed override ObservableCollection< CreoModelTypes > CreoModelScope { get; set; } = new(CreoModelKindExtensions.AllSolidCreoModelKinds().Select(kind => new CreoModelTypes(kind)));
+
+    public ExportURDFTaskDM()
+        : base( ExportMode.FromProfile )
+    {
+    }
+
+    public override ExportURDFTaskDM Clone()
+    {
+        ExportURDFTaskDM copy = new();
+        copy.CloneFrom( this );
+        return copy;
+    }
+
+    public override void CloneFrom( object instance )
+    {
+        ExportURDFTaskDM dm = (ExportURDFTaskDM)instance;
+        base.CloneFrom( dm );
+    }
+
+    ExportURDFTaskDM IDeepCopyable< ExportURDFTaskDM >.Clone()
+    {
+        return Clone();
+    }
+
+    public bool Equals( ExportURDFTaskDM? other )
+    {
+        if( other == null )
+            return false;
+        if( ReferenceEquals( this, other ) )
+            return true;
+
+        // Equality depends only on base state because this type adds no fields.
+        return base.Equals(other );
+    }
+
+    public override bool Equals( object? obj )
+    {
+        if( ReferenceEquals( this, obj ) )
+            return true;
+
+        return obj is ExportURDFTaskDM ape && Equals( ape );
+    }
+
+    public override string ToString()
+    {
+        return string.Join(" ", $"{base.ToString()}");
+    }
+}

@@ -1,0 +1,19 @@
+using ModelProcessor.Tasks.Attributes;
+
+namespace ModelProcessor.Tasks.LoadToleranceTableTask;
+
+[SettingsView(typeof(LoadToleranceTableTaskView))]
+public sealed class LoadToleranceTableTaskVM : AbsTaskVM
+{
+    LoadToleranceTableTaskDM dm;
+
+    public string ToleranceFile
+    {
+        get => dm.ToleranceFile;
+        set
+        {
+            // The current path is passed as the old value so the undo system can restore it.
+            SetDmProperty(val => dm.ToleranceFile = val, ToleranceFile, value);
+        }
+    }
+}

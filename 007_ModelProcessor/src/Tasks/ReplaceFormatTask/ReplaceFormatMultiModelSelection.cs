@@ -1,0 +1,18 @@
+using CyraRel.Attributes;
+
+namespace ModelProcessor.Tasks.ReplaceFormatTask {
+  /// <summary>
+  /// Stored through the GTXmlEnumValue strings, so adding a member needs a new unique string rather
+  /// than a reused one.
+  /// </summary>
+  [GTXmlType(GTXmlTypeName = "ReplaceFormatMultiModelSelection")]
+  public enum ReplaceFormatMultiModelSelection {
+    [GTXmlEnumValue("ActiveModel")]
+    ActiveModel,
+
+    [GTXmlEnumValue("SelectedByFrame")]
+    SelectedByFrame
+  }
+
+
+}

@@ -1,0 +1,18 @@
+using CyraRel.Attributes;
+
+namespace ModelProcessor.Tasks.ReportDefinitionTask {
+  /// <summary>
+  /// The XML type name differs from the C# name SaveTo; saved files refer to
+  /// "ReportDefinitionSaveTo", so keep that name when renaming.
+  /// </summary>
+  [GTXmlType(GTXmlTypeName = "ReportDefinitionSaveTo")]
+  public enum SaveTo {
+                   [GTXmlEnumValue("Client")]
+    Client,
+                     [GTXmlEnumValue("Server")]
+    Server
+
+  }
+
+
+}

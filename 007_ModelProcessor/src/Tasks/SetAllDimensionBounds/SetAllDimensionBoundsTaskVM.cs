@@ -1,0 +1,20 @@
+using ModelProcessor.Tasks.Attributes;
+
+namespace ModelProcessor.Tasks.SetAllDimensionBounds;
+
+[SettingsView(typeof(SetAllDimensionBoundsTaskView))]
+public sealed class SetAllDimensionBoundsTaskVM : AbsTaskVM
+{
+  /// <summary>
+  /// Assigned outside this class before use; reading SetTo while it is still null throws.
+  /// </summary>
+  private SetAllDimensionBoundsTaskDM _dm = null!;
+
+  public SetAllDimensionBoundsTo SetTo
+  {
+    get => _dm.SetTo;
+    // Goes through SetDmProperty with the old value so the model write and change notification
+    // happen together.
+    set => this.SetDmProperty(val => _dm.SetTo = val, SetTo, value);
+  }
+}

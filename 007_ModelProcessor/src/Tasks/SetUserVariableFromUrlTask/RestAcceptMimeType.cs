@@ -1,0 +1,18 @@
+using CyraRel.Attributes;
+
+namespace ModelProcessor.Tasks.SetUserVariableFromUrlTask {
+  /// <summary>
+  /// Custom is stored as its own string, separate from the two fixed MIME members.
+  /// </summary>
+  [GTXmlType(GTXmlTypeName = "RestAcceptMimeType")]
+  public enum RestAcceptMimeType {
+    [GTXmlEnumValue("ApplicationXml")]
+    ApplicationXml,
+
+    [GTXmlEnumValue("ApplicationJson")]
+    ApplicationJson,
+
+    [GTXmlEnumValue("Custom")]
+    Custom
+  }
+}

@@ -1,0 +1,19 @@
+using CyraRel.Attributes;
+
+namespace ModelProcessor.Tasks.WriteFeatureTreeTask {
+  /// <summary>
+  /// Selects the output target; stored by string so members can be reordered.
+  /// </summary>
+  [GTXmlType(GTXmlTypeName = "WriteFeatureTreeMode")]
+  public enum WriteFeatureTreeMode {
+    [GTXmlEnumValue("WriteToFile")]
+    WriteToFile,
+
+    [GTXmlEnumValue("WriteToUserVariable")]
+    WriteToUserVariable
+  }
+
+
+
+
+}

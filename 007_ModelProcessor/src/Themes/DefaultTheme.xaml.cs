@@ -1,0 +1,9 @@
+using System.Windows;
+using System.Windows.Resources;
+
+namespace ModelProcessor.Themes
+{
+    public partial class DefaultTheme : ResourceDictionary
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace ModelProcessor.Themes
+{
+    public partial class ProjectTreeTheme : ResourceDictionary
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using MTE.WPF.Navigation.MTEPresentation;
+using ModelProcessorControls.LinkedFilterSelector.Operator.EditorUI;
+
+namespace ModelProcessor.UI.Controls.LinkedFilterSelector {
+  /// <summary>
+  /// The handler receives a FilterEditorOpenedEventHandlerArgs in its args parameter.
+  /// </summary>
+  public delegate void FilterEditorOpenedEventHandler(object sender, FilterEditorOpenedEventHandlerArgs args);
+}

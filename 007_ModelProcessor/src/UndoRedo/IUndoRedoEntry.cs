@@ -1,0 +1,26 @@
+namespace ModelProcessor.UndoRedo;
+
+internal interface IUndoRedoEntry
+{
+    /// <summary>
+    /// Nullable, so an entry may exist with no action assigned.
+    /// </summary>
+    Action? UndoRedoAction { get; set; }
+    internal UndoType UndoRedoType { get; }
+    internal string Description { get; set; }
+    internal string PropertyName { get; }
+    internal int Id { get; set; }
+}
+
+/// <summary>
+/// Members after NORMAL take the implicit values 1 to 4 in order, so reordering them changes their
+/// numbers.
+/// </summary>
+public enum UndoType
+{
+    NORMAL = 0,
+    BUNDLE,
+    ADD_OR_REMOVED,
+    TREE_UNDO_COMMAND,
+    MODEL_UNDO_COMMAND
+}

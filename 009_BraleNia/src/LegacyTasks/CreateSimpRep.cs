@@ -1,0 +1,48 @@
+using ModelProcessor.CommonSource.MPZViewModels;
+using ModelProcessor.Tasks;
+using ModelProcessor.Tasks.TaskGroup;
+using BraleNia.Converter;
+using System.Xml;
+
+namespace BraleNia.LegacyTasks
+{
+    /// <summary>
+    /// Maps "createSimpRep" to a simplified-representation task.
+    /// </summary>
+    [LegacyTask("createSimpRep")]
+    internal sealed class CreateSimpRep : AbsLegacyTask
+    {
+        protected override AbsTaskNodeVM ConvertTask(
+            XmlElement taskNode,
+            AbsTaskGroupVM? newParent,
+            MPZTaskListRootVM newTaskList,
+            TaskListConverter.Scope scope,
+            TaskParams taskParameters,
+            IChildrenConverter childrenConverter)
+        {
+            ModelProcessor.Tasks.CreateSimpRepTask.CreateSimpRepTaskDM dm = new()
+            {
+                // @view — Name
+                Name = ConsumeStringAttribute(taskNode, "view") ?? "",
+            };
+            // @type2 — SimpRepType enum; values 7 and 8 map crosswise.
+            int type2 = ConsumeIntAttribute(taskNode, "type2") ?? 7;
+            // The legacy integers map onto the enum by position; an absent type2 defaults to 7
+            // (GeometryIncluded), while any value outside 0 to 8 gives Exclusion.
+            dm.Type = type2 switch
+            {
+                0 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.Exclusion,
+                1 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.Inclusion,
+                2 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.OneLevel,
+                3 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.ExclusionOneLevel,
+                4 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.Cutoff,
+                5 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.MassCenter,
+                6 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.WithoutSkeletons,
+                7 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.GeometryIncluded,
+                8 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.GeometryExcluded,
+                _ => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.Exclusion
+            };
+            return new ModelProcessor.Tasks.CreateSimpRepTask.CreateSimpRepTaskVM(dm);
+        }
+    }
+}

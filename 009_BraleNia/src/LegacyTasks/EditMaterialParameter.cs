@@ -1,0 +1,63 @@
+using BraleNia.Converter;
+using ModelProcessorControls.DataClasses;
+using ModelProcessor.CommonSource;
+using ModelProcessor.CommonSource.MPZViewModels;
+using ModelProcessor.Tasks;
+using ModelProcessor.Tasks.EditCurrentMaterialParameterTask;
+using System.Xml;
+using ParameterType = ModelProcessor.Tasks.AddParameterTask.ParameterType;
+
+namespace BraleNia.LegacyTasks
+{
+    /// <summary>
+    /// Converter for "EditMaterialParameter" legacy tasks.
+    /// </summary>
+    [LegacyTask("editMaterialParameter")]
+    internal sealed class EditMaterialParameter : AbsLegacyTask
+    {
+        /// <summary>
+        /// Builds an EditCurrentMaterialParameterTask from the searchin, name, totype and value
+        /// attributes.
+        /// </summary>
+        protected override AbsTaskNodeVM ConvertTask(XmlElement taskNode, ModelProcessor.Tasks.TaskGroup.AbsTaskGroupVM? newParent,
+            MPZTaskListRootVM newTaskList, TaskListConverter.Scope scope, TaskParams taskParameters,
+            IChildrenConverter childrenConverter)
+        {
+            // A missing searchin counts as 1, which means search everything. Any other value
+            // limits the search to generic parameters.
+            var taskDM = new EditCurrentMaterialParameterTaskDM
+            {
+                SearchIn = (ConsumeIntAttribute(taskNode, "searchin") ?? 1) == 1
+                    ? CurrentMaterialParameterSearchIn.Everything
+                    : CurrentMaterialParameterSearchIn.GenericParameters,
+                SearchBy = ConsumeRegexValueAttribute(taskNode, "name") ?? new RegexValue(""),
+            };
+
+            // totype codes 0 to 3 map to String, Double, Integer and Vector. A missing or unknown
+            // code falls back to String.
+            switch (ConsumeIntAttribute(taskNode, "totype") ?? 0)
+            {
+                case 0:
+                    taskDM.NewType = ParameterType.String;
+                    break;
+                case 1:
+                    taskDM.NewType = ParameterType.Double;
+                    break;
+                case 2:
+                    taskDM.NewType = ParameterType.Integer;
+                    break;
+                case 3:
+                    taskDM.NewType = ParameterType.Vector;
+                    break;
+                default:
+                    taskDM.NewType = ParameterType.String;
+                    break;
+            }
+
+            // A missing value gives an empty new value, not null.
+            taskDM.NewValue = ConsumeStringAttribute(taskNode, "value") ?? "";
+
+            return new EditCurrentMaterialParameterTaskVM(taskDM);
+        }
+    }
+}

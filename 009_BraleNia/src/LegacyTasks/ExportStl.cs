@@ -1,0 +1,40 @@
+using System.Xml;
+using ModelProcessor.Specifications;
+using ModelProcessor.Tasks;
+using ModelProcessor.Tasks.ExportSTLTask;
+using ModelProcessor.Tasks.TaskGroup;
+using ModelProcessor.CommonSource.MPZViewModels;
+using BraleNia.Converter;
+using BraleNia.Converter.WorkflowConverter;
+
+namespace BraleNia.LegacyTasks
+{
+    // <task command="exportStl" folder="exportsDat" file="bbb" folderFromModel="false" overwriteExisting="false" ascii="0" config="ap_214_business_rules" part="all" />
+    [LegacyTask("exportStl")]
+    internal sealed class ExportStl : AbsLegacyTask
+    {
+        /// <summary>
+        /// Maps "exportStl". The "ascii" code is inverted: 1, or a missing attribute, gives BINARY
+        /// and any other integer gives ASCII.
+        /// </summary>
+        protected override AbsTaskNodeVM ConvertTask(XmlElement taskNode, AbsTaskGroupVM? newParent, MPZTaskListRootVM newTaskList,
+                                                    TaskListConverter.Scope scope, TaskParams taskParameters, IChildrenConverter childrenConverter)
+        {
+            // The overwriteExisting attribute is present in the legacy data but is ignored here,
+            // because overwrite is always set to false.
+            var newTaskMock = new ExportSTLTaskDM
+            { 
+                ExportDir = ConsumeStringAttribute(taskNode, "folder") ?? "",
+                ExportFileName = ConsumeStringAttribute(taskNode, "file") ?? "",
+                IsOverwriteActive = false,
+                IsExportToModelDirectoryActive = ConsumeBoolAttribute(taskNode, "folderFromModel") ?? false,
+                ExportProfile = ConsumeStringAttribute(taskNode, "config") ?? "",
+                OutputMode = (ConsumeIntAttribute(taskNode, "ascii") ?? 1) == 1
+                    ? ModelProcessor.Tasks.ExportSTLTask.STLOutputMode.BINARY
+                    : ModelProcessor.Tasks.ExportSTLTask.STLOutputMode.ASCII,
+            };
+            // With the sample value ascii="0", the converted task is written as ASCII.
+            return new ExportSTLTaskVM(newTaskMock);
+        }
+    }
+}

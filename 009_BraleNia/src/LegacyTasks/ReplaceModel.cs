@@ -1,0 +1,41 @@
+namespace BraleNia.LegacyTasks;
+
+using BraleNia.Converter;
+using BraleNia.Converter.TaskListConverter;
+using ModelProcessor.CommonSource;
+using ModelProcessor.CommonSource.MPZViewModels;
+using ModelProcessor.Tasks;
+using ModelProcessor.Tasks.ReplaceModelTask;
+using ModelProcessor.Tasks.TaskGroup;
+using ModelProcessor.UI.Controls;
+using System.Xml;
+
+/// <summary>
+/// Converts a legacy "replaceModel" entry with its same-name flag and model rows.
+/// </summary>
+[LegacyTask("replaceModel")]
+internal sealed class ReplaceModel : AbsLegacyTask
+{
+
+	protected override AbsTaskNodeVM ConvertTask(XmlElement taskNode, AbsTaskGroupVM newParent, MPZTaskListRootVM newTaskList, Scope scope, AbsLegacyTask.TaskParams taskParameters, IChildrenConverter childrenConverter)
+	{
+		ReplaceModelTaskDM dm = new();
+		dm.RetrieveModelsWithSameName = taskNode.ConsumeBoolAttribute("rsnsmtfni") ?? false;
+		// Scans name_/newname_ pairs at indices 0 to 199.
+		for (int i = 0; i < 200; i++)
+		{
+			DataGridPresets.RegexValueTuple row = new()
+			{
+				First = taskNode.ConsumeRegexValueAttribute($"name_{i}") ?? new(),
+				Second = taskNode.ConsumeRegexValueAttribute($"newname_{i}") ?? new(),
+			};
+			// Only rows with a non-empty source name are added.
+			if (!row.First.IsEmpty())
+			{
+				dm.Models.Add(row);
+			}
+		}
+		return new ReplaceModelTaskVM(dm);
+	}
+
+}

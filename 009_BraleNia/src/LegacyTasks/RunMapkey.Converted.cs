@@ -1,0 +1,60 @@
+using System.Xml;
+using JetBrains.Annotations;
+using ModelProcessor.CommonSource.MPZViewModels;
+using ModelProcessor.Tasks;
+using ModelProcessor.Tasks.RunMapkeyTask;
+using ModelProcessor.Tasks.TaskGroup;
+using BraleNia.Converter;
+
+namespace BraleNia.LegacyTasks;
+
+
+/// <summary>
+/// Converter for task of type 'runMapkey'
+/// </summary>
+[LegacyTask("runMapkey")]
+[UsedImplicitly]
+internal sealed class RunMapkey:AbsLegacyTask {
+	protected override AbsTaskNodeVM ConvertTask(XmlElement taskNode, AbsTaskGroupVM? newParent, MPZTaskListRootVM newTaskList,
+		TaskListConverter.Scope scope, TaskParams taskParameters, IChildrenConverter childrenConverter) {
+
+		RunMapkeyFor runFor;
+		// Legacy codes 0 to 4 map to the run targets; a missing or unknown code falls back to
+		// PARTS, the same as 0.
+		switch (ConsumeIntAttribute(taskNode,"rfe")??0) {
+			case 0:
+				runFor = RunMapkeyFor.PARTS;
+				break;
+			case 1:
+				runFor = RunMapkeyFor.ASSEMBLIES;
+				break;
+			case 2:
+				runFor = RunMapkeyFor.DRAWINGS;
+				break;
+			case 3:
+				runFor = RunMapkeyFor.FROMFILE_SETTING;
+				break;
+			case 4:
+				runFor = RunMapkeyFor.ALL;
+				break; 
+			default:
+				runFor=RunMapkeyFor.PARTS;
+				break;
+		}
+		
+		
+		// Mapkey lines are stored as "mapkey0" up to "mapkey{count-1}"; each ends with a newline,
+		// so two lines give "a\nb\n".
+		int count = ConsumeIntAttribute(taskNode, "mapkeyc") ?? 0;
+		string mapkey = "";
+		for (int i = 0; i < count; i++) {
+			// A missing indexed attribute adds only the newline, because concatenating null gives
+			// an empty string.
+			mapkey += ConsumeStringAttribute(taskNode, "mapkey" + i) + '\n';
+		}
+		RunMapkeyTaskVM newTask = new RunMapkeyTaskVM(new RunMapkeyTaskDM { Mapkey = mapkey,RunFor=runFor });
+		// Read only so the attribute counts as consumed; its value is dropped.
+		ConsumeStringAttribute(taskNode, "mppmode");
+		return newTask;
+	}
+}

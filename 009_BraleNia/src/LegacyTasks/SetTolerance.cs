@@ -1,0 +1,42 @@
+namespace BraleNia.LegacyTasks;
+
+using System.Xml;
+using BraleNia.Converter;
+using ModelProcessor.CommonSource.MPZViewModels;
+using ModelProcessor.Tasks;
+using ModelProcessor.Tasks.SetToleranceTask;
+using ModelProcessor.Tasks.TaskGroup;
+
+[LegacyTask("setTolerance")]
+sealed class SetTolerance: AbsLegacyTask
+{
+    protected override AbsTaskNodeVM ConvertTask(XmlElement taskNode, AbsTaskGroupVM? newParent, MPZTaskListRootVM newTaskList, TaskListConverter.Scope scope, TaskParams taskParameters, IChildrenConverter childrenConverter)
+    {
+        var dm = new SetToleranceTaskDM();
+        // Codes 1 to 4 select a MachiningV3 class from Fine to VeryCoarse; a missing attribute or
+        // any other number selects MachiningV1 and leaves the tolerance class at its default.
+        switch(ConsumeIntAttribute(taskNode, "tol"))
+        {
+            case 1: dm.ToleranceVersion = ToleranceVersion.MachiningV3;
+                    dm.ToleranceClass = ToleranceClass.Fine;
+                    break;
+
+            case 2: dm.ToleranceVersion = ToleranceVersion.MachiningV3;
+                    dm.ToleranceClass = ToleranceClass.Medium;
+                    break;
+
+            case 3: dm.ToleranceVersion = ToleranceVersion.MachiningV3;
+                    dm.ToleranceClass = ToleranceClass.Coarse;
+                    break;
+            case 4: dm.ToleranceVersion = ToleranceVersion.MachiningV3;
+                    dm.ToleranceClass = ToleranceClass.VeryCoarse;
+                    break;
+
+            // No class is set here, so the data model's initial class is kept.
+            default: dm.ToleranceVersion = ToleranceVersion.MachiningV1;
+                break;
+        }
+
+        return new SetToleranceTaskVM(dm);
+    }
+}

@@ -1,0 +1,34 @@
+using ModelProcessor.CommonSource.MPZViewModels;
+using ModelProcessor.Tasks;
+using ModelProcessor.Tasks.ModelViews.ViewSetter;
+using ModelProcessor.Tasks.TaskGroup;
+using BraleNia.Converter;
+using BraleNia.Converter.TaskListConverter;
+using System.Xml;
+
+namespace BraleNia.LegacyTasks;
+
+[LegacyTask("setView")]
+internal sealed class SetView : AbsLegacyTask
+{
+    /// <summary>
+    /// Returns the task to the caller for attaching; nothing is added to the parent here.
+    /// </summary>
+    protected override AbsTaskNodeVM? ConvertTask(
+        XmlElement taskNode,
+        AbsTaskGroupVM newParent,
+        MPZTaskListRootVM newTaskList,
+        Scope scope,
+        TaskParams taskParameters,
+        IChildrenConverter childrenConverter
+    )
+    {
+        // A missing view attribute becomes an empty RegexValue. The standard view is off unless
+        // setStdView is set.
+        return new ViewSetterTaskVM(new ViewSetterTaskDM
+        {
+            Name = taskNode.ConsumeRegexValueAttribute("view") ?? new ModelProcessorControls.DataClasses.RegexValue(""),
+            IsStandardViewEnabled = taskNode.ConsumeBoolAttribute("setStdView") ?? false,
+        });
+    }
+}
