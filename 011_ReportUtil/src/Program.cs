@@ -51,8 +51,9 @@ public class Program
             root.Add(overrideOutFileNames);
 
             // Set by the chosen subcommand's action before rootAction runs; it stays null when no
-            // subcommand was given.
+            // subcommand was given. newFormat makes a fresh format with the same options.
             AbsReportFormat? myFormat = null;
+            Func<AbsReportFormat>? newFormat = null;
 
             // Shared body for every subcommand: it reads the common options, then writes one
             // report per file name found in the input.
@@ -84,36 +85,40 @@ public class Program
                     var entries = new ReportEntries();
                     entries.ReadFromJson(inFile);
 
-                    // The same format object is reused across files, so entries accumulate; each
-                    // save writes everything appended so far.
+                    // A format object takes the entries of one output file only, so every file
+                    // gets its own.
                     foreach (var filename in entries.AllFileNames)
                     {
+                        var fileFormat = newFormat!();
+                        using var disposableFormat = fileFormat as IDisposable;
+                        fileFormat.Append = myFormat.Append;
+                        fileFormat.IncludeFileNameInReport = myFormat.IncludeFileNameInReport;
+
                         // With append enabled, an existing report is loaded first so that new
                         // entries add to its contents.
-                        if (myFormat.Append && File.Exists(filename))
+                        if (fileFormat.Append && File.Exists(filename))
                         {
-                            myFormat.LoadFromPreviousFile(filename);
+                            fileFormat.LoadFromPreviousFile(filename);
                         }
 
                         await LogConsole.Log($"Processing Report {Path.GetFullPath(filename)}");
                         var reportEntries = entries.GetReportEntriesFor(filename);
-                        myFormat.AppendReportEntries(reportEntries);
+                        fileFormat.AppendReportEntries(reportEntries);
 
                         // Creates the output folder even when the override path is used instead.
                         Directory.GetParent(filename)?.Create();
                         if (overrideFileName != null)
                         {
-                            // With an override, every iteration writes the whole accumulated
-                            // report to the same file, so the last write holds every file's
-                            // entries.
+                            // With an override, every file's report is written to the same path,
+                            // so the last one written stays there.
                             var overrideFile = overrideFileName;
                             await LogConsole.Log($"Writing report to overridden path {overrideFile.FullName}");
-                            myFormat.SaveToFile(overrideFile.FullName);
+                            fileFormat.SaveToFile(overrideFile.FullName);
                         }
                         else
                         {
                             await LogConsole.Log($"Writing report to {filename}");
-                            myFormat.SaveToFile(filename);
+                            fileFormat.SaveToFile(filename);
                         }
                     }
 
@@ -147,6 +152,7 @@ public class Program
                 try
                 {
                     myFormat = new CSV(context);
+                    newFormat = () => new CSV(context);
                     await LogConsole.Log($"Initialized CSV format: {myFormat}");
                     await rootAction(context);
                 }
@@ -164,6 +170,7 @@ public class Program
                 try
                 {
                     myFormat = new CSVList(context);
+                    newFormat = () => new CSVList(context);
                     await LogConsole.Log($"Initialized CSV List format: {myFormat}");
                     await rootAction(context);
                 }
@@ -182,6 +189,7 @@ public class Program
                 {
                     var sqlite = new SQLite(context);
                     myFormat = sqlite;
+                    newFormat = () => new SQLite(context);
                     // The inner finally disposes the SQLite format even when processing fails.
                     try
                     {

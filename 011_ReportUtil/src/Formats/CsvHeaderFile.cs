@@ -81,6 +81,46 @@ internal sealed partial class CsvHeaderFile(string format, IReadOnlyList<CsvHead
     }
 
     /// <summary>
+    /// Reads what Write writes: version 1, the format name and the columns, with task id and field
+    /// key on data columns only. A sidecar of another format gives a warning and null; a malformed
+    /// one throws InvalidDataException.
+    /// </summary>
+    internal static CsvHeaderFile? Read(Stream stream, string format, Action<string> warning)
+    {
+        using var document = JsonDocument.Parse(stream);
+        var root = document.RootElement;
+        CheckProperties(root, ["version", "format", "columns"]);
+        if (ReadInteger(root.GetProperty("version")) != 1)
+        {
+            throw new InvalidDataException("Unsupported CSVHeader version.");
+        }
+        var fileFormat = ReadString(root.GetProperty("format"));
+        if (fileFormat != format)
+        {
+            warning($"CSVHeader was written for format {fileFormat}, not {format}; using best-effort mapping.");
+            return null;
+        }
+        var columnsElement = root.GetProperty("columns");
+        if (columnsElement.ValueKind != JsonValueKind.Array)
+        {
+            throw new InvalidDataException("Expected a CSVHeader column array.");
+        }
+        var columns = new List<Column>();
+        foreach (var column in columnsElement.EnumerateArray())
+        {
+            var role = column.ValueKind == JsonValueKind.Object && column.TryGetProperty("role", out var r) ? ReadString(r) : null;
+            CheckProperties(column, role == "data" ? ["index", "role", "taskId", "fieldKey"] : ["index", "role"]);
+            columns.Add(role == "data"
+                ? new Column(ReadInteger(column.GetProperty("index")), role, ReadString(column.GetProperty("taskId")), ReadString(column.GetProperty("fieldKey")))
+                : new Column(ReadInteger(column.GetProperty("index")), role!));
+        }
+        return new CsvHeaderFile(fileFormat, columns);
+    }
+
+    private static string ReadString(JsonElement value) =>
+        value.ValueKind == JsonValueKind.String ? value.GetString()! : throw new InvalidDataException("Expected a string in CSVHeader.");
+
+    /// <summary>
     /// Writes version 1 with columns in index order; task id and field key appear only on data
     /// columns.
     /// </summary>

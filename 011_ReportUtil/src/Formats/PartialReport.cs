@@ -220,9 +220,8 @@ public sealed class PartialReport
         if (_listIndex == null || ShouldStartNewLine(modelName, rowHeaders))
         {
             _data.Add(new());
+            _listIndex = _data.Count - 1;
         }
-
-        _listIndex ??= _data.Count - 1;
 
         var i = 0;
 

@@ -103,9 +103,9 @@ public sealed class SQLiteDatabase : IDisposable
 
     public int CreateNewRunId()
     {
-        // The run is recorded with the current Windows account name, so this only works where
-        // WindowsIdentity is available.
-        using var command = commands.CreateSessionCommand(WindowsIdentity.GetCurrent().Name);
+        // The run is recorded with the current Windows account name; other systems give the user
+        // name the runtime knows.
+        using var command = commands.CreateSessionCommand(OperatingSystem.IsWindows() ? WindowsIdentity.GetCurrent().Name : Environment.UserName);
         var result = command.ExecuteScalar();
         // ExecuteScalar returns SQLite integers as long; anything else, including null when no row
         // comes back, is treated as a failure.
@@ -179,16 +179,17 @@ public sealed class SQLiteDatabase : IDisposable
         throw new Exception($"Got malformed Model ID: {result} for model {entry.ModelFile}");
     }
 
-    public (int id, int changeType)? GetExistingReportEntry(ReportEntry.Kind kind, int latestEntryId, int sessionId, int taskId, int modelId)
+    public (int sessionId, int entryId)? GetExistingReportEntry(ReportEntry.Kind kind, int latestEntryId, int sessionId, int taskId, int modelId)
     {
         using var command = commands.GetGeneralReportEntryCommand(latestEntryId, sessionId, modelId, taskId, kind);
         using var reader = command.ExecuteReader(CommandBehavior.SingleRow);
 
-        // Null means no matching row; the first two columns are read as id and change type.
+        // Null means no matching row; the first two columns are read as the reported_data id and the
+        // id of the concrete entry row.
         return reader.Read() ? (reader.GetInt32(0), reader.GetInt32(1)) : null;
     }
 
-    public (int id, int changeType)? InsertNewEntry(ReportEntry.Kind kind, int sessionId, int taskId, int modelId)
+    public (int sessionId, int entryId)? InsertNewEntry(ReportEntry.Kind kind, int sessionId, int taskId, int modelId)
     {
         using var command = commands.InsertNewEntryCommand(kind, sessionId, modelId, taskId);
         using var reader = command.ExecuteReader(CommandBehavior.SingleRow);

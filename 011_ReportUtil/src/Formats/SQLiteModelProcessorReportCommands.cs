@@ -36,6 +36,10 @@ namespace ReportUtil.Formats
         ReportEntry.Kind.BomBalloonReport => "todo_implement_me",
         ReportEntry.Kind.GeometryPropertiesReport => "todo_implement_me",
         ReportEntry.Kind.DimensionsReport => "dimension_name, dimension_type, dimension_nominal_value, dimension_displayed_value, dimension_is_basic, dimension_is_inspection, dimension_tolerance",
+        ReportEntry.Kind.AnnotationsReport => "todo_implement_me",
+        ReportEntry.Kind.DrawingFormatsReport => "todo_implement_me",
+        ReportEntry.Kind.DrawingTablesReport => "todo_implement_me",
+        ReportEntry.Kind.FeaturePositionsReport => "todo_implement_me",
         _ => throw new ArgumentOutOfRangeException(nameof(kind), kind, null),
       };
     }
@@ -159,6 +163,26 @@ namespace ReportUtil.Formats
           todo_implement_me INTEGER
         );",
         ReportEntry.Kind.GeometryPropertiesReport => $@"
+        CREATE TABLE IF NOT EXISTS {kind.SqlTableName()} (
+          id INTEGER PRIMARY KEY AUTOINCREMENT,
+          todo_implement_me INTEGER
+        );",
+        ReportEntry.Kind.AnnotationsReport => $@"
+        CREATE TABLE IF NOT EXISTS {kind.SqlTableName()} (
+          id INTEGER PRIMARY KEY AUTOINCREMENT,
+          todo_implement_me INTEGER
+        );",
+        ReportEntry.Kind.DrawingFormatsReport => $@"
+        CREATE TABLE IF NOT EXISTS {kind.SqlTableName()} (
+          id INTEGER PRIMARY KEY AUTOINCREMENT,
+          todo_implement_me INTEGER
+        );",
+        ReportEntry.Kind.DrawingTablesReport => $@"
+        CREATE TABLE IF NOT EXISTS {kind.SqlTableName()} (
+          id INTEGER PRIMARY KEY AUTOINCREMENT,
+          todo_implement_me INTEGER
+        );",
+        ReportEntry.Kind.FeaturePositionsReport => $@"
         CREATE TABLE IF NOT EXISTS {kind.SqlTableName()} (
           id INTEGER PRIMARY KEY AUTOINCREMENT,
           todo_implement_me INTEGER

@@ -24,6 +24,10 @@ public static class KindExtensions
 		ReportEntry.Kind.BomBalloonReport => "bom_balloon_report",
 		ReportEntry.Kind.GeometryPropertiesReport => "geometry_properties_report",
 		ReportEntry.Kind.DimensionsReport => "dimensions_report",
+		ReportEntry.Kind.AnnotationsReport => "annotations_report",
+		ReportEntry.Kind.DrawingFormatsReport => "drawing_formats_report",
+		ReportEntry.Kind.DrawingTablesReport => "drawing_tables_report",
+		ReportEntry.Kind.FeaturePositionsReport => "feature_positions_report",
 		
 
 		_ => throw new ArgumentOutOfRangeException(nameof(kind), kind, null),

@@ -36,6 +36,14 @@ public abstract partial class ReportEntry
 		GeometryPropertiesReport,
 
 		DimensionsReport,
+
+		AnnotationsReport,
+
+		DrawingFormatsReport,
+
+		DrawingTablesReport,
+
+		FeaturePositionsReport,
 	}
 
 	public abstract Kind ReportKind { get; }
