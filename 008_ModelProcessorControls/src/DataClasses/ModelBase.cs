@@ -109,7 +109,7 @@ public abstract class ModelBase : INotifyPropertyChanged
     {
         string description;
 
-        UndoRedoAttribute keyAttribute = AttributeHelper.GetPropertyAttribute<UndoRedoAttribute>(instance: this, propertyName: propertyName);
+        UndoRedoAttribute keyAttribute = AttributeHelper.GetPropertyAttribute<UndoRedoAttribute>(obj: this, propertyName: propertyName);
 
         if (keyAttribute == null)
         {
@@ -125,7 +125,7 @@ public abstract class ModelBase : INotifyPropertyChanged
         // whatever is now newValue. After a change from 5 to 7, the first call restores 5 and the
         // second writes 7 again.
         UndoRedoEntryCreatedEventArgs args = new(new UndoRedoEntry(description: description, propertyName: propertyName,
-                                                     undoMethod: () =>
+                                                     action: () =>
                                                      {
                                                          UndoRedoConverter(firstValue: ref currentValue, secondValue: ref newValue);
 

@@ -7,6 +7,19 @@ namespace ModelProcessorControls.UndoRedo
     /// </summary>
     public class ItemAddedOrRemovedEntry : IUndoRedoEntry
     {
+        public ItemAddedOrRemovedEntry()
+        {
+        }
+
+        /// <summary>
+        /// Creates an entry with the given description and property name.
+        /// </summary>
+        public ItemAddedOrRemovedEntry(string description, string propertyName)
+        {
+            this.Description = description;
+            this.PropertyName = propertyName;
+        }
+
         /// <summary>
         /// Gets or sets the undo/redo action.
         /// </summary>

@@ -18,7 +18,7 @@ public abstract class AbsMTEFeatureTreeNodeDM : IFromYaml, ICloneable
     public static readonly YamlScalarNode ValueName = new("value");
     public abstract string Type { get; }
 
-    [GTXmlField("NodeKind")]
+    [field: GTXmlField("NodeKind")]
     public string NodeKind { get; set; } = "";
 
     /// <inheritdoc />

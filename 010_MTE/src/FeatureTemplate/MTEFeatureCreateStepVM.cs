@@ -86,7 +86,7 @@ namespace MTE.FeatureTemplate
                     return;
                 }
                 // Recorded with the old value, before the DM changes.
-                CreateNewUndoRedoEntry(Tree, value);
+                CreateNewUndoRedoEntry(Tree, value, nameof(Tree));
                 DataModel.Tree = value.DataModel;
                 _tree = value;
             }

@@ -22,9 +22,11 @@ public sealed class MTEFeatureMoveStepVM : AbsMTEFeatureGenerationStepVM
         set => this.SetDmProperty(val => DataModel.To = val, To, value);
     }
 
-    /// <summary>
-    /// Never assigned in the code here, so DataModel reads null unless set elsewhere.
-    /// </summary>
-    private MTEFeatureMoveStepDM dataModel;
+    public MTEFeatureMoveStepVM(MTEFeatureMoveStepDM dm) : base(dm)
+    {
+        dataModel = dm;
+    }
+
+    private readonly MTEFeatureMoveStepDM dataModel;
     public override MTEFeatureMoveStepDM DataModel => dataModel;
 }

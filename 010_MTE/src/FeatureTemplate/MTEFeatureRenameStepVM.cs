@@ -17,9 +17,11 @@ public sealed class MTEFeatureRenameStepVM : AbsMTEFeatureGenerationStepVM
         set => this.SetDmProperty(val => DataModel.To = val, To, value);
     }
 
-    /// <summary>
-    /// Never assigned in the code here.
-    /// </summary>
-    private MTEFeatureRenameStepDM dataModel;
+    public MTEFeatureRenameStepVM(MTEFeatureRenameStepDM dm) : base(dm)
+    {
+        dataModel = dm;
+    }
+
+    private readonly MTEFeatureRenameStepDM dataModel;
     public override MTEFeatureRenameStepDM DataModel => dataModel;
 }

@@ -11,9 +11,11 @@ public sealed class MTEFeatureTreeNodeDoubleVM : AbsMTEFeatureTreeNodeVM
         set => this.SetDmProperty(val => DataModel.NodeValue = val, NodeValue, value);
     }
 
-    /// <summary>
-    /// Never assigned in the code here.
-    /// </summary>
-    private MTEFeatureTreeNodeDoubleDM dataModel;
+    public MTEFeatureTreeNodeDoubleVM(MTEFeatureTreeNodeDoubleDM dm) : base(dm)
+    {
+        dataModel = dm;
+    }
+
+    private readonly MTEFeatureTreeNodeDoubleDM dataModel;
     public override MTEFeatureTreeNodeDoubleDM DataModel => dataModel;
 }

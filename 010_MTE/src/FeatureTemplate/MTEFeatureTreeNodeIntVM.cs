@@ -11,9 +11,11 @@ public sealed class MTEFeatureTreeNodeIntVM : AbsMTEFeatureTreeNodeVM
         set => this.SetDmProperty(val => DataModel.NodeValue = val, NodeValue, value);
     }
 
-    /// <summary>
-    /// Never assigned in the code here.
-    /// </summary>
-    private MTEFeatureTreeNodeIntDM dataModel;
+    public MTEFeatureTreeNodeIntVM(MTEFeatureTreeNodeIntDM dm) : base(dm)
+    {
+        dataModel = dm;
+    }
+
+    private readonly MTEFeatureTreeNodeIntDM dataModel;
     public override MTEFeatureTreeNodeIntDM DataModel => dataModel;
 }

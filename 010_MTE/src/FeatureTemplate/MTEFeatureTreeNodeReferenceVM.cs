@@ -21,9 +21,11 @@ public sealed class MTEFeatureTreeNodeReferenceVM : AbsMTEFeatureTreeNodeVM
         set => this.SetDmProperty(val => DataModel.Model = val, Model, value);
     }
 
-    /// <summary>
-    /// Never assigned in the code here.
-    /// </summary>
-    private MTEFeatureTreeNodeReferenceDM dataModel;
+    public MTEFeatureTreeNodeReferenceVM(MTEFeatureTreeNodeReferenceDM dm) : base(dm)
+    {
+        dataModel = dm;
+    }
+
+    private readonly MTEFeatureTreeNodeReferenceDM dataModel;
     public override MTEFeatureTreeNodeReferenceDM DataModel => dataModel;
 }

@@ -73,6 +73,11 @@ public sealed class MTEInputsVM : AbsMTEInputNodeVM
 {
     public override MTEInputsDM DataModel { get; }
 
+    public MTEInputsVM(MTEInputsDM dm) : base(dm)
+    {
+        DataModel = dm;
+    }
+
     /// <inheritdoc />
     [SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity", Justification = "A lot of input node types.")]
     public override bool SetField(string fieldName, string fieldValue)

@@ -13,7 +13,7 @@ public sealed class MTEGroupInputDM : AbsMTEInputNodeDM, IDeepCopyable<MTEGroupI
 {
     public const string YamlTypeName = "group";
 
-    [GTXmlField("Caption")]
+    [field: GTXmlField("Caption")]
     public TranslatedString Caption { get; set; } = new("");
 
     /// <summary>
@@ -84,6 +84,11 @@ public sealed class MTEGroupInputDM : AbsMTEInputNodeDM, IDeepCopyable<MTEGroupI
 public sealed class MTEGroupInputVM : AbsMTEInputNodeVM
 {
     public override MTEGroupInputDM DataModel { get; }
+
+    public MTEGroupInputVM(MTEGroupInputDM dm) : base(dm)
+    {
+        DataModel = dm;
+    }
 
     public TranslatedString Caption
     {

@@ -13,7 +13,7 @@ public sealed class MTELabelInputDM : AbsMTEInputNodeDM, IDeepCopyable<MTELabelI
 {
     public const string YamlTypeName = "label";   
     
-    [GTXmlField("Caption")]
+    [field: GTXmlField("Caption")]
     public TranslatedString Caption { get; set; } = new("");
 
     /// <summary>
@@ -81,6 +81,11 @@ public sealed class MTELabelInputDM : AbsMTEInputNodeDM, IDeepCopyable<MTELabelI
 public sealed class MTELabelInputVM : AbsMTEInputNodeVM
 {
     public override MTELabelInputDM DataModel { get; }
+
+    public MTELabelInputVM(MTELabelInputDM dm) : base(dm)
+    {
+        DataModel = dm;
+    }
 
     public TranslatedString Caption
     {

@@ -15,19 +15,19 @@ public sealed class MTEStringInputDM : AbsMTEInputNodeDM, IDeepCopyable<MTEStrin
     public const string YamlTypeName = "string";
     
     
-    [GTXmlField("Watermark")]
+    [field: GTXmlField("Watermark")]
     public TranslatedString Watermark { get; set; } = new("");
 
-    [GTXmlField("Tooltip")]
+    [field: GTXmlField("Tooltip")]
     public TranslatedString Tooltip { get; set; } = new("");
 
-    [GTXmlField("Caption")]
+    [field: GTXmlField("Caption")]
     public TranslatedString Caption { get; set; } = new("");
 
-    [GTXmlField("DefaultValue")]
+    [field: GTXmlField("DefaultValue")]
     public string DefaultValue { get; set; } = "";
 
-    [GTXmlField("Value")]
+    [field: GTXmlField("Value")]
     public string Value { get; set; } = "";
 
     /// <inheritdoc />
@@ -95,6 +95,11 @@ public sealed class MTEStringInputDM : AbsMTEInputNodeDM, IDeepCopyable<MTEStrin
 public sealed class MTEStringInputVM : AbsMTEInputNodeVM
 {
     public override MTEStringInputDM DataModel { get; }
+
+    public MTEStringInputVM(MTEStringInputDM dm) : base(dm)
+    {
+        DataModel = dm;
+    }
 
     /// <inheritdoc />
     public override bool SetField(string fieldName, string fieldValue)

@@ -18,13 +18,13 @@ public sealed class MTECheckGroupInputDM : AbsMTEInputNodeDM, IDeepCopyable<MTEC
     /// </summary>
     public const string YamlTypeName = "checkGroup";
 
-    [GTXmlField("Caption")]
+    [field: GTXmlField("Caption")]
     public TranslatedString Caption { get; set; } = new("");
 
-    [GTXmlField("DefaultValue")]
+    [field: GTXmlField("DefaultValue")]
     public bool DefaultValue { get; set; }
 
-    [GTXmlField("Value")]
+    [field: GTXmlField("Value")]
     public bool Value { get; set; }
 
     #region YAML Input

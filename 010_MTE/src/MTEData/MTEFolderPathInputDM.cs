@@ -17,25 +17,25 @@ public sealed class MTEFolderPathInputDM : AbsMTEInputNodeDM, IDeepCopyable<MTEF
     /// </summary>
     public const string YamlTypeName = "folderPath";
 
-    [GTXmlField("Watermark")]
+    [field: GTXmlField("Watermark")]
     public TranslatedString Watermark { get; set; } = new("");
 
-    [GTXmlField("Tooltip")]
+    [field: GTXmlField("Tooltip")]
     public TranslatedString Tooltip { get; set; } = new("");
 
-    [GTXmlField("Caption")]
+    [field: GTXmlField("Caption")]
     public TranslatedString Caption { get; set; } = new("");
 
-    [GTXmlField("DialogTitle")]
+    [field: GTXmlField("DialogTitle")]
     public TranslatedString DialogTitle { get; set; } = new("");
 
-    [GTXmlField("DefaultValue")]
+    [field: GTXmlField("DefaultValue")]
     public string DefaultValue { get; set; } = "";
 
-    [GTXmlField("Value")]
+    [field: GTXmlField("Value")]
     public string Value { get; set; } = "";
 
-    [GTXmlField("SaveDialog")]
+    [field: GTXmlField("SaveDialog")]
     public bool SaveDialog { get; set; }
 
     #region YAML Input

@@ -6,6 +6,11 @@ public sealed partial class PluginCallTemplateVM : AbsMTEDataVM
 {
 	private PluginCallTemplateDM _dataModel;
 
+	public PluginCallTemplateVM(PluginCallTemplateDM dm) : base(dm)
+	{
+		_dataModel = dm;
+	}
+
 	public override PluginCallTemplateDM DataModel => _dataModel;
 
 	/// <summary>

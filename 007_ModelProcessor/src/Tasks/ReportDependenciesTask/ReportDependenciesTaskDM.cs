@@ -2,6 +2,7 @@ using CyraRel.Attributes;
 
 using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
+using ModelProcessorControls.DataClasses;
 
 using System;
 using System.Collections.ObjectModel;

@@ -1,4 +1,4 @@
-namespace ModelProcessor.CommonSource;
+namespace ModelProcessorControls.DataClasses;
 
 public interface IDeepCopyable<TCopiedType> : ICloneable where TCopiedType : class
 {
