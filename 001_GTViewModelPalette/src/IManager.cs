@@ -1,4 +1,3 @@
-using GTViewModelPalette.Core;
 
 
 namespace GTViewModelPalette;

@@ -3,9 +3,9 @@ using GTViewModelPalette;
 namespace GTViewModelPalette.Attributes;
 
 /// <summary>
-/// Marks a class with the key used to look up its help.
+/// Marks a class or an enum field with the key used to look up its help.
 /// </summary>
-[AttributeUsage(AttributeTargets.Class)]
+[AttributeUsage(AttributeTargets.Class | AttributeTargets.Field)]
 public class HelpKeyAttribute : Attribute
 {
     private string _key;

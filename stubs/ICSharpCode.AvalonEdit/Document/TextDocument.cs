@@ -1,5 +1,6 @@
 // Stand-in for AvalonEdit's TextDocument (the library is not served by NuGet here): a plain text
-// buffer with the members the tree calls, raising Changed after each edit.
+// buffer with the members the tree calls, raising Changed, TextChanged and UpdateFinished after each
+// edit.
 using System.Text;
 
 namespace ICSharpCode.AvalonEdit.Document;
@@ -7,7 +8,23 @@ namespace ICSharpCode.AvalonEdit.Document;
 public sealed class TextDocument {
 	private readonly StringBuilder _text = new();
 
+	public TextDocument() {
+	}
+
+	public TextDocument(string initialText) {
+		_text.Append(initialText);
+	}
+
 	public event EventHandler<DocumentChangeEventArgs>? Changed;
+
+	public event EventHandler? TextChanged;
+
+	public event EventHandler? UpdateFinished;
+
+	public string Text {
+		get => _text.ToString();
+		set => Replace(0, _text.Length, value);
+	}
 
 	public int TextLength => _text.Length;
 
@@ -23,6 +40,8 @@ public sealed class TextDocument {
 		_text.Remove(offset, length);
 		_text.Insert(offset, text);
 		Changed?.Invoke(this, new DocumentChangeEventArgs(offset, length, text.Length));
+		TextChanged?.Invoke(this, EventArgs.Empty);
+		UpdateFinished?.Invoke(this, EventArgs.Empty);
 	}
 
 	/// <summary>The lines of the text; a line's delimiter is "\r\n", "\n" or "\r", the last line has none.</summary>

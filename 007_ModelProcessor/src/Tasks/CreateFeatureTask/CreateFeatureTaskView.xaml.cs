@@ -5,7 +5,6 @@ using ModelProcessor.UI.MteStore;
 using MTE;
 using MTE.FeatureTemplate;
 using NLog;
-using Sdl.MultiSelectComboBox;
 using System;
 using System.Collections;
 using System.Collections.Generic;
