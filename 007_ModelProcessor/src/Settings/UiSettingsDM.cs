@@ -8,7 +8,7 @@ namespace ModelProcessor.Settings
   /// <summary>
   /// Contains all settings to save and load.
   /// </summary>
-  [GTXmlType(xmlRootTypeName: "UiSettings")]
+  [GTXmlType("UiSettings")]
   public sealed class UiSettingsDM
     : IDeepCopyable<UiSettingsDM>, IEquatable<UiSettingsDM>, ISettingsDM
   {

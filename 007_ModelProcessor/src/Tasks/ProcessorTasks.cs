@@ -64,17 +64,17 @@ namespace ModelProcessor.Tasks.WriteToModelProcessorLogTask
         /// the scope is narrowed. Each instance builds its own collection, so editing one step's
         /// scope never touches another's.
         /// </summary>
-        [GTXmlField("CreoScope")]
+        [field: GTXmlField("CreoScope")]
         internal override ObservableCollection<CommonSource.CreoModelTypes> CreoModelScope { get; set; }
             = new ObservableCollection<CommonSource.CreoModelTypes>
             (
                 CommonSource.CreoModelKindExtensions.AllCreoModelKinds().Select(v => new CommonSource.CreoModelTypes(v))
             );
 
-        [GTXmlField("Message")]
+        [field: GTXmlField("Message")]
         public string Message { get; set; } = "";
 
-        [GTXmlField("Level")]
+        [field: GTXmlField("Level")]
         public LogLevel Level { get; set; } = LogLevel.Info;
 
         /// <summary>
@@ -166,17 +166,17 @@ namespace ModelProcessor.Tasks.WriteToModelDataTask
     [Since(2025, 12, 09)]
     public sealed class WriteToModelDataTaskDM : AbsTaskDM, ModelProcessorControls.DataClasses.IDeepCopyable<WriteToModelDataTaskDM>, IEquatable<WriteToModelDataTaskDM>
     {
-        [GTXmlField("CreoScope")]
+        [field: GTXmlField("CreoScope")]
         internal override ObservableCollection<CommonSource.CreoModelTypes> CreoModelScope { get; set; }
             = new ObservableCollection<CommonSource.CreoModelTypes>
             (
                 CommonSource.CreoModelKindExtensions.AllCreoModelKinds().Select(v => new CommonSource.CreoModelTypes(v))
             );
 
-        [GTXmlField("SlotName")]
+        [field: GTXmlField("SlotName")]
         public string SlotName { get; set; } = "";
 
-        [GTXmlField("Content")]
+        [field: GTXmlField("Content")]
         public string Content { get; set; } = "";
 
         /// <summary>
@@ -252,23 +252,23 @@ namespace ModelProcessor.Tasks.WriteToFileTask
     [HelpKey("mp_Task_WriteToFile")]
     public sealed class WriteToFileTaskDM : AbsTaskDM, ModelProcessorControls.DataClasses.IDeepCopyable<WriteToFileTaskDM>, IEquatable<WriteToFileTaskDM>
     {
-        [GTXmlField("CreoScope")]
+        [field: GTXmlField("CreoScope")]
         internal override ObservableCollection<CommonSource.CreoModelTypes> CreoModelScope { get; set; }
             = new ObservableCollection<CommonSource.CreoModelTypes>
             (
                 CommonSource.CreoModelKindExtensions.AllCreoModelKinds().Select(v => new CommonSource.CreoModelTypes(v))
             );
 
-        [GTXmlField("OutFileName")]
+        [field: GTXmlField("OutFileName")]
         public string OutFileName { get; set; } = "";
         
-        [GTXmlField("FileContent")]
+        [field: GTXmlField("FileContent")]
         public string FileContent { get; set; } = "";
 
         /// <summary>
         /// With no value set, this holds the default of ReportDefinitionTask.SaveTo.
         /// </summary>
-        [GTXmlField("SaveTo")]
+        [field: GTXmlField("SaveTo")]
         public ReportDefinitionTask.SaveTo SaveFileTo { get; set; }
 
         /// <summary>

@@ -15,17 +15,17 @@ namespace ModelProcessor.CommonSource.AbsFileFormats
 
         public override string Extension { get { return "csv"; } }
 
-        [GTXmlField("LineBreak")]
+        [field: GTXmlField("LineBreak")]
         public LineBreak LineBreak { get; set; }
 
         /// <summary>
         /// New instances default to ISO-8859-1 and a semicolon separator; a saved file missing
         /// these fields may load with these defaults.
         /// </summary>
-        [GTXmlField("CharSet")]
+        [field: GTXmlField("CharSet")]
         public CharSet CharSet { get; set; } = CharSet.Iso88591;
 
-        [GTXmlField("Separator")]
+        [field: GTXmlField("Separator")]
         public SeparatorChar SeparatorChar { get; set; } = SeparatorChar.Semicolon;
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace ModelProcessor.CommonSource.AbsFileFormats
 
         public override string Extension { get { return "sqlite"; } }
 
-        [GTXmlField("TableName")]
+        [field: GTXmlField("TableName")]
         public string TableName { get; set; } = "";
 
         public bool Equals(AbsSQLiteFileFormatDM? other)

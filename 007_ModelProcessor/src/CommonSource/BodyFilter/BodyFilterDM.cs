@@ -14,35 +14,35 @@ namespace ModelProcessor.CommonSource.BodyFilter
     [Since(2026,3,12)]
     public sealed class BodyFilterDM : AbsBaseDM<BodyFilterDM>, IEquatable<BodyFilterDM>, IDeepCopyable<BodyFilterDM>, ICloneable
     {
-        [GTXmlField("BodyName")]
+        [field: GTXmlField("BodyName")]
         public RegexValue BodyName { get; set; } = new RegexValue();
 
-        [GTXmlField("BodyState")]
+        [field: GTXmlField("BodyState")]
         public FilterBodyState BodyState { get; set; }
 
-        [GTXmlField("BodyIsVisible")]
+        [field: GTXmlField("BodyIsVisible")]
         public bool BodyIsVisible { get; set; }
 
         /// <summary>
         /// Each "IsFiltered" flag decides whether its paired value takes part in filtering; when it
         /// is false the paired value is kept but ignored by the three-state binding.
         /// </summary>
-        [GTXmlField("BodyIsVisibleIsFiltered")]
+        [field: GTXmlField("BodyIsVisibleIsFiltered")]
         public bool BodyIsVisibleIsFiltered { get; set; }
 
-        [GTXmlField("BodyIsActive")]
+        [field: GTXmlField("BodyIsActive")]
         public bool BodyIsActive { get; set; }
 
-        [GTXmlField("BodyIsActiveIsFiltered")]
+        [field: GTXmlField("BodyIsActiveIsFiltered")]
         public bool BodyIsActiveIsFiltered { get; set; }
 
-        [GTXmlField("BodyIsConstruction")]
+        [field: GTXmlField("BodyIsConstruction")]
         public bool BodyIsConstruction { get; set; }
 
-        [GTXmlField("BodyIsConstructionIsFiltered")]
+        [field: GTXmlField("BodyIsConstructionIsFiltered")]
         public bool BodyIsConstructionIsFiltered { get; set; }
 
-        [GTXmlField("BodyMaterialName")]
+        [field: GTXmlField("BodyMaterialName")]
         public RegexValue BodyMaterialName { get; set; } = new RegexValue();
 
         /// <summary>

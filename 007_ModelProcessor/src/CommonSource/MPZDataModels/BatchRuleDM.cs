@@ -32,77 +32,77 @@ public sealed class BatchRuleDM : AbsMPZNodeDM, IDeepCopyable<BatchRuleDM>, IClo
     /// <summary>
     /// Gets or sets the description of the rule.
     /// </summary>
-    [GTXmlField("Name")]
+    [field: GTXmlField("Name")]
     public string Description { get; set; }
 
     /// <summary>
     /// Gets or sets the regex of the rule.
     /// </summary>
-    [GTXmlField("Regex")]
+    [field: GTXmlField("Regex")]
     public RegexValue Regex { get; set; }
 
     /// <summary>
     /// Gets or sets the kind of the rule.
     /// </summary>
-    [GTXmlField("Kind")]
+    [field: GTXmlField("Kind")]
     public RuleKind Kind { get; set; }
 
     /// <summary>
     /// Gets or sets the path of the rule.
     /// </summary>
-    [GTXmlField("Path")]
+    [field: GTXmlField("Path")]
     public string Path { get; set; }
 
     /// <summary>
     /// Gets or sets the CreoModelTypes used for the rule.
     /// </summary>
     [Obsolete("Use ImportFileTypes instead", true)]
-    [GTXmlField("CreoTypes")]
+    [field: GTXmlField("CreoTypes")]
     private ObservableCollection<CreoModelTypes> ModelTypes { get; set; }
 
     /// <summary>
     /// Get or sets the RecurseSubdirectories of the rule.
     /// </summary>
-    [GTXmlField("RecurseSubdirectories")]
+    [field: GTXmlField("RecurseSubdirectories")]
     public bool RecurseSubdirectories { get; set; }
 
     /// <summary>
     /// Gets or sets the OnlySelectLatestVersion of the rule.
     /// </summary>
-    [GTXmlField("OnlySelectLatestVersion")]
+    [field: GTXmlField("OnlySelectLatestVersion")]
     public bool OnlySelectLatestVersion { get; set; }
 
     /// <summary>
     /// Gets or sets the ExpressionScope of the rule.
     /// </summary>
-    [GTXmlField("ExpressionScope")]
+    [field: GTXmlField("ExpressionScope")]
     public ExpressionScope ExpressionScope { get; set; }
 
     /// <summary>
     /// Gets or sets the sort option of the rule.
     /// </summary>
-    [GTXmlField("BatchRuleSortByOption")]
+    [field: GTXmlField("BatchRuleSortByOption")]
     public BatchRuleSortBy SortBy { get; set; }
 
     /// <summary>
     /// Gets or sets the starting index from the list of selected rules to start from, used when a limit is to
     /// be applied with the endIndex property.
     /// </summary>
-    [GTXmlField("BatchRuleLimitStartIndex")]
+    [field: GTXmlField("BatchRuleLimitStartIndex")]
     public uint? LimitStartIndex { get; set; }
 
     /// <summary>
     /// Gets or sets the ending index from the list of selected rules to end with, used when a limit is to
     /// be applied with the startIndex property.
     /// </summary>
-    [GTXmlField("BatchRuleLimitEndIndex")]
+    [field: GTXmlField("BatchRuleLimitEndIndex")]
     public uint? LimitEndIndex { get; set; }
 
     /// <summary>
     /// Gets or sets the import file types to be used with this rule.  Note this is
     /// per-model type, e.g. part/assembly/drawing.
     /// </summary>
-    [GTXmlField("ImportFileTypes")]
+    [field: GTXmlField("ImportFileTypes")]
     public List<ImportFileTypes> ImportFileTypes { get; set; }
 
     /// <summary>

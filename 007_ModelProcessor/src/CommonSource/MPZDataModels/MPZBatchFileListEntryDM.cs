@@ -37,13 +37,13 @@ public sealed class MPZBatchFileListEntryDM : IDeepCopyable<MPZBatchFileListEntr
     /// <summary>
     /// Gets or sets the path associated with this entry.
     /// </summary>
-    [GTXmlField("Path")]
+    [field: GTXmlField("Path")]
     public string FileName { get; set; }
 
     /// <summary>
     /// Gets or sets the status of the item when the batch file list is loaded.
     /// </summary>
-    [GTXmlField("Status")]
+    [field: GTXmlField("Status")]
     public LogTree.NodeStatus Status { get; set; }
 
     #endregion (P) Properties

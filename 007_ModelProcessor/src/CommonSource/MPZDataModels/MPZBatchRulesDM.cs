@@ -20,7 +20,7 @@ public sealed class MPZBatchRulesDM(string nameWithoutExtension) : AbsMPZBatchIt
      /// Gets or sets the rules.  This should only contain: <see cref="BatchRuleDM"/>
      /// and MPXFolderDM
      /// </summary>
-    [GTXmlField("Rules")]
+    [field: GTXmlField("Rules")]
     private ObservableCollection<AbsMPZNodeDM> Rules { get; set; } = [];
 
     /// <summary>

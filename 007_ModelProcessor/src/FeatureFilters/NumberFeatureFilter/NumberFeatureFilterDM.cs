@@ -27,7 +27,7 @@ public sealed class NumberFeatureFilterDM : AbsFilterDM, IDeepCopyable<NumberFea
   /// <summary>
   /// Gets or sets the feature number to match.
   /// </summary>
-  [GTXmlField("Number")]
+  [field: GTXmlField("Number")]
   public string Number { get; set; } = "";
 
   /// <summary>

@@ -29,14 +29,14 @@ public sealed class ParameterFeatureFilterDM : AbsFilterWithKeyValuePairDM, IDee
   /// <summary>
   /// There is no initializer, so a new filter starts at the operator enum's zero value.
   /// </summary>
-  [GTXmlField("MatchOperator")]
+  [field: GTXmlField("MatchOperator")]
   public Operator Operator { get; set; }
 
 
   /// <summary>
   /// Gets or sets a value indicating the epsilon for the operator.
   /// </summary>
-  [GTXmlField("MatchEpsilon")]
+  [field: GTXmlField("MatchEpsilon")]
   public string Epsilon { get; set; } = "";
 
   /// <summary>

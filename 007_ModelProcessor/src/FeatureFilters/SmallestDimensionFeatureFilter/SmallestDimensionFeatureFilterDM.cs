@@ -28,19 +28,19 @@ public sealed class SmallestDimensionFeatureFilterDM : AbsFilterDM, IDeepCopyabl
   /// <summary>
   /// Gets or sets the dimension type for the filter.
   /// </summary>
-  [GTXmlField("DimensionType")]
+  [field: GTXmlField("DimensionType")]
   public DimensionType FilterDimType { get; set; } = DimensionType.DIAMETER;
 
   /// <summary>
   /// Gets or sets the dimension operator for the filter.
   /// </summary>
-  [GTXmlField("DimensionOperator")]
+  [field: GTXmlField("DimensionOperator")]
   public Operator DimensionOperator { get; set; } = Operator.LessEqual;
 
   /// <summary>
   /// Gets or sets the dimension value (in the specified unit).
   /// </summary>
-  [GTXmlField("DimensionValue")]
+  [field: GTXmlField("DimensionValue")]
   public string DimensionValue { get; set; } = 0d.ToString(CultureInfo.CurrentUICulture);
 
   /// <summary>

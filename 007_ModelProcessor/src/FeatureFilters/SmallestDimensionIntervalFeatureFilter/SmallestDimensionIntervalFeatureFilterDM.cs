@@ -28,20 +28,20 @@ public sealed class SmallestDimensionIntervalFeatureFilterDM : AbsFilterDM, IDee
   /// <summary>
   /// Gets or sets the dimension type for the filter.
   /// </summary>
-  [GTXmlField("DimensionType")]
+  [field: GTXmlField("DimensionType")]
   public SmallestDimensionFeatureFilter.DimensionType FilterDimType { get; set; } =
     SmallestDimensionFeatureFilter.DimensionType.DIAMETER;
 
   /// <summary>
   /// Gets or sets the dimension value (must be smaller than or equal) (in the specified unit).
   /// </summary>
-  [GTXmlField("DimensionValueLeq")]
+  [field: GTXmlField("DimensionValueLeq")]
   public string DimensionValueLeq { get; set; } = "";
 
   /// <summary>
   /// Gets or sets the dimension value (must be greater than or equal) (in the specified unit).
   /// </summary>
-  [GTXmlField("DimensionValueGeq")]
+  [field: GTXmlField("DimensionValueGeq")]
   public string DimensionValueGeq { get; set; } = "";
 
   /// <summary>

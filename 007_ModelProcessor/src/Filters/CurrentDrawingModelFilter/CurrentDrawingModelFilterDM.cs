@@ -22,7 +22,7 @@ public sealed class CurrentDrawingModelFilterDM : AbsFilterWithNameDM, IDeepCopy
     /// Adds an "or none" alternative beside the drawing model name. It takes part in equality,
     /// cloning and both text forms.
     /// </summary>
-    [GTXmlField("OrNoCurrentModel")]
+    [field: GTXmlField("OrNoCurrentModel")]
     public bool OrNoCurrentModel { get; set; }
 
     public bool Equals(CurrentDrawingModelFilterDM? other)

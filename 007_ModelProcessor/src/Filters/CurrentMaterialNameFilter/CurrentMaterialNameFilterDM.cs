@@ -22,7 +22,7 @@ public sealed class CurrentMaterialNameFilterDM : AbsFilterWithNameDM, IDeepCopy
     /// Adds an "or none" alternative to the material name. It takes part in equality, cloning and
     /// both text forms.
     /// </summary>
-    [GTXmlField("OrNoCurrentMaterial")]
+    [field: GTXmlField("OrNoCurrentMaterial")]
     public bool OrNoCurrentMaterial { get; set; }
 
     public bool Equals(CurrentMaterialNameFilterDM? other)

@@ -22,16 +22,16 @@ namespace ModelProcessor.Filters.CurrentSheetSizeFilter;
 [Since(2024, 11, 08)]
 public sealed class CurrentSheetSizeFilterDM : AbsFilterDM, IDeepCopyable<CurrentSheetSizeFilterDM>
 {
-    [GTXmlField("HeightOperator")]
+    [field: GTXmlField("HeightOperator")]
     public Operator HeightOperator { get; set; }
 
-    [GTXmlField("HeightValue")]
+    [field: GTXmlField("HeightValue")]
     public RegexValue HeightValue { get; set; } = new();
 
-    [GTXmlField("WidthOperator")]
+    [field: GTXmlField("WidthOperator")]
     public Operator WidthOperator { get; set; }
 
-    [GTXmlField("WidthValue")]
+    [field: GTXmlField("WidthValue")]
     public RegexValue WidthValue { get; set; } = new();
 
     /// <summary>

@@ -26,7 +26,7 @@ namespace ModelProcessor.Filters.DTLOptionFilter
         /// <summary>
         /// Initialized so Equals and the description can read it without a null check.
         /// </summary>
-        [GTXmlField("DTLValue")] public RegexValue DTLValue { get; set; } = new("");
+        [field: GTXmlField("DTLValue")] public RegexValue DTLValue { get; set; } = new("");
 
         public bool Equals(DTLOptionFilterDM? other)
         {

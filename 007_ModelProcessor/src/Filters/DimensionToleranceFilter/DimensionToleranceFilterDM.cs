@@ -25,7 +25,7 @@ namespace ModelProcessor.Filters.DimensionToleranceFilter
         /// <summary>
         /// Defaults to true, so a new filter checks for asymmetric tolerance until it is changed.
         /// </summary>
-        [GTXmlField("AsymetricTolerance")] public bool AsymetricTolerance { get; set; } = true;
+        [field: GTXmlField("AsymetricTolerance")] public bool AsymetricTolerance { get; set; } = true;
 
         public bool Equals(DimensionToleranceFilterDM? other)
         {

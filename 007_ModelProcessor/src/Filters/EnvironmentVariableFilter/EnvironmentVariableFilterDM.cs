@@ -24,7 +24,7 @@ namespace ModelProcessor.Filters.EnvironmentVariableFilter
         /// <summary>
         /// Initialized so the members below can read it without a null check.
         /// </summary>
-        [GTXmlField("MatchValue")] public RegexValue MatchValue { get; set; } = new RegexValue();
+        [field: GTXmlField("MatchValue")] public RegexValue MatchValue { get; set; } = new RegexValue();
 
         public bool Equals(EnvironmentVariableFilterDM? other)
         {

@@ -26,7 +26,7 @@ namespace ModelProcessor.Filters.ExplodeStateExistsFilter
         /// Starts as a new RegexValue so Equals, CloneFrom and the description can read Name
         /// without a null check.
         /// </summary>
-        [GTXmlField("ExplodeStateName")] public RegexValue Name { get; set; } = new RegexValue();
+        [field: GTXmlField("ExplodeStateName")] public RegexValue Name { get; set; } = new RegexValue();
 
         public bool Equals(ExplodeStateExistsFilterDM? other)
         {

@@ -26,7 +26,7 @@ namespace ModelProcessor.Filters.SolidHasToleranceFilter
         /// <summary>
         /// The tolerance version (standard id number)
         /// </summary>
-        [GTXmlField("ToleranceVersion")]
+        [field: GTXmlField("ToleranceVersion")]
         public SetToleranceTask.ToleranceVersion ToleranceVersion { get; set; } = SetToleranceTask.ToleranceVersion.ASME14_5_2018;
         #endregion ToleranceVersion
 
@@ -34,7 +34,7 @@ namespace ModelProcessor.Filters.SolidHasToleranceFilter
         /// <summary>
         /// The test has to match this tolerance class
         /// </summary>
-        [GTXmlField("ToleranceClass")]
+        [field: GTXmlField("ToleranceClass")]
         public SetToleranceTask.ToleranceClass ToleranceClass { get; set; } = SetToleranceTask.ToleranceClass.Medium;
         #endregion ToleranceClass
 

@@ -23,7 +23,7 @@ namespace ModelProcessor.Filters.SolidRelationExistsFilter
         /// <summary>
         /// The parameter to be searched from
         /// </summary>
-        [GTXmlField("SearchIn")]
+        [field: GTXmlField("SearchIn")]
         public SolidRelationExistsFilterSearchIn SearchIn { get; set; }
 
         #region IEquatable & Clone stuff

@@ -23,19 +23,19 @@ namespace ModelProcessor.Filters.TableOnDrawingFilter
         /// <summary>
         /// The drawing sheet name or regex
         /// </summary>
-        [GTXmlField("Sheet")]
+        [field: GTXmlField("Sheet")]
         public string Sheet { get; set; } = "";
 
         /// <summary>
         /// The drawing table position type
         /// </summary>
-        [GTXmlField("Position")]
+        [field: GTXmlField("Position")]
         public string Position { get; set; } = "";
 
         /// <summary>
         /// The drawing table cell
         /// </summary>
-        [GTXmlField("Cell")]
+        [field: GTXmlField("Cell")]
         public string Cell { get; set; } = "";
 
         #region IEquatable & Clone stuff

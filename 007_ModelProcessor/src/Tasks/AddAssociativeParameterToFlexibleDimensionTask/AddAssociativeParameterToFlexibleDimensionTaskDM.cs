@@ -17,7 +17,7 @@ namespace ModelProcessor.Tasks.AddAssociativeParameterToFlexibleDimensionTask
   /// The DataModel for the AddAssociativeParameterToFlexibleDimensionTask.
   /// This task adds associative parameters to flexible dimensions of the model.
   /// </summary>
-  [GTXmlType(xmlRootTypeName: "AddAssociativeParameterToFlexibleDimension")]
+  [GTXmlType("AddAssociativeParameterToFlexibleDimension")]
   [Categorized(Category.Parameter)]
   [ModelProcessor.Tasks.Attributes.TaskColor(TaskColor.Adding)]
   [TaskViewModel(typeof(AddAssociativeParameterToFlexibleDimensionTaskVM))]

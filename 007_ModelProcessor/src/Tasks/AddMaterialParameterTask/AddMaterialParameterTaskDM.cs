@@ -24,19 +24,19 @@ public sealed class AddMaterialParameterTaskDM : AbsTaskDM, IDeepCopyable<AddMat
     /// <summary>
     /// Defaults to parts only.
     /// </summary>
-    [GTXmlField("CreoScope")]
+    [field: GTXmlField("CreoScope")]
     internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = new()
     {
         new CreoModelTypes(CreoModelKind.Part)
     };
 
-    [GTXmlField("ParameterList")]
+    [field: GTXmlField("ParameterList")]
     public ObservableCollection<ParameterDM> Parameters { get; set; } = new();
 
-    [GTXmlField("ReplaceDescription")]
+    [field: GTXmlField("ReplaceDescription")]
     public bool ReplaceDescription { get; set; }
 
-    [GTXmlField("ReplaceDesignated")]
+    [field: GTXmlField("ReplaceDesignated")]
     public bool ReplaceDesignated { get; set; }
 
     /// <summary>

@@ -20,7 +20,7 @@ namespace ModelProcessor.Tasks.AddMaterialTask;
 [Since(2024, 3, 1)]
 public sealed class AddMaterialTaskDM : AbsTaskDM, IDeepCopyable<AddMaterialTaskDM>, IEquatable<AddMaterialTaskDM>
 {
-    [GTXmlField("CreoScope")]
+    [field: GTXmlField("CreoScope")]
     internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = new()
     {
         new CreoModelTypes(CreoModelKind.Part)
@@ -29,13 +29,13 @@ public sealed class AddMaterialTaskDM : AbsTaskDM, IDeepCopyable<AddMaterialTask
     /// <summary>
     /// An empty string is the default when no material file has been chosen.
     /// </summary>
-    [GTXmlField("MaterialFile")]
+    [field: GTXmlField("MaterialFile")]
     public string MaterialFile { get; set; } = "";
 
-    [GTXmlField("SetAsCurrent")]
+    [field: GTXmlField("SetAsCurrent")]
     public bool SetAsCurrent { get; set; }
 
-    [GTXmlField("SetForSkeletonModels")]
+    [field: GTXmlField("SetForSkeletonModels")]
     public bool SetForSkeletonModels { get; set; }
 
     /// <summary>

@@ -27,23 +27,23 @@ public sealed class AddModelRelationsTaskDM : AbsTaskDM, IDeepCopyable<AddModelR
     /// <summary>
     /// Defaults to parts and assemblies. The other material tasks default to parts only.
     /// </summary>
-    [GTXmlField("CreoScope")]
+    [field: GTXmlField("CreoScope")]
     internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = new()
     {
         new CreoModelTypes(CreoModelKind.Part),
         new CreoModelTypes(CreoModelKind.Assembly),
     };
 
-    [GTXmlField("AddAt")]
+    [field: GTXmlField("AddAt")]
     public RelationAppendTo AddAt { get; set; } = RelationAppendTo.End;
 
-    [GTXmlField("DisableFailureCheck")]
+    [field: GTXmlField("DisableFailureCheck")]
     public bool DisableFailureCheck { get; set; }
 
-    [GTXmlField("Relations")]
+    [field: GTXmlField("Relations")]
     public string Relations { get; set; } = "";
 
-    [GTXmlField("PostRegenRelations")]
+    [field: GTXmlField("PostRegenRelations")]
     public string PostRegenRelations { get; set; } = "";
 
     /// <summary>

@@ -50,21 +50,21 @@ public sealed class CreateQrDotMatrixTaskDM: AbsTaskDM, IDeepCopyable<CreateQrDo
 	/// Off by default, so the mapkey settings below are kept but not run unless this is switched
 	/// on.
 	/// </summary>
-	[GTXmlField("StartMapkeysAfterCreation")] public bool StartMapkeysAfterCreation{ get;set;} = false;
-	[GTXmlField("CoordinateSystemName")] public string CoordinateSystemName { get; set; } = "CS_QR";
-    [GTXmlField("GroupName")] public string GroupName { get; set; } = "QRSymbol";
+	[field: GTXmlField("StartMapkeysAfterCreation")] public bool StartMapkeysAfterCreation{ get;set;} = false;
+	[field: GTXmlField("CoordinateSystemName")] public string CoordinateSystemName { get; set; } = "CS_QR";
+    [field: GTXmlField("GroupName")] public string GroupName { get; set; } = "QRSymbol";
     /// <summary>
     /// Empty by default, so a new task holds no value to encode.
     /// </summary>
-    [GTXmlField("QRValue")] public string QRValue { get; set; } = "";
-    [GTXmlField("ErrorCorrectionLevel")] public QRCodeErrorCorrectionLevel ErrorCorrectionLevel { get; set; } = QRCodeErrorCorrectionLevel.High;
-    [GTXmlField("Encoding")] public QRCodeEncoding Encoding { get; set; } = QRCodeEncoding.EightBit;
-    [GTXmlField("CaseSensitive")] public bool CaseSensitive { get; set; } = true;
+    [field: GTXmlField("QRValue")] public string QRValue { get; set; } = "";
+    [field: GTXmlField("ErrorCorrectionLevel")] public QRCodeErrorCorrectionLevel ErrorCorrectionLevel { get; set; } = QRCodeErrorCorrectionLevel.High;
+    [field: GTXmlField("Encoding")] public QRCodeEncoding Encoding { get; set; } = QRCodeEncoding.EightBit;
+    [field: GTXmlField("CaseSensitive")] public bool CaseSensitive { get; set; } = true;
     /// <summary>
     /// Kept as a string, not a number, so it is copied and compared as text: "1.0" and "1" count as
     /// different.
     /// </summary>
-    [GTXmlField("GapSize")] public string GapSize { get; set; } = "1.0";
+    [field: GTXmlField("GapSize")] public string GapSize { get; set; } = "1.0";
 
 	/// <summary>
 	/// The defaults are constants, so new instances and any reset-to-default use the same text.
@@ -76,9 +76,9 @@ public sealed class CreateQrDotMatrixTaskDM: AbsTaskDM, IDeepCopyable<CreateQrDo
 	/// <summary>
 	/// Each mapkey property starts with its matching constant.
 	/// </summary>
-	[GTXmlField("ConstructAlternativeGeometryMapkey")] public string ConstructAlternativeGeometryMapkey { get; set; } = DefaultConstructAlternativeGeometryMapkey;
-	[GTXmlField("PatternAlternativeGeometryMapkey")] public string PatternAlternativeGeometryMapkey { get; set; } = DefaultPatternAlternativeGeometryMapkey;
-	[GTXmlField("ConstructGeometryMapkey")] public string ConstructGeometryMapkey { get; set; } = DefaultConstructGeometryMapkey;
+	[field: GTXmlField("ConstructAlternativeGeometryMapkey")] public string ConstructAlternativeGeometryMapkey { get; set; } = DefaultConstructAlternativeGeometryMapkey;
+	[field: GTXmlField("PatternAlternativeGeometryMapkey")] public string PatternAlternativeGeometryMapkey { get; set; } = DefaultPatternAlternativeGeometryMapkey;
+	[field: GTXmlField("ConstructGeometryMapkey")] public string ConstructGeometryMapkey { get; set; } = DefaultConstructGeometryMapkey;
     
 
     /// <summary>

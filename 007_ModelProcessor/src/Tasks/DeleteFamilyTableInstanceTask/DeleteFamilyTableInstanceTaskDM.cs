@@ -22,14 +22,14 @@ public sealed class DeleteFamilyTableInstanceTaskDM : AbsTaskDM, IDeepCopyable<D
 	/// <summary>
 	/// Gets or sets the creo model kind that is specified in the task.
 	/// </summary>
-	[GTXmlField("CreoScope")]
+	[field: GTXmlField("CreoScope")]
 	internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } =
 		new(CreoModelKindExtensions.AllCreoModelKinds().Select(v => new CreoModelTypes(v)));
 
 	/// <summary>
 	/// Gets the collection of instances associated with the current family table.
 	/// </summary>
-	[GTXmlField("InstanceNames")]
+	[field: GTXmlField("InstanceNames")]
 	public ObservableCollection<RegexValue> Instances { get; set; } = [];
 
 	/// <summary>

@@ -23,7 +23,7 @@ public sealed class DeleteFeatureParameterTaskDM : AbsTaskWithFeatureFilterDM, I
 	/// <summary>
 	/// All creo model kinds that can be selected for this task.
 	/// </summary>
-	[GTXmlField("CreoScope")]
+	[field: GTXmlField("CreoScope")]
 	internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; }
 
 	/// <inheritdoc />
@@ -39,25 +39,25 @@ public sealed class DeleteFeatureParameterTaskDM : AbsTaskWithFeatureFilterDM, I
 	/// <summary>
 	/// Specifies the behavior for searching parameters in the current model or instance data.
 	/// </summary>
-	[GTXmlField("SearchIn")]
+	[field: GTXmlField("SearchIn")]
 	public SearchIn SearchIn { get; set; }
 
 	/// <summary>
 	/// Gets the collection of parameters associated with this instance.
 	/// </summary>
-	[GTXmlField("Parameters")]
+	[field: GTXmlField("Parameters")]
 	public List<ParameterNameDM> Parameters { get; set; }
 
 	/// <summary>
 	/// Gets or sets a value indicating whether the parameters are deleted from the generic.
 	/// </summary>
-	[GTXmlField("DeleteFromGeneric")]
+	[field: GTXmlField("DeleteFromGeneric")]
 	public bool DeleteFromGeneric { get; set; }
 
 	/// <summary>
 	/// Determines whether deletion operations are restricted to items configured within a family table.
 	/// </summary>
-	[GTXmlField("DeleteOnlyInFamilyTable")]
+	[field: GTXmlField("DeleteOnlyInFamilyTable")]
 	public bool DeleteOnlyInFamilyTable { get; set; }
 
 	/// <summary>

@@ -23,7 +23,7 @@ public sealed class DeleteFeatureRelationsTaskDM : AbsTaskWithFeatureFilterDM, I
 	/// <summary>
 	/// Gets or sets the creo model kind that is specified in the task.
 	/// </summary>
-	[GTXmlField("CreoScope")]
+	[field: GTXmlField("CreoScope")]
 	internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = new()
 	{
 		new(CreoModelKind.Part),
@@ -33,26 +33,26 @@ public sealed class DeleteFeatureRelationsTaskDM : AbsTaskWithFeatureFilterDM, I
 	/// <summary>
 	/// The regex line pattern describing lines that define a feature relation.
 	/// </summary>
-	[GTXmlField("Lines")]
+	[field: GTXmlField("Lines")]
 	public ObservableCollection<RegexValue> Lines { get; set; } = new();
 
 	/// <summary>
 	/// Gets or sets a value indicating whether the feature relations get commented out instead of deleted.
 	/// </summary>
-	[GTXmlField("CommentOutInsteadOfDeleting")]
+	[field: GTXmlField("CommentOutInsteadOfDeleting")]
 	public bool CommentOutInsteadOfDeleting { get; set; }
 
 	/// <summary>
 	/// The regex block start line describing the 'if 1 == 0' block start for the feature relations.
 	/// </summary>
-	[GTXmlField("DeleteBlockBegin")]
+	[field: GTXmlField("DeleteBlockBegin")]
 	public RegexValue DeleteBlockBegin { get; set; } = new();
 
 	/// <summary>
 	/// The regex block end line describing the following 'endif' of the 'if 1 == 0' block start
 	/// for the feature relations.
 	/// </summary>
-	[GTXmlField("DeleteBlockEnd")]
+	[field: GTXmlField("DeleteBlockEnd")]
 	public RegexValue DeleteBlockEnd { get; set; } = new();
 
 	/// <summary>
@@ -61,7 +61,7 @@ public sealed class DeleteFeatureRelationsTaskDM : AbsTaskWithFeatureFilterDM, I
 	/// <remarks>
 	/// This is generally not advised as it can lead to debug traces.
 	/// </remarks>
-	[GTXmlField("DisableFailureCheck")]
+	[field: GTXmlField("DisableFailureCheck")]
 	public bool DisableFailureCheck { get; set; }
 
 	/// <summary>
@@ -73,7 +73,7 @@ public sealed class DeleteFeatureRelationsTaskDM : AbsTaskWithFeatureFilterDM, I
 	/// <summary>
 	/// Automatically find the end of the block (endif) if no endif could be found.
 	/// </summary>
-	[GTXmlField("AutoFindEndIf")]
+	[field: GTXmlField("AutoFindEndIf")]
 	public bool AutoFindEndIf { get; set; }
 
 	#endregion

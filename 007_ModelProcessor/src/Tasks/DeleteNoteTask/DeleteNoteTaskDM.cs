@@ -49,7 +49,7 @@ public sealed class DeleteNoteTaskDM: AbsTaskDM, IDeepCopyable<DeleteNoteTaskDM>
     /// <summary>
     /// Starts empty, so a new task matches no note until entries are added.
     /// </summary>
-    [GTXmlField("Notes")] public ObservableCollection<RegexValueQuadruple> Notes { get; set; } = [];
+    [field: GTXmlField("Notes")] public ObservableCollection<RegexValueQuadruple> Notes { get; set; } = [];
 
     /// <summary>
     /// Builds an empty instance and copies into it, so all copy rules live in CloneFrom.

@@ -49,7 +49,7 @@ public sealed class DeleteSymbolTaskDM: AbsTaskDM, IDeepCopyable<DeleteSymbolTas
     /// <summary>
     /// Starts empty, so a new task matches no symbol until entries are added.
     /// </summary>
-    [GTXmlField("Symbols")] public ObservableCollection<RegexValueQuadruple> Symbols { get; set; } = [];
+    [field: GTXmlField("Symbols")] public ObservableCollection<RegexValueQuadruple> Symbols { get; set; } = [];
 
     /// <summary>
     /// Builds an empty instance and copies into it, so all copy rules live in CloneFrom.

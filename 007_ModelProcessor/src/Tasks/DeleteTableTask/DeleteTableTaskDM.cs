@@ -28,13 +28,13 @@ public sealed class DeleteTableTaskDM : AbsTaskDM, ModelProcessorControls.DataCl
 	/// <summary>
 	/// This task works on drawings only.
 	/// </summary>
-	[GTXmlField("CreoScope")]
+	[field: GTXmlField("CreoScope")]
 	internal override ObservableCollection<CreoModelTypes>? CreoModelScope { get; set; } =
 	[
 		new(CreoModelKind.Drawing)
 	];
 
-	[GTXmlField("Tables")]
+	[field: GTXmlField("Tables")]
 	public ObservableCollection<RegexValueQuadruple> Tables { get; set; } = [];
 
 	public sealed override DeleteTableTaskDM Clone()

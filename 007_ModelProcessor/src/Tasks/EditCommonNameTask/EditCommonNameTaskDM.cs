@@ -24,17 +24,17 @@ public sealed class EditCommonNameTaskDM : AbsTaskDM, ModelProcessorControls.Dat
 	/// <summary>
 	/// By default every Creo model kind is in scope, one entry per kind.
 	/// </summary>
-	[GTXmlField("CreoScope")]
+	[field: GTXmlField("CreoScope")]
 	internal override ObservableCollection<CreoModelTypes>? CreoModelScope { get; set; } =
 		[.. CreoModelKindExtensions.AllCreoModelKinds().Select(kind => new CreoModelTypes(kind))];
 
-	[GTXmlField("NewName")]
+	[field: GTXmlField("NewName")]
 	public string NewName { get; set; } = "";
 
-	[GTXmlField("EnableForPdmModel")]
+	[field: GTXmlField("EnableForPdmModel")]
 	public bool EnableForPdmModel { get; set; }
 
-	[GTXmlField("ProcessAllInstancesOfGeneric")]
+	[field: GTXmlField("ProcessAllInstancesOfGeneric")]
 	public bool ProcessAllInstancesOfGeneric { get; set; }
 
 	/// <summary>

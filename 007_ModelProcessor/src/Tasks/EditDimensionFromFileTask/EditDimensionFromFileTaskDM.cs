@@ -51,12 +51,12 @@ public sealed class EditDimensionFromFileTaskDM: AbsTaskDM, IDeepCopyable<EditDi
     /// <summary>
     /// Path of the CSV file; an empty string is the default, so a fresh instance names no file.
     /// </summary>
-    [GTXmlField("File")] public string File { get; set; } = "";
+    [field: GTXmlField("File")] public string File { get; set; } = "";
     /// <summary>
     /// Starts as a fresh format so Clone, Equals and ToString never meet a null Format on a new
     /// instance.
     /// </summary>
-    [GTXmlField("Format")] public CSVImportFormatDM Format { get; set; } = new CSVImportFormatDM();
+    [field: GTXmlField("Format")] public CSVImportFormatDM Format { get; set; } = new CSVImportFormatDM();
 
     /// <summary>
     /// Builds an empty instance and copies into it, so all copy rules live in CloneFrom.

@@ -22,7 +22,7 @@ public sealed class EmbedModelTaskDM : AbsTaskDM, IDeepCopyable<EmbedModelTaskDM
     /// <summary>
     /// Changing colour marks this as a model-modifying task, unlike the others.
     /// </summary>
-    [GTXmlField("CreoScope")]
+    [field: GTXmlField("CreoScope")]
     internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = new()
     {
         new(CreoModelKind.Assembly), // Only assemblies can be embedded.

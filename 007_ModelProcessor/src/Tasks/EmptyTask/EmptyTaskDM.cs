@@ -23,7 +23,7 @@ namespace ModelProcessor.Tasks.EmptyTask;
 [HideFromPalette]
 public sealed class EmptyTaskDM : AbsTaskDM, IDeepCopyable<EmptyTaskDM>, IEquatable<EmptyTaskDM>
 {
-    [GTXmlField("CreoScope")]
+    [field: GTXmlField("CreoScope")]
     internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = new();
 
     public override void CloneFrom(object instance)

@@ -22,7 +22,7 @@ namespace ModelProcessor.Tasks.EraseUndisplayedModelsTask;
 [Since(2024, 4, 15)]
 public sealed class EraseUndisplayedModelsTaskDM : AbsTaskDM, IDeepCopyable<EraseUndisplayedModelsTaskDM>, IEquatable<EraseUndisplayedModelsTaskDM>
 {
-    [GTXmlField("CreoScope")]
+    [field: GTXmlField("CreoScope")]
     internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = new(CreoModelKindExtensions.AllCreoModelKinds().Select(v => new CreoModelTypes(v)));
 
     public override void CloneFrom(object instance)

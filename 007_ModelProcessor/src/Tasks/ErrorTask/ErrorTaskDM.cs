@@ -23,16 +23,16 @@ namespace ModelProcessor.Tasks.ErrorTask;
 [HideFromPalette("This is an internal marker task for converted legacy tasks that threw an error during conversion and should only be created by conversion tools.")]
 public sealed class ErrorTaskDM : AbsTaskDM, IDeepCopyable<ErrorTaskDM>, IEquatable<ErrorTaskDM>
 {
-    [GTXmlField("MarkupText")]
+    [field: GTXmlField("MarkupText")]
     public string MarkupText { get; set; } = "";
 
-    [GTXmlField("LegacyType")]
+    [field: GTXmlField("LegacyType")]
     public string LegacyType { get; set; } = "";
 
-    [GTXmlField("ErrorDescription")]
+    [field: GTXmlField("ErrorDescription")]
     public string ErrorDescription { get; set; } = "";
 
-    [GTXmlField("CreoScope")]
+    [field: GTXmlField("CreoScope")]
     internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = new();
 
     public override void CloneFrom(object instance)

@@ -23,23 +23,23 @@ namespace ModelProcessor.Tasks.Export2DPDFTask;
 [Since(2024, 4, 17)]
 public sealed class Export2DPDFTaskDM : AbsExportTaskDM, IEquatable<Export2DPDFTaskDM>, IDeepCopyable<Export2DPDFTaskDM>
 {
-    [GTXmlField("CreoScope")]
+    [field: GTXmlField("CreoScope")]
     internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = new(new[] { CreoModelKind.Drawing }
         .Select(kind => new CreoModelTypes(kind)));
 
-    [GTXmlField("Dpi")]
+    [field: GTXmlField("Dpi")]
     public DPI DPI { get; set; } = DPI.DPI_200;
-    [GTXmlField("StrokeMode")]
+    [field: GTXmlField("StrokeMode")]
     public FontStrokeMode FontStrokeMode { get; set; } = FontStrokeMode.UseTypeFont;
-    [GTXmlField("ColorDepth")]
+    [field: GTXmlField("ColorDepth")]
     public PDFColorDepth ColorDepth { get; set; }
-    [GTXmlField("LineCap")]
+    [field: GTXmlField("LineCap")]
     public LineCap LineCap { get; set; }
-    [GTXmlField("LineJoin")]
+    [field: GTXmlField("LineJoin")]
     public LineJoin LineJoin { get; set; }
-    [GTXmlField("Layer")]
+    [field: GTXmlField("Layer")]
     public Layer Layer { get; set; } = Layer.Visible;
-    [GTXmlField("PDFExportFormat")]
+    [field: GTXmlField("PDFExportFormat")]
     public PDFExportFormat PDFExportOption { get; set; }
 
     /// <summary>

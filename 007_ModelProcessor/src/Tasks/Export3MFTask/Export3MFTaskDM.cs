@@ -23,7 +23,7 @@ namespace ModelProcessor.Tasks.Export3MFTask;
 [HelpKey("mp_Task_Export3MF")]
 public sealed class Export3MFTaskDM : AbsExportTaskDM, IEquatable<Export3MFTaskDM>, IDeepCopyable<Export3MFTaskDM>
 {
-    [GTXmlField("CreoScope")]
+    [field: GTXmlField("CreoScope")]
     internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = new(CreoModelKindExtensions.AllSolidCreoModelKinds().Select(v => new CreoModelTypes(v)));
 
     /// <summary>

@@ -5,7 +5,7 @@ namespace ModelProcessor.Tasks.ExportIGESTask {
   /// The GTXmlEnumValue strings are what settings files store, so renaming a member is safe but
   /// changing a string breaks existing files.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "IgesAssyConfig")]
+  [GTXmlType("IgesAssyConfig")]
   public enum IgesAssyConfig {
     [GTXmlEnumValue("FlatFile")]
     FlatFile,

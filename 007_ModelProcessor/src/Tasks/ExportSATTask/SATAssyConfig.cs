@@ -5,7 +5,7 @@ namespace ModelProcessor.Tasks.ExportSATTask {
   /// The XML type name and value strings are the persisted form; keep them stable when renaming
   /// members.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "SATAssyConfig")]
+  [GTXmlType("SATAssyConfig")]
   public enum SATAssyConfig {
     [GTXmlEnumValue("FlatFile")]
     FlatFile,

@@ -5,7 +5,7 @@ namespace ModelProcessor.Tasks.ExportSTLTask {
   /// Serialized by the GTXmlEnumValue string, not by the numeric value, so members can be reordered
   /// without breaking saved settings.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "STLOutputMode")]
+  [GTXmlType("STLOutputMode")]
   public enum STLOutputMode {
     [GTXmlEnumValue("ASCII")]
     ASCII,

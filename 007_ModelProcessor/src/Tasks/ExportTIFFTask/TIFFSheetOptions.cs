@@ -5,7 +5,7 @@ namespace ModelProcessor.Tasks.ExportTIFFTask {
   /// The persisted strings must match these attribute values exactly; existing task settings fail
   /// to map if one is changed.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "TIFFSheetOptions")]
+  [GTXmlType("TIFFSheetOptions")]
   public enum TIFFSheetOptions {
     [GTXmlEnumValue("CurrentWithSheetNo")]
     CurrentWithSheetNo,

@@ -26,13 +26,13 @@ namespace ModelProcessor.Tasks.FillComponentParametersByReferenceTask
     /// <summary>
     /// Name of the parameter to fill
     /// </summary>
-    [GTXmlField("ParameterName")]
+    [field: GTXmlField("ParameterName")]
     public string ParameterName { get; set; } = "REFERENCE_NAME";
 
     /// <summary>
     /// Rule to fill the parameter with
     /// </summary>
-    [GTXmlField("Rule")]
+    [field: GTXmlField("Rule")]
     public string Rule { get; set; } = "@ref_name@";
     
     #region Overriden methods

@@ -28,14 +28,14 @@ public sealed class MoveFileTaskDM : AbsFileOperationTaskDM, IDeepCopyable<MoveF
     /// <summary>
     /// Gets / sets the kind of Creo models in which this task is operating on.
     /// </summary>
-    [GTXmlField("CreoScope")]
+    [field: GTXmlField("CreoScope")]
     internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = new(CreoModelKindExtensions.AllCreoModelKinds()
             .Select(v => new CreoModelTypes(v)));
 
     /// <summary>
     /// Gets / sets whether the target directory should be created if it does not exist.
     /// </summary>
-    [GTXmlField("CreateDirectoriesIfNotExist")]
+    [field: GTXmlField("CreateDirectoriesIfNotExist")]
     public bool CreateDirectoriesIfNotExist { get; set; } = true;
 
     #endregion

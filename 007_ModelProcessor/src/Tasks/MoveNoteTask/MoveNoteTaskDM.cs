@@ -30,7 +30,7 @@ namespace ModelProcessor.Tasks.MoveNoteTask
     /// <summary>
     /// NoteId/value set (Notes to Move)
     /// </summary>
-    [GTXmlField("Notes")]
+    [field: GTXmlField("Notes")]
     public ObservableCollection<RegexValueQuintuple> Notes { get; set; } = [];
 
     #endregion Public members

@@ -31,7 +31,7 @@ namespace ModelProcessor.Tasks.MoveSymbolTask
     /// <summary>
     /// SymbolId/value set (Symbol to Move)
     /// </summary>
-    [GTXmlField("Symbols")]
+    [field: GTXmlField("Symbols")]
     public ObservableCollection<RegexValueQuintuple> Symbols { get; set; } = [];
 
     #endregion Public members

@@ -79,7 +79,7 @@ public sealed class MoveTableTaskDM : AbsTaskDM, IDeepCopyable<MoveTableTaskDM>,
     /// <summary>
     /// Gets or sets the kind of Creo models in which this task is operating on.
     /// </summary>
-    [GTXmlField("CreoScope")]
+    [field: GTXmlField("CreoScope")]
     internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } =
     [
         new(CreoModelKind.Drawing)
@@ -88,7 +88,7 @@ public sealed class MoveTableTaskDM : AbsTaskDM, IDeepCopyable<MoveTableTaskDM>,
     /// <summary>
     /// Gets or sets the Tables that will be moved.
     /// </summary>
-    [GTXmlField("Tables")]
+    [field: GTXmlField("Tables")]
     public ObservableCollection<RegexValueQuintuple> Tables { get; set; } = [];
 
     #endregion

@@ -27,14 +27,14 @@ public sealed class PauseTaskDM : AbsTaskDM, IDeepCopyable<PauseTaskDM>, IEquata
     /// <summary>
     /// Gets / sets the kind of Creo models in which this task is operating on.
     /// </summary>
-    [GTXmlField("CreoScope")]
+    [field: GTXmlField("CreoScope")]
     internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = new(CreoModelKindExtensions.AllCreoModelKinds()
             .Select(v => new CreoModelTypes(v)));
 
     /// <summary>
     /// Gets / sets the number of seconds to wait.
     /// </summary>
-    [GTXmlField("WaitForSeconds")]
+    [field: GTXmlField("WaitForSeconds")]
     public string WaitForSeconds { get; set; } = "5";
 
     #endregion

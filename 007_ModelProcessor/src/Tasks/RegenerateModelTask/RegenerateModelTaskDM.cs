@@ -29,27 +29,27 @@ public sealed class RegenerateModelTaskDM : AbsTaskDM, IDeepCopyable<RegenerateM
     /// <summary>
     /// Gets or sets the kind of Creo models in which this task is operating on.
     /// </summary>
-    [GTXmlField("CreoScope")]
+    [field: GTXmlField("CreoScope")]
     internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = new(CreoModelKindExtensions.AllCreoModelKinds()
             .Select(v => new CreoModelTypes(v)));
 
     /// <summary>
     /// Gets or sets whether the model should be reloaded in memory by means of force re-generation.
     /// </summary>
-    [GTXmlField("ForceRegeneration")]
+    [field: GTXmlField("ForceRegeneration")]
     public bool ForceRegeneration { get; set; }
 
     /// <summary>
     /// Gets or sets whether the model's tree should be refreshed when loaded.
     /// </summary>
-    [GTXmlField("RefreshModelTree")]
+    [field: GTXmlField("RefreshModelTree")]
     public bool RefreshModelTree { get; set; }
 
     /// <summary>
     /// The maximum number of runs. It defaults to 1, and it is saved, cloned, compared and shown in
     /// ToString.
     /// </summary>
-    [GTXmlField("MaxNumberOfRuns")]
+    [field: GTXmlField("MaxNumberOfRuns")]
     public int MaxNumberOfRuns { get; set; } = 1;
 
     #endregion

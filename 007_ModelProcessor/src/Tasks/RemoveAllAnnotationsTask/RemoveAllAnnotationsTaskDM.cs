@@ -81,7 +81,7 @@ public sealed class RemoveAllAnnotationsTaskDM : AbsTaskDM, IDeepCopyable<Remove
     /// <summary>
     /// Gets the kind of Creo models in which this task is operating on.
     /// </summary>
-    [GTXmlField("CreoScope")]
+    [field: GTXmlField("CreoScope")]
     internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } =
     [
         new(CreoModelKind.Drawing)

@@ -5,7 +5,7 @@ namespace ModelProcessor.Tasks.ReplaceFormatTask {
   /// Stored through the GTXmlEnumValue strings, so adding a member needs a new unique string rather
   /// than a reused one.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "ReplaceFormatMultiModelSelection")]
+  [GTXmlType("ReplaceFormatMultiModelSelection")]
   public enum ReplaceFormatMultiModelSelection {
     [GTXmlEnumValue("ActiveModel")]
     ActiveModel,

@@ -27,13 +27,13 @@ namespace ModelProcessor.Tasks.ReplaceViewModelDisplay
     /// <summary>
     /// Which display style to replace
     /// </summary>
-    [GTXmlField("From")]
+    [field: GTXmlField("From")]
     public ViewModelDisplayFrom From { get; set; }
 
     /// <summary>
     /// Display style to replace with
     /// </summary>
-    [GTXmlField("To")]
+    [field: GTXmlField("To")]
     public ViewModelDisplayTo To { get; set; } = ViewModelDisplayTo.HiddenLine;
     
     /// <inheritdoc/>

@@ -52,14 +52,14 @@ namespace ModelProcessor.Tasks.ReportDefinitionTask
 		object ICloneable.Clone()
 			=> Clone();
 
-		[GTXmlField("IncludeFilename")]
+		[field: GTXmlField("IncludeFilename")]
 		public bool IncludeFileNameInReport { get; set; }
 
 		/// <summary>
 		/// The XML field name "AppendToFile" differs from the property name. Renaming either breaks
 		/// reading saved settings.
 		/// </summary>
-		[GTXmlField("AppendToFile")]
+		[field: GTXmlField("AppendToFile")]
 		public bool Append { get; set; }
 
 		#endregion Properties

@@ -5,7 +5,7 @@ namespace ModelProcessor.Tasks.ReportDefinitionTask {
   /// The XML type name differs from the C# name SaveTo; saved files refer to
   /// "ReportDefinitionSaveTo", so keep that name when renaming.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "ReportDefinitionSaveTo")]
+  [GTXmlType("ReportDefinitionSaveTo")]
   public enum SaveTo {
                    [GTXmlEnumValue("Client")]
     Client,

@@ -35,26 +35,26 @@ namespace ModelProcessor.Tasks.ReportDependenciesTask
 		/// All flags default to false, so a new task reports no dependency detail until one is
 		/// chosen.
 		/// </summary>
-		[GTXmlField("ReportAll")]
+		[field: GTXmlField("ReportAll")]
 		public bool ReportAll { get; set; }
 
-		[GTXmlField("ReportAllWithPath")]
+		[field: GTXmlField("ReportAllWithPath")]
 		public bool ReportAllWithPath { get; set; }
 
-		[GTXmlField("ReportOnlyPaths")]
+		[field: GTXmlField("ReportOnlyPaths")]
 		public bool ReportOnlyPaths { get; set; }
 
-		[GTXmlField("ReportLayouts")]
+		[field: GTXmlField("ReportLayouts")]
 		public bool ReportLayouts { get; set; }
 
-		[GTXmlField("ReportMissing")]
+		[field: GTXmlField("ReportMissing")]
 		public bool ReportMissing { get; set; }
 
 		/// <summary>
 		/// Defaults to every Creo model kind, so the task applies to all model types until the user
 		/// narrows the scope.
 		/// </summary>
-		[GTXmlField("CreoScope")]
+		[field: GTXmlField("CreoScope")]
 		internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; }
 		= new ObservableCollection<CreoModelTypes>(
 			CreoModelKindExtensions.AllCreoModelKinds()

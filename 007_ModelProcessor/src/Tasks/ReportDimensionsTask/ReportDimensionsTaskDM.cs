@@ -32,46 +32,46 @@ namespace ModelProcessor.Tasks.ReportDimensionsTask
 		/// Names are reported by default, so a new task reports something before any option is
 		/// ticked.
 		/// </summary>
-		[GTXmlField("ReportNames")]
+		[field: GTXmlField("ReportNames")]
 		public bool ReportNames { get; set; } = true;
 
-		[GTXmlField("ReportType")]
+		[field: GTXmlField("ReportType")]
 		public bool ReportType { get; set; }
 
-		[GTXmlField("ReportNominalValues")]
+		[field: GTXmlField("ReportNominalValues")]
 		public bool ReportNominalValues { get; set; }
 
-		[GTXmlField("ReportDisplayedValues")]
+		[field: GTXmlField("ReportDisplayedValues")]
 		public bool ReportDisplayedValues { get; set; }
 
-		[GTXmlField("ReportIsBasic")]
+		[field: GTXmlField("ReportIsBasic")]
 		public bool ReportIsBasic { get; set; }
 
-		[GTXmlField("ReportIsInspection")]
+		[field: GTXmlField("ReportIsInspection")]
 		public bool ReportIsInspection { get; set; }
 
-		[GTXmlField("ReportTolerance")]
+		[field: GTXmlField("ReportTolerance")]
 		public bool ReportTolerance { get; set; }
 
 		/// <summary>
 		/// When set, dimensions without a user-given name are left out, in addition to the regex
 		/// filter below.
 		/// </summary>
-		[GTXmlField("OnlyReportNamedDimensions")]
+		[field: GTXmlField("OnlyReportNamedDimensions")]
 		public bool OnlyReportNamedDimensions { get; set; }
 
 		/// <summary>
 		/// Starts as a fresh RegexValue instead of null, so CloneFrom, Equals and ToString can
 		/// dereference it without a null check.
 		/// </summary>
-		[GTXmlField("FilterDimensionName")]
+		[field: GTXmlField("FilterDimensionName")]
 		public RegexValue FilterDimensionName { get; set; } = new RegexValue();
 
 		/// <summary>
 		/// Defaults to every Creo model kind, so a new task applies to all model types until the
 		/// user narrows the scope.
 		/// </summary>
-		[GTXmlField("CreoScope")]
+		[field: GTXmlField("CreoScope")]
 		internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; }
 		= new ObservableCollection<CreoModelTypes>(
 			CreoModelKindExtensions.AllCreoModelKinds()

@@ -5,7 +5,7 @@ namespace ModelProcessor.Tasks.ReportDrawingDataTask {
   /// Each member maps to its own persisted string; a new member needs a string that is not already
   /// used here, or reading saved settings becomes ambiguous.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "ViewLineDisplayStyleFilter")]
+  [GTXmlType("ViewLineDisplayStyleFilter")]
   public enum ViewLineDisplayStyleFilter {
     [GTXmlEnumValue("Default")]
     Default,

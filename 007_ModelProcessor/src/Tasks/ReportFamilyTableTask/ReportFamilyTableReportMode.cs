@@ -5,7 +5,7 @@ namespace ModelProcessor.Tasks.ReportFamilyTableTask {
   /// The XML type name carries the task prefix so it stays distinct from ReportLayersReportMode in
   /// the serializer.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "ReportFamilyTableReportMode")]
+  [GTXmlType("ReportFamilyTableReportMode")]
   public enum ReportFamilyTableReportMode {
     [GTXmlEnumValue("TopLevelOnly")]
     TopLevelOnly,

@@ -25,85 +25,85 @@ public sealed class ReportFamilyTableTaskDM : AbsReportTaskDM, ModelProcessorCon
 	/// The scope defaults to every solid model kind, so a new task covers all of them until the
 	/// user narrows it.
 	/// </summary>
-	[GTXmlField("CreoScope")] internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = new(CreoModelKindExtensions.AllSolidCreoModelKinds().Select(v => new CreoModelTypes(v)));
+	[field: GTXmlField("CreoScope")] internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = new(CreoModelKindExtensions.AllSolidCreoModelKinds().Select(v => new CreoModelTypes(v)));
 
 	/// <summary>
 	/// Enable reporting of number of instances in first level.
 	/// </summary>
-	[GTXmlField("ReportNumberOfInstancesFirstLevel")]
+	[field: GTXmlField("ReportNumberOfInstancesFirstLevel")]
 	public bool ReportNumberOfInstancesFirstLevel { get; set; } = false;
 
 	/// <summary>
 	/// Enable reporting of number of instances recursively.
 	/// </summary>
-	[GTXmlField("ReportNumberOfInstancesRecursively")]
+	[field: GTXmlField("ReportNumberOfInstancesRecursively")]
 	public bool ReportNumberOfInstancesRecursively { get; set; } = false;
 
 	/// <summary>
 	/// Enable reporting of number of locked instances.
 	/// </summary>
-	[GTXmlField("ReportNumberOfLockedInstances")]
+	[field: GTXmlField("ReportNumberOfLockedInstances")]
 	public bool ReportNumberOfLockedInstances { get; set; } = false;
 
 	/// <summary>
 	/// Enable reporting of number of unregenerated instances.
 	/// </summary>
-	[GTXmlField("ReportNumberOfUnregeneratedInstances")]
+	[field: GTXmlField("ReportNumberOfUnregeneratedInstances")]
 	public bool ReportNumberOfUnregeneratedInstances { get; set; } = false;
 
 	/// <summary>
 	/// Enable reporting of recursive models.
 	/// </summary>
-	[GTXmlField("ReportIsRecursive")]
+	[field: GTXmlField("ReportIsRecursive")]
 	public bool ReportIsRecursive { get; set; } = false;
 
 	/// <summary>
 	/// Enable reporting of instance names.
 	/// </summary>
-	[GTXmlField("ReportInstanceNames")]
+	[field: GTXmlField("ReportInstanceNames")]
 	public bool ReportInstanceNames { get; set; }
 
 	/// <summary>
 	/// Enable reporting of instance full names.
 	/// </summary>
-	[GTXmlField("ReportInstanceFullNames")]
+	[field: GTXmlField("ReportInstanceFullNames")]
 	public bool ReportInstanceFullNames { get; set; } = false;
 
 	/// <summary>
 	/// Enable reporting of instance being generic or not.
 	/// </summary>
-	[GTXmlField("ReportInstanceIsGeneric")]
+	[field: GTXmlField("ReportInstanceIsGeneric")]
 	public bool ReportInstanceIsGeneric { get; set; } = false;
 
 	/// <summary>
 	/// Enable reporting of the number of sub family tables per instance; stored as text under the
 	/// same name as the property.
 	/// </summary>
-	[GTXmlField("ReportInstanceNumberOfSubFamilyTables")]
+	[field: GTXmlField("ReportInstanceNumberOfSubFamilyTables")]
 	public bool ReportInstanceNumberOfSubFamilyTables { get; set; } = false;
 
 	/// <summary>
 	/// Enable reporting of instance being unregenerated or not.
 	/// </summary>
-	[GTXmlField("ReportInstanceIsUnregenerated")]
+	[field: GTXmlField("ReportInstanceIsUnregenerated")]
 	public bool ReportInstanceIsUnregenerated { get; set; } = false;
 
 	/// <summary>
 	/// Enable reporting of instance being locked or not.
 	/// </summary>
-	[GTXmlField("ReportInstanceIsLocked")]
+	[field: GTXmlField("ReportInstanceIsLocked")]
 	public bool ReportInstanceIsLocked { get; set; } = false;
 
 	/// <summary>
 	/// Mode of report.
 	/// </summary>
-	[GTXmlField("ReportMode")]
+	[field: GTXmlField("ReportMode")]
 	public ReportFamilyTableReportMode ReportMode { get; set; }
 
 	/// <summary>
 	/// Limit the number of instances to report.
 	/// </summary>
-	[GTXmlField("LimitNumberOfInstances")]
+	[field: GTXmlField("LimitNumberOfInstances")]
 	public string LimitNumberOfInstances { get; set; } = "";
 
 

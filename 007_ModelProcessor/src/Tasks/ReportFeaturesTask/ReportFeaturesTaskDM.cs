@@ -28,60 +28,60 @@ public sealed class ReportFeaturesTaskDM : AbsReportTaskDM, IDeepCopyable<Report
 	/// <summary>
 	/// Report the creo scope.
 	/// </summary>
-	[GTXmlField("CreoScope")] internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = new(CreoModelKindExtensions.AllSolidCreoModelKinds().Select(v => new CreoModelTypes(v)));
+	[field: GTXmlField("CreoScope")] internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = new(CreoModelKindExtensions.AllSolidCreoModelKinds().Select(v => new CreoModelTypes(v)));
 
 	/// <summary>
 	/// Feature filter to select features from.
 	/// </summary>
-	[GTXmlField("FeatureFilter")]
+	[field: GTXmlField("FeatureFilter")]
 	public AbsFilterNodeDM FeatureFilter { get; set; } = new FeatureFilters.ComplexFeatureFilters.AnyFeatureFilterDM();
 
 	/// <summary>
 	/// Enable report of feature name.
 	/// </summary>
-	[GTXmlField("ReportFeatureName")]
+	[field: GTXmlField("ReportFeatureName")]
 	public bool ReportFeatureName { get; set; } = true;
 
 	/// <summary>
 	/// Enable report of feature id.
 	/// </summary>
-	[GTXmlField("ReportFeatureId")]
+	[field: GTXmlField("ReportFeatureId")]
 	public bool ReportFeatureId { get; set; }
 
 	/// <summary>
 	/// Enable report of feature type.
 	/// </summary>
-	[GTXmlField("ReportFeatureType")]
+	[field: GTXmlField("ReportFeatureType")]
 	public bool ReportFeatureType { get; set; }
 
 	/// <summary>
 	/// Enable report of feature parameters and parameter names.
 	/// </summary>
-	[GTXmlField("ReportFeatureParameters")]
+	[field: GTXmlField("ReportFeatureParameters")]
 	public bool ReportFeatureParameters { get; set; }
 
 	/// <summary>
 	/// Enable reporting of the number of features that match the filter.
 	/// </summary>
-	[GTXmlField("ReportNumberOfMatchingFeatures")]
+	[field: GTXmlField("ReportNumberOfMatchingFeatures")]
 	public bool ReportNumberOfMatchingFeatures { get; set; }
 
 	/// <summary>
 	/// Source of feature parameter names.
 	/// </summary>
-	[GTXmlField("FeatureParameterNames")]
+	[field: GTXmlField("FeatureParameterNames")]
 	public ObservableCollection<RegexValue> FeatureParameterNames { get; set; } = [];
 
 	/// <summary>
 	/// Report feature parameter name.
 	/// </summary>
-	[GTXmlField("ReportFeatureParameterName")]
+	[field: GTXmlField("ReportFeatureParameterName")]
 	public bool ReportFeatureParameterName { get; set; } = true;
 
 	/// <summary>
 	/// Report feature parameter value.
 	/// </summary>
-	[GTXmlField("ReportFeatureParameterValue")]
+	[field: GTXmlField("ReportFeatureParameterValue")]
 	public bool ReportFeatureParameterValue { get; set; } = true;
 
 

@@ -27,54 +27,54 @@ public sealed class ReportFileDataDM : AbsReportTaskDM
     /// <summary>
     /// Report the model name.
     /// </summary>
-    [GTXmlField("WriteModelName")]
+    [field: GTXmlField("WriteModelName")]
     public bool WriteModelName { get; set; } = true;
 
     /// <summary>
     /// Report the model name without generic.
     /// </summary>
-    [GTXmlField("WriteModelNameWithoutGeneric")]
+    [field: GTXmlField("WriteModelNameWithoutGeneric")]
     public bool WriteModelNameWithoutGeneric { get; set; } = false;
 
     /// <summary>
     /// Report the common name.
     /// </summary>
-    [GTXmlField("WriteCommonName")]
+    [field: GTXmlField("WriteCommonName")]
     public bool WriteCommonName { get; set; } = false;
 
     /// <summary>
     /// Report the file version.
     /// </summary>
-    [GTXmlField("WriteFileVersion")]
+    [field: GTXmlField("WriteFileVersion")]
     public bool WriteFileVersion { get; set; } = true;
 
     /// <summary>
     /// Report the file name.
     /// </summary>
-    [GTXmlField("WriteFileName")]
+    [field: GTXmlField("WriteFileName")]
     public bool WriteFileName { get; set; } = false;
 
     /// <summary>
     /// Report the path.
     /// </summary>
-    [GTXmlField("WritePath")]
+    [field: GTXmlField("WritePath")]
     public bool WritePath { get; set; } = false;
 
     /// <summary>
     /// Report the size.
     /// </summary>
-    [GTXmlField("WriteSize")]
+    [field: GTXmlField("WriteSize")]
     public bool WriteSize { get; set; } = false;
 
     /// <summary>
     /// Report the date.
     /// </summary>
-    [GTXmlField("WriteDate")]
+    [field: GTXmlField("WriteDate")]
     public bool WriteDate { get; set; } = false;
 
     /// <summary>
     /// Report if the file is modified.
     /// </summary>
-    [GTXmlField("WriteIsModified")]
+    [field: GTXmlField("WriteIsModified")]
     public bool WriteIsModified { get; set; } = false;
 }

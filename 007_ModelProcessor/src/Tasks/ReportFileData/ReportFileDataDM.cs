@@ -27,65 +27,65 @@ public sealed class ReportFileDataDM : AbsReportTaskDM, IDeepCopyable<ReportFile
     /// <summary>
     /// Defines whether the report hints about the model name should be written.
     /// </summary>
-    [GTXmlField("WriteModelName")]
+    [field: GTXmlField("WriteModelName")]
     public bool WriteModelName { get; set; } = default;
 
     /// <summary>
     /// Defines whether the report hints about the model name without potential generic should be written.
     /// </summary>
-    [GTXmlField("WriteModelNameWithoutGeneric")]
+    [field: GTXmlField("WriteModelNameWithoutGeneric")]
     public bool WriteModelNameWithoutGeneric { get; set; } = default;
 
     /// <summary>
     /// Defines whether the report hints the common name should be written.
     /// </summary>
-    [GTXmlField("WriteCommonName")]
+    [field: GTXmlField("WriteCommonName")]
     public bool WriteCommonName { get; set; } = default;
 
     /// <summary>
     /// Defines whether the report hints about the version of the file should be written.
     /// </summary>
-    [GTXmlField("WriteFileVersion")]
+    [field: GTXmlField("WriteFileVersion")]
     public bool WriteFileVersion { get; set; } = default;
 
     /// <summary>
     /// Defines whether the report hints about the model filename should be written.
     /// </summary>
-    [GTXmlField("WriteFileName")]
+    [field: GTXmlField("WriteFileName")]
     public bool WriteFileName { get; set; } = default;
 
     /// <summary>
     /// Defines whether the report hints about the model fullpath should be written.
     /// </summary>
-    [GTXmlField("WritePath")]
+    [field: GTXmlField("WritePath")]
     public bool WritePath { get; set; } = default;
 
     /// <summary>
     /// Defines whether the report hints about filesize should be written (Windows2000 and higher, else always writes
     /// "N/A")
     /// </summary>
-    [GTXmlField("WriteSize")]
+    [field: GTXmlField("WriteSize")]
     public bool WriteSize { get; set; } = default;
 
     /// <summary>
     /// Defines whether the report hints about date of last modification should be written (Windows2000 or higher, else
     /// always writes "N/A").
     /// </summary>
-    [GTXmlField("WriteDate")]
+    [field: GTXmlField("WriteDate")]
     public bool WriteDate { get; set; } = default;
 
     /// <summary>
     /// Defines whether the report hints wether the model is modified or unmodified (Windows2000 and higher, else always
     /// writes "N/A").
     /// </summary>
-    [GTXmlField("WriteIsModified")]
+    [field: GTXmlField("WriteIsModified")]
     public bool WriteIsModified { get; set; } = default;
 
     /// <summary>
     /// !BEWARE: CreoScope means the Scope for elements in Creo, not to be confused with the tasks scope.
     /// Moreover, the Task scope is defined by the Task attribute
     /// </summary>
-    [GTXmlField("CreoScope")]
+    [field: GTXmlField("CreoScope")]
     internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = [.. CreoModelKindExtensions.AllCreoModelKinds().Select(v => new CreoModelTypes(v))];
 
     /// <inheritdoc />

@@ -25,44 +25,44 @@ public sealed class ReportGeometryPropertiesTaskDM : AbsReportTaskDM, IDeepCopya
     /// <summary>
     /// Defines whether the report hints the mass should be written.
     /// </summary>
-    [GTXmlField("ReportMass")]
+    [field: GTXmlField("ReportMass")]
     public bool ReportMass { get; set; }
 
     /// <summary>
     /// Defines whether the report hints the volume should be written.
     /// </summary>
-    [GTXmlField("ReportVolume")]
+    [field: GTXmlField("ReportVolume")]
     public bool ReportVolume { get; set; }
 
     /// <summary>
     /// Defines whether the report hints the gravitiy center should be written.
     /// </summary>
-    [GTXmlField("ReportGravityCenter")]
+    [field: GTXmlField("ReportGravityCenter")]
     public bool ReportGravityCenter { get; set; }
 
     /// <summary>
     /// Defines whether the report hints the boundaryBox should be written.
     /// </summary>
-    [GTXmlField("ReportBoundaryBox")]
+    [field: GTXmlField("ReportBoundaryBox")]
     public bool ReportBoundaryBox { get; set; }
 
     /// <summary>
     /// Defines whether the report hints the surfaceArea should be written.
     /// </summary>
-    [GTXmlField("ReportSurfaceArea")]
+    [field: GTXmlField("ReportSurfaceArea")]
     public bool ReportSurfaceArea { get; set; }
 
     /// <summary>
     /// Defines whether the report hints the inertia should be written.
     /// </summary>
-    [GTXmlField("ReportInertia")]
+    [field: GTXmlField("ReportInertia")]
     public bool ReportInertia { get; set; }
 
     /// <summary>
     /// !BEWARE: CreoScope means the Scope for elements in Creo, not to be confused with the tasks scope.
     /// Moreover, the Task scope is defined by the Task attribute
     /// </summary>
-    [GTXmlField("CreoScope")]
+    [field: GTXmlField("CreoScope")]
     internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = [.. CreoModelKindExtensions.AllSolidCreoModelKinds().Select(v => new CreoModelTypes(v))];
 
     /// <inheritdoc />

@@ -5,7 +5,7 @@ namespace ModelProcessor.Tasks.ReportLayersTask {
   /// The four members cover the combinations of the two filters, name and non-empty; the last
   /// member applies both.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "ReportLayersReportMode")]
+  [GTXmlType("ReportLayersReportMode")]
   public enum ReportLayersReportMode {
     [GTXmlEnumValue("All")]
     All,

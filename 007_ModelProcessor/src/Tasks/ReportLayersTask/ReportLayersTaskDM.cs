@@ -29,31 +29,31 @@ public sealed class ReportLayersTaskDM : AbsReportTaskDM, IDeepCopyable<ReportLa
     /// <summary>
     /// Gets or sets whether the name of the layer should be reported.
     /// </summary>
-    [GTXmlField("ReportNames")]
+    [field: GTXmlField("ReportNames")]
     public bool ReportNames { get; set; } = true;
 
     /// <summary>
     /// Gets or sets whether the statuses of the layer should be reported.
     /// </summary>
-    [GTXmlField("ReportStatuses")]
+    [field: GTXmlField("ReportStatuses")]
     public bool ReportStatuses { get; set; }
 
     /// <summary>
     /// Gets or sets whether the number of contained elements (direct / total) should be reported.
     /// </summary>
-    [GTXmlField("ReportNumElems")]
+    [field: GTXmlField("ReportNumElems")]
     public bool ReportNumElems { get; set; }
 
     /// <summary>
     /// Gets or sets in which mode the list report should report the layers (All items / only top items).
     /// </summary>
-    [GTXmlField("ReportMode")]
+    [field: GTXmlField("ReportMode")]
     public ReportLayersReportMode ReportMode { get; set; }
 
     /// <summary>
     /// Gets or sets the filter for the layers (regex).
     /// </summary>
-    [GTXmlField("FilterLayerName")]
+    [field: GTXmlField("FilterLayerName")]
     public RegexValue FilterLayerName { get; set; } = new RegexValue();
 
     #endregion
@@ -62,7 +62,7 @@ public sealed class ReportLayersTaskDM : AbsReportTaskDM, IDeepCopyable<ReportLa
     /// !BEWARE: CreoScope means the Scope for elements in Creo, not to be confused with the tasks scope.
     /// Moreover, the Task scope is defined by the Task attribute
     /// </summary>
-    [GTXmlField("CreoScope")]
+    [field: GTXmlField("CreoScope")]
     internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = [.. CreoModelKindExtensions.AllCreoModelKinds().Select(v => new CreoModelTypes(v))];
 
     /// <inheritdoc />

@@ -5,7 +5,7 @@ namespace ModelProcessor.Tasks.RunMapkeyTask {
   /// Persisted by the attribute strings; with implicit numbering, OnlyOnce is 0 and so is the
   /// default of an unset field.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "RunMapkeyFor")]
+  [GTXmlType("RunMapkeyFor")]
   public enum RunMapkeyFor {
     [GTXmlEnumValue("OnlyOnce")]
     OnlyOnce,

@@ -5,7 +5,7 @@ namespace ModelProcessor.Tasks.SetAllDimensionBounds{
   /// The XML type name ends in "Value" while the C# name does not; saved files use the attribute
   /// name, so keep it unchanged.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "SetAllDimensionBoundsToValue")]
+  [GTXmlType("SetAllDimensionBoundsToValue")]
   public enum SetAllDimensionBoundsTo {
                    [GTXmlEnumValue("Nominal")]
                    Nominal,

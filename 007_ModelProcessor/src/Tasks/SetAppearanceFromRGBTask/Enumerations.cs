@@ -5,7 +5,7 @@ namespace ModelProcessor.Tasks.SetAppearanceFromRGBTask {
   /// Members are read and written by these strings; reordering changes the implicit numbers but not
   /// the stored form.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "SetAppearanceOverwriteColoredSurfaces")]
+  [GTXmlType("SetAppearanceOverwriteColoredSurfaces")]
   public enum SetAppearanceOverwriteColoredSurfaces {
     [GTXmlEnumValue("Always")]
     Always,
@@ -21,7 +21,7 @@ namespace ModelProcessor.Tasks.SetAppearanceFromRGBTask {
   /// Scope members are stored by name string; Always-style defaults come from the first member,
   /// CompleteModel, when a field is unset.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "SetAppearanceScope")]
+  [GTXmlType("SetAppearanceScope")]
   public enum SetAppearanceScope {
     [GTXmlEnumValue("CompleteModel")]
     CompleteModel,
@@ -40,7 +40,7 @@ namespace ModelProcessor.Tasks.SetAppearanceFromRGBTask {
   /// Kept apart from SetAppearanceScope with its own XML type name so both can appear in one
   /// settings file.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "SetAppearanceTo")]
+  [GTXmlType("SetAppearanceTo")]
   public enum SetAppearanceTo {
     [GTXmlEnumValue("Model")]
     Model,

@@ -5,7 +5,7 @@ namespace ModelProcessor.Tasks.SetLayerStatusTask {
   /// The XML type name "LayerStatus" is generic, so another enum with the same name would clash in
   /// the serializer.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "LayerStatus")]
+  [GTXmlType("LayerStatus")]
   public enum LayerStatus {
                    [GTXmlEnumValue("Blank")]
                    Blank,

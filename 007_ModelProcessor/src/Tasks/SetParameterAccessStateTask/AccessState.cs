@@ -5,7 +5,7 @@ namespace ModelProcessor.Tasks.SetParameterAccessStateTask {
   /// Stored through these strings; Full has implicit value 0 and is therefore the default of an
   /// unset field.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "AccessState")]
+  [GTXmlType("AccessState")]
   public enum AccessState {
     [GTXmlEnumValue("Full")]
     Full,

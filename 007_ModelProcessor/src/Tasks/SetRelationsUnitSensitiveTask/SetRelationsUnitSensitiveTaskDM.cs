@@ -32,7 +32,7 @@ public sealed class SetRelationsUnitSensitiveTaskDM : AbsTaskDM,
     IDeepCopyable<SetRelationsUnitSensitiveTaskDM>, IEquatable<SetRelationsUnitSensitiveTaskDM>
 {
     /// <inheritdoc />
-    [GTXmlField("CreoScope")]
+    [field: GTXmlField("CreoScope")]
     internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } =
     [
         new CreoModelTypes(CreoModelKind.Part),
@@ -42,19 +42,19 @@ public sealed class SetRelationsUnitSensitiveTaskDM : AbsTaskDM,
     /// <summary>
     /// Defaults to true, so a new task changes ordinary relations unless the user clears it.
     /// </summary>
-    [GTXmlField("ApplyToRelations")]
+    [field: GTXmlField("ApplyToRelations")]
     public bool ApplyToRelations { get; set; } = true;
 
     /// <summary>
     /// Defaults to false; post-regeneration relations stay untouched unless enabled.
     /// </summary>
-    [GTXmlField("ApplyToPostRegenRelations")]
+    [field: GTXmlField("ApplyToPostRegenRelations")]
     public bool ApplyToPostRegenRelations { get; set; }
 
     /// <summary>
     /// Starts at the enum's default value (zero) when not set or not loaded.
     /// </summary>
-    [GTXmlField("SetTo")]
+    [field: GTXmlField("SetTo")]
     public SetRelationsUnitSensitiveTaskSetTo SetTo { get; set; }
     
     /// <summary>

@@ -4,7 +4,7 @@ namespace ModelProcessor.Tasks.SetRelationsUnitSensitiveTask {
   /// <summary>
   /// Only two states exist; the persisted strings, not a bool, carry the setting in saved files.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "SetRelationsUnitSensitiveTaskSetTo")]
+  [GTXmlType("SetRelationsUnitSensitiveTaskSetTo")]
   public enum SetRelationsUnitSensitiveTaskSetTo {
     [GTXmlEnumValue("NotUnitSensitive")]
     NotUnitSensitive,

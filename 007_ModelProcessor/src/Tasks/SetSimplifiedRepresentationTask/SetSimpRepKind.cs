@@ -4,7 +4,7 @@ namespace ModelProcessor.Tasks.SetSimplifiedRepresentationTask {
   /// <summary>
   /// UserDefined is the first member, value 0, and so is what an uninitialised field holds.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "SetSimpRepKind")]
+  [GTXmlType("SetSimpRepKind")]
   public enum SetSimpRepKind {
                    [GTXmlEnumValue("UserDefined")]
                    UserDefined,

@@ -32,10 +32,10 @@ public sealed class SetStyleTaskDM : AbsTaskDM, IDeepCopyable<SetStyleTaskDM>, I
     /// <summary>
     /// Defaults to assemblies only; the XML node name is CreoScope, which the DM-UI sync also uses.
     /// </summary>
-    [GTXmlField("CreoScope")] 
+    [field: GTXmlField("CreoScope")] 
     internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = [new(CreoModelKind.Assembly)];
 
-    [GTXmlField("StyleName")]
+    [field: GTXmlField("StyleName")]
     public string StyleName { get; set; } = "";
     
     /// <summary>

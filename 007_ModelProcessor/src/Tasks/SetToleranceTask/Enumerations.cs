@@ -5,7 +5,7 @@ namespace ModelProcessor.Tasks.SetToleranceTask {
   /// The persisted strings are upper case without separators and differ from the member names; for
   /// example IsoVeryCoarse is stored as "ISOVERYCOARSE".
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "ToleranceKind")]
+  [GTXmlType("ToleranceKind")]
   public enum Tolerance {
     [GTXmlEnumValue("ANSI")] Ansi,
     [GTXmlEnumValue("ISOFINE")] IsoFine,
@@ -18,7 +18,7 @@ namespace ModelProcessor.Tasks.SetToleranceTask {
   /// Stored as upper-case strings that differ in form from the member names, such as VeryCoarse
   /// stored as "VERYCOARSE".
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "ToleranceClass")]
+  [GTXmlType("ToleranceClass")]
   public enum ToleranceClass {
     [GTXmlEnumValue("FINE")] Fine,
     [GTXmlEnumValue("MEDIUM")] Medium,
@@ -30,7 +30,7 @@ namespace ModelProcessor.Tasks.SetToleranceTask {
   /// Member names and stored strings are identical, so renaming a member here must not change its
   /// attribute string.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "ToleranceVersion")]
+  [GTXmlType("ToleranceVersion")]
   public enum ToleranceVersion {
     [GTXmlEnumValue("ASME14_5_2009")] ASME14_5_2009,
     [GTXmlEnumValue("ASME14_5_2018")] ASME14_5_2018,

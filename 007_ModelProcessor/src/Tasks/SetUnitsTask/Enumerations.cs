@@ -4,7 +4,7 @@ namespace ModelProcessor.Tasks.SetUnitsTask {
   /// <summary>
   /// KeepValues comes first and is therefore the value 0 default of an unset field.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "ConversionKind")]
+  [GTXmlType("ConversionKind")]
   public enum ConversionKind {
     [GTXmlEnumValue("KeepValues")]
     KeepValues,
@@ -17,7 +17,7 @@ namespace ModelProcessor.Tasks.SetUnitsTask {
   /// Stored strings are the upper-case unit codes; they match the member names, so a rename must
   /// leave the attribute string unchanged.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "ForceKind")]
+  [GTXmlType("ForceKind")]
   public enum ForceKind {
     [GTXmlEnumValue("DYNE")]
     DYNE,
@@ -48,7 +48,7 @@ namespace ModelProcessor.Tasks.SetUnitsTask {
   /// The stored string equals the member name for every length unit; files read by string, so order
   /// can change but spelling cannot.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "LengthKind")]
+  [GTXmlType("LengthKind")]
   public enum LengthKind {
     [GTXmlEnumValue("CM")]
     CM,
@@ -76,7 +76,7 @@ namespace ModelProcessor.Tasks.SetUnitsTask {
   /// Unit codes are stored exactly as written; TONM and TONNE are separate members and separate
   /// strings and must stay distinct.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "MassKind")]
+  [GTXmlType("MassKind")]
   public enum MassKind {
     [GTXmlEnumValue("G")]
     G,
@@ -106,7 +106,7 @@ namespace ModelProcessor.Tasks.SetUnitsTask {
   /// <summary>
   /// Chooses whether the unit system is built on force or on mass, with length and time in both.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "SystemKind")]
+  [GTXmlType("SystemKind")]
   public enum SystemKind {
     [GTXmlEnumValue("ForceLengthTime")]
     ForceLengthTime,
@@ -118,7 +118,7 @@ namespace ModelProcessor.Tasks.SetUnitsTask {
   /// <summary>
   /// Stored as single-letter codes, so each new member needs a unique code.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "TempKind")]
+  [GTXmlType("TempKind")]
   public enum TempKind {
     [GTXmlEnumValue("C")]
     C,
@@ -136,7 +136,7 @@ namespace ModelProcessor.Tasks.SetUnitsTask {
   /// <summary>
   /// Stored strings match the member names; DAY is first and thus the value 0 default.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "TimeKind")]
+  [GTXmlType("TimeKind")]
   public enum TimeKind {
     [GTXmlEnumValue("DAY")]
     DAY,
@@ -165,7 +165,7 @@ namespace ModelProcessor.Tasks.SetUnitsTask {
   /// "ProEDefault" and Custom as "custom", and saved files depend on those exact strings including
   /// case.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "UnitSystemKind")]
+  [GTXmlType("UnitSystemKind")]
   public enum UnitSystemKind {
     [GTXmlEnumValue("mmKs")]
     MillimeterKilogramSeconds,

@@ -36,37 +36,37 @@ public sealed class SetUnitsTaskDM : AbsTaskDM, IDeepCopyable<SetUnitsTaskDM>
     /// <summary>
     /// Defaults to solid model kinds only, which is narrower than the variable tasks.
     /// </summary>
-    [GTXmlField("CreoScope")]
+    [field: GTXmlField("CreoScope")]
     internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; }
         = new(CreoModelKindExtensions.AllSolidCreoModelKinds().Select(kind => new CreoModelTypes(kind)));
 
     /// <summary>
     /// A new task defaults to changing the values.
     /// </summary>
-    [GTXmlField("Conversion")]
+    [field: GTXmlField("Conversion")]
     public ConversionKind Conversion { get; set; } = ConversionKind.ChangeValues;
 
     /// <summary>
     /// A new task defaults to the mass-length-time form for a custom system.
     /// </summary>
-    [GTXmlField("CustomSystem")] 
+    [field: GTXmlField("CustomSystem")] 
     public SystemKind CustomSystem { get; set; } = SystemKind.MassLengthTime;
 
     /// <summary>
     /// Starts at the enum's default member. The Custom* fields below keep their values whatever
     /// System is set to.
     /// </summary>
-    [GTXmlField("System")] public UnitSystemKind System { get; set; }
-    [GTXmlField("CustomLength")] public LengthKind CustomLength { get; set; }
-    [GTXmlField("CustomMass")] public MassKind CustomMass { get; set; }
-    [GTXmlField("CustomForce")] public ForceKind CustomForce { get; set; }
-    [GTXmlField("CustomTime")] public TimeKind CustomTime { get; set; }
-    [GTXmlField("CustomTemp")] public TempKind CustomTemp { get; set; }
+    [field: GTXmlField("System")] public UnitSystemKind System { get; set; }
+    [field: GTXmlField("CustomLength")] public LengthKind CustomLength { get; set; }
+    [field: GTXmlField("CustomMass")] public MassKind CustomMass { get; set; }
+    [field: GTXmlField("CustomForce")] public ForceKind CustomForce { get; set; }
+    [field: GTXmlField("CustomTime")] public TimeKind CustomTime { get; set; }
+    [field: GTXmlField("CustomTemp")] public TempKind CustomTemp { get; set; }
     /// <summary>
     /// The XML field name "UnitSystemName" differs from the property name. Keep the string when
     /// renaming the property, or saved files lose the value.
     /// </summary>
-    [GTXmlField("UnitSystemName")] public string CustomUnitSystemName { get; set; } = "";
+    [field: GTXmlField("UnitSystemName")] public string CustomUnitSystemName { get; set; } = "";
 
     /// <summary>
     /// The cast throws for any other type. Every persisted field must be listed here, or clones

@@ -32,7 +32,7 @@ public sealed class SetUserVariableFromDictionaryTaskDM :
     /// <summary>
     /// By default the task applies to every model kind.
     /// </summary>
-    [GTXmlField("CreoScope")]
+    [field: GTXmlField("CreoScope")]
     internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } =
         new(CreoModelKindExtensions.AllCreoModelKinds().Select(kind => new CreoModelTypes(kind)));
 
@@ -40,10 +40,10 @@ public sealed class SetUserVariableFromDictionaryTaskDM :
     /// Empty until the user enters an expression. It is stored as text and only shown here, never
     /// evaluated.
     /// </summary>
-    [GTXmlField("SourceExpression")]
+    [field: GTXmlField("SourceExpression")]
     public string SourceExpression { get; set; } = "";
 
-    [GTXmlField("TargetVariable")]
+    [field: GTXmlField("TargetVariable")]
     public string TargetVariable { get; set; } = "";
 
     /// <summary>

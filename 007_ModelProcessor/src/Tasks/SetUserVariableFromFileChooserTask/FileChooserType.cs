@@ -5,7 +5,7 @@ namespace ModelProcessor.Tasks.SetUserVariableFromFileChooserTask {
   /// FolderOpen selects a folder rather than a file; the persisted strings keep the three choices
   /// apart.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "FileChooserType")]
+  [GTXmlType("FileChooserType")]
   public enum FileChooserType {
     [GTXmlEnumValue("FileOpen")]
     FileOpen,

@@ -31,22 +31,22 @@ public sealed class SetUserVariableFromFileChooserTaskDM : AbsTaskDM, IDeepCopya
     /// <summary>
     /// By default the task applies to every model kind. Saved files replace this list on load.
     /// </summary>
-    [GTXmlField("CreoScope")]
+    [field: GTXmlField("CreoScope")]
     internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } =
         new(CreoModelKindExtensions.AllCreoModelKinds().Select(v => new CreoModelTypes(v)));
 
-    [GTXmlField("Name")] public string Name { get; set; } = "";
+    [field: GTXmlField("Name")] public string Name { get; set; } = "";
 
     /// <summary>
     /// A new instance takes the enum's default member until a value is loaded or set.
     /// </summary>
-    [GTXmlField("Type")] public FileChooserType Type { get; set; }
+    [field: GTXmlField("Type")] public FileChooserType Type { get; set; }
 
-    [GTXmlField("Extensions")] public string Extensions { get; set; } = "";
+    [field: GTXmlField("Extensions")] public string Extensions { get; set; } = "";
 
-    [GTXmlField("Path")] public string Path { get; set; } = "";
+    [field: GTXmlField("Path")] public string Path { get; set; } = "";
 
-    [GTXmlField("Title")] public string Title { get; set; } = "";
+    [field: GTXmlField("Title")] public string Title { get; set; } = "";
 
     /// <summary>
     /// The cast throws InvalidCastException for any other type. The base fields are copied first,

@@ -4,7 +4,7 @@ namespace ModelProcessor.Tasks.SetUserVariableFromUrlTask {
   /// <summary>
   /// Custom is stored as its own string, separate from the two fixed MIME members.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "RestAcceptMimeType")]
+  [GTXmlType("RestAcceptMimeType")]
   public enum RestAcceptMimeType {
     [GTXmlEnumValue("ApplicationXml")]
     ApplicationXml,

@@ -4,7 +4,7 @@ namespace ModelProcessor.Tasks.ToggleExplodeStateTask {
   /// <summary>
   /// Toggle comes first and is the value 0 default; On and Off are separate persisted strings.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "ToggleMode")]
+  [GTXmlType("ToggleMode")]
   public enum ToggleMode {
     [GTXmlEnumValue("Toggle")]
     Toggle,

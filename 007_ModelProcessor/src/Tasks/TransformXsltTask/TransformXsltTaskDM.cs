@@ -27,23 +27,23 @@ namespace ModelProcessor.Tasks.TransformXsltTask
         /// <summary>
         /// The default scope covers every model kind.
         /// </summary>
-        [GTXmlField("CreoScope")]
+        [field: GTXmlField("CreoScope")]
         internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = new(CreoModelKindExtensions.AllCreoModelKinds().Select(v => new CreoModelTypes(v)));
 
         /// <summary>
         /// The XML field names end in "Expression", not "VariableName". Keep the strings as they
         /// are so saved task lists still load.
         /// </summary>
-        [GTXmlField("InputExpression")]
+        [field: GTXmlField("InputExpression")]
         public string InputVariableName { get; set; } = "";
 
-        [GTXmlField("OutputExpression")]
+        [field: GTXmlField("OutputExpression")]
         public string OutputVariableName { get; set; } = "";
 
         /// <summary>
         /// Holds the stylesheet text itself. An empty string is the default.
         /// </summary>
-        [GTXmlField("Xslt")]
+        [field: GTXmlField("Xslt")]
         public string Xslt { get; set; } = "";
 
 

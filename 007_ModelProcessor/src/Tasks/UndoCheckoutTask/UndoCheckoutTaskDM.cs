@@ -23,7 +23,7 @@ namespace ModelProcessor.Tasks.UndoCheckoutTask
         /// <summary>
         /// The default scope covers every model kind, not only solid ones.
         /// </summary>
-        [GTXmlField("CreoScope")]
+        [field: GTXmlField("CreoScope")]
         internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = new(CreoModelKindExtensions.AllCreoModelKinds().Select(v => new CreoModelTypes(v)));
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace ModelProcessor.Tasks.UnlockAllFamilyTableInstances
         /// Unlike the sibling tasks, the default scope lists only parts and assemblies rather than
         /// all solid kinds. Scopes loaded from XML under "CreoScope" replace this default.
         /// </summary>
-        [GTXmlField("CreoScope")]
+        [field: GTXmlField("CreoScope")]
         internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = new() { new CreoModelTypes(CreoModelKind.Part), new CreoModelTypes(CreoModelKind.Assembly) };
         /// <summary>
         /// Only the base state exists, so the base class does the whole copy. The cast throws for

@@ -25,7 +25,7 @@ namespace ModelProcessor.Tasks.UpdateCurrentLayerStateTask
         /// <summary>
         /// The default scope covers every solid model kind.
         /// </summary>
-        [GTXmlField("CreoScope")]
+        [field: GTXmlField("CreoScope")]
         internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = new(CreoModelKindExtensions.AllSolidCreoModelKinds().Select(v => new CreoModelTypes(v)));
         /// <summary>
         /// This class has no fields of its own, so the base class does the whole copy. The cast

@@ -36,21 +36,21 @@ namespace ModelProcessor.Tasks.VerifyFamilyTableTask
         /// solid model kind, so a new task runs on all solid models until the user narrows the
         /// scope.
         /// </summary>
-        [GTXmlField("CreoScope")]
+        [field: GTXmlField("CreoScope")]
         internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = new(CreoModelKindExtensions.AllSolidCreoModelKinds().Select(v => new CreoModelTypes(v)));
 
         /// <summary>
         /// Persisted under its own XML field name. Renaming the property is safe, but renaming the
         /// field string breaks loading of saved task lists.
         /// </summary>
-        [GTXmlField("RegenerateTwice")]
+        [field: GTXmlField("RegenerateTwice")]
         public bool RegenerateTwice { get; set; }
 
         /// <summary>
         /// Defaults to false, so a new task verifies all instances in scope rather than only the
         /// unregenerated top-level ones.
         /// </summary>
-        [GTXmlField("OnlyVerifyUnregeneratedTopLevelInstances")]
+        [field: GTXmlField("OnlyVerifyUnregeneratedTopLevelInstances")]
         public bool OnlyVerifyUnregeneratedTopLevelInstances { get; set; }
 
 

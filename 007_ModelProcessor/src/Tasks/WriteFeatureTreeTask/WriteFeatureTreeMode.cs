@@ -4,7 +4,7 @@ namespace ModelProcessor.Tasks.WriteFeatureTreeTask {
   /// <summary>
   /// Selects the output target; stored by string so members can be reordered.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "WriteFeatureTreeMode")]
+  [GTXmlType("WriteFeatureTreeMode")]
   public enum WriteFeatureTreeMode {
     [GTXmlEnumValue("WriteToFile")]
     WriteToFile,

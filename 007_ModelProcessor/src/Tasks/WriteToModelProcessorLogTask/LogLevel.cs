@@ -6,7 +6,7 @@ namespace ModelProcessor.Tasks.WriteToModelProcessorLogTask {
   /// a member shifts every later value. This enum is separate from NLog's LogLevel and needs full
   /// qualification where both are imported.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "LogLevel")]
+  [GTXmlType("LogLevel")]
   public enum LogLevel {
                  [GTXmlEnumValue("Trace")]
                  Trace,

@@ -19,14 +19,14 @@ namespace ModelProcessor.Tasks.ReportDefinitionTask.FileFormats
 		/// <summary>
 		/// When set, an empty line separates the rows of different models in the CSV output.
 		/// </summary>
-		[GTXmlField("SeparateModelsByEmptyLine")]
+		[field: GTXmlField("SeparateModelsByEmptyLine")]
 		public bool SeparateModelsByEmptyLine { get; set; }
 
 		/// <summary>
 		/// When set, decimal points are written as commas. This suits locales where the comma is
 		/// the decimal separator.
 		/// </summary>
-		[GTXmlField("ReplaceDecimalDotByComma")]
+		[field: GTXmlField("ReplaceDecimalDotByComma")]
 		public bool ReplaceDecimalDotByComma { get; set; }
 
 		#endregion XML-Serialized

@@ -39,7 +39,7 @@ namespace ModelProcessor.UI.Controls.DataGridPresets {
   /// The XML type name is taken from nameof, so renaming the enum also changes the name written to
   /// settings files and breaks existing ones.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = nameof(ImportDialogOverwriteMode))]
+  [GTXmlType(nameof(ImportDialogOverwriteMode))]
   public enum ImportDialogOverwriteMode {
             /// <summary>
             /// Clean and Append are stored by these strings; Clean is value 0 and thus the default.

@@ -22,29 +22,29 @@ namespace ModelProcessor.Tasks.SetUserVariableFromUserInputTask.UserInputDialogE
 [Since(2024, 10, 2)]
 public sealed class UserInputDialogCheckBoxDM : AbsUserInputDialogElementDM, IEquatable<UserInputDialogCheckBoxDM>, IDeepCopyable<UserInputDialogCheckBoxDM>
 {
-[GTXmlField("Heading")]
+[field: GTXmlField("Heading")]
 public string Heading { get; set; } = "";
 
-[GTXmlField("Text")]
+[field: GTXmlField("Text")]
 public string Text { get; set; } = "";
 
-[GTXmlField("UserVariableName")]
+[field: GTXmlField("UserVariableName")]
 public string UserVariableName { get; set; } = "";
 
-[GTXmlField("DefaultValue")]
+[field: GTXmlField("DefaultValue")]
 public bool DefaultValue { get; set; } = false;
 
-[GTXmlField("ToolTip")]
+[field: GTXmlField("ToolTip")]
 public string ToolTip { get; set; } = "";
 
 /// <summary>
 /// The default text is translated when the element is created, so it follows the interface language
 /// in use at that moment.
 /// </summary>
-[GTXmlField("UncheckedValue")]
+[field: GTXmlField("UncheckedValue")]
 public string UncheckedValue { get; set; } = "UserInputDialog_CheckBox_DefaultValue_Unchecked".GetTranslation();
 
-[GTXmlField("CheckedValue")]
+[field: GTXmlField("CheckedValue")]
 public string CheckedValue { get; set; } = "UserInputDialog_CheckBox_DefaultValue_Checked".GetTranslation();
 
 public override AbsUserInputDialogElementDM Clone() => ((IDeepCopyable<UserInputDialogCheckBoxDM>)this).Clone();

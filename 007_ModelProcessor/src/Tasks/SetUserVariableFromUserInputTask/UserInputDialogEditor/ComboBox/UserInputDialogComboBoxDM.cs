@@ -23,16 +23,16 @@ namespace ModelProcessor.Tasks.SetUserVariableFromUserInputTask.UserInputDialogE
 [Since(2024, 10, 2)]
 public sealed class UserInputDialogComboBoxDM : AbsUserInputDialogElementDM, IEquatable<UserInputDialogComboBoxDM>, IDeepCopyable<UserInputDialogComboBoxDM>
 {
-[GTXmlField("Heading")]
+[field: GTXmlField("Heading")]
 public string Heading { get; set; } = "";
 
-[GTXmlField("UserVariableName")]
+[field: GTXmlField("UserVariableName")]
 public string UserVariableName { get; set; } = "";
 
-[GTXmlField("ToolTip")]
+[field: GTXmlField("ToolTip")]
 public string ToolTip { get; set; } = "";
 
-[GTXmlField("Values")]
+[field: GTXmlField("Values")]
 public ObservableCollection<StringTuple> Values { get; set; } = [];
 
 public override AbsUserInputDialogElementDM Clone() => ((IDeepCopyable<UserInputDialogComboBoxDM>)this).Clone();

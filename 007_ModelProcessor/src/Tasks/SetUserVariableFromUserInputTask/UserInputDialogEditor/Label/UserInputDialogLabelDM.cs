@@ -20,10 +20,10 @@ namespace ModelProcessor.Tasks.SetUserVariableFromUserInputTask.UserInputDialogE
 [Since(2024, 10, 2)]
 public sealed class UserInputDialogLabelDM : AbsUserInputDialogElementDM, IEquatable<UserInputDialogLabelDM>, IDeepCopyable<UserInputDialogLabelDM>
 {
-[GTXmlField("Heading")]
+[field: GTXmlField("Heading")]
 public string Heading { get; set; } = "";
 
-[GTXmlField("LabelContent")]
+[field: GTXmlField("LabelContent")]
 public string LabelContent { get; set; } = "";
 
 public override AbsUserInputDialogElementDM Clone() => ((IDeepCopyable<UserInputDialogLabelDM>)this).Clone();

@@ -5,7 +5,7 @@ namespace ModelProcessor.Tasks.SetUserVariableFromUserInputTask.UserInputDialogE
   /// <summary>
   /// Each preset is stored by its string; adding one needs a new unique GTXmlEnumValue entry.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "ComboBoxPreset")]
+  [GTXmlType("ComboBoxPreset")]
   public enum ComboBoxPreset {
     [GTXmlEnumValue("AllDrawingModels")]
     AllDrawingModels,

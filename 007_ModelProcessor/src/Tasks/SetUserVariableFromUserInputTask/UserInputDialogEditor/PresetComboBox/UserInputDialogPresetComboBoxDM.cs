@@ -21,16 +21,16 @@ namespace ModelProcessor.Tasks.SetUserVariableFromUserInputTask.UserInputDialogE
 [Since(2024, 10, 11)]
 public sealed class UserInputDialogPresetComboBoxDM : AbsUserInputDialogElementDM, IEquatable<UserInputDialogPresetComboBoxDM>, IDeepCopyable<UserInputDialogPresetComboBoxDM>
 {
-[GTXmlField("Heading")]
+[field: GTXmlField("Heading")]
 public string Heading { get; set; } = "";
 
-[GTXmlField("UserVariableName")]
+[field: GTXmlField("UserVariableName")]
 public string UserVariableName { get; set; } = "";
 
-[GTXmlField("ToolTip")]
+[field: GTXmlField("ToolTip")]
 public string ToolTip { get; set; } = "";
 
-[GTXmlField("Preset")]
+[field: GTXmlField("Preset")]
 public ComboBoxPreset Preset { get; set; }
 
 public override AbsUserInputDialogElementDM Clone() => ((IDeepCopyable<UserInputDialogPresetComboBoxDM>)this).Clone();

@@ -24,14 +24,14 @@ namespace ModelProcessor.Tasks.SetUserVariableFromUserInputTask.UserInputDialogE
 [Since(2024, 10, 11)]
 public sealed class UserInputDialogRadioButtonDM : AbsUserInputDialogElementDM, IEquatable<UserInputDialogRadioButtonDM>, IDeepCopyable<UserInputDialogRadioButtonDM>
 {
-[GTXmlField("Heading")]
+[field: GTXmlField("Heading")]
 public string Heading { get; set; } = "";
 
-[GTXmlField("UserVariableName")]
+[field: GTXmlField("UserVariableName")]
 public string UserVariableName { get; set; } = "";
 
 
-[GTXmlField("Values")]
+[field: GTXmlField("Values")]
 public ObservableCollection<StringTriple> Values { get; set; } = [];
 
 /// <summary>

@@ -5,7 +5,7 @@ namespace ModelProcessor.Tasks.TaskGroup.TaskGroupModes.Modes {
   /// None is first, value 0, so an unset field falls back to it; the other two are stored by their
   /// strings.
   /// </summary>
-  [GTXmlType(GTXmlTypeName = "RemoveAfterGroupMode")]
+  [GTXmlType("RemoveAfterGroupMode")]
   public enum RemoveAfterGroupMode {
     [GTXmlEnumValue("None")]
     None,
