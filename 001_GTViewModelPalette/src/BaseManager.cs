@@ -127,11 +127,13 @@ public abstract class BaseManager
     /// Creates the TTo that the cache maps the instance's type to, passing the instance to its
     /// constructor.
     /// </summary>
-    /// <param name="nullable">When true, an unmapped type gives null instead of an exception.</param>
+    /// <param name="nullable">When true, a null instance or an unmapped type gives null instead of an exception.</param>
     /// <exception cref="NotImplementedException">Is thrown when the type is not mapped and nullable is false.</exception>
     /// <exception cref="MissingConstructorException">Is thrown when the mapped type has no constructor taking the instance.</exception>
     protected TTo? GetAssociatedInstance<TFrom, TTo>(TFrom instance, Dictionary<Type, Type> cache, bool nullable)
     {
+        if (instance is null && nullable)
+            return default;
         ArgumentNullException.ThrowIfNull(instance);
         var instanceType = instance.GetType();
         if (!cache.TryGetValue(instanceType, out var mappedType))

@@ -1,4 +1,5 @@
 using ModelProcessor.CommonSource;
+using GTDispatcher;
 using ModelProcessor.Notification;
 using ModelProcessor.ViewModels;
 using System;
@@ -132,7 +133,7 @@ namespace ModelProcessor {
 
         private static async Task<SaveState> ShowDialog(string title, string msg, MessageDialogStyle style) {
             var mpMessageBox = new MPMessageBox.MPMessageBox() { CurrentSetting = IMPMessageBox.MPMessageBoxDialogSettings.YesNoCancel };
-            var result = await mpMessageBox.ShowMessageAsync(title, msg, style).ConfigureAwait(false);
+            var result = await mpMessageBox.ShowMessageAsync(msg, title, style).ConfigureAwait(false);
             var state = SaveState.UNKNOWN;
             switch (result) {
                 case MessageDialogResult.Affirmative:
@@ -398,7 +399,7 @@ namespace ModelProcessor {
             // an index, never as a path.
             string launchOption = context.GetValue(executeOption);
             if (int.TryParse(launchOption, out int launchOptionAsInt)) {
-                launchHeadless = ex.MPZRoot.TaskListRootFolder.Children[launchOptionAsInt].DataModel.RelativePath;
+                launchHeadless = ((AbsMPZNodeDM)ex.MPZRoot.TaskListRootFolder.Children[launchOptionAsInt].DataModel).RelativePath;
             } else {
                 launchHeadless = launchOption;
             }
@@ -408,7 +409,7 @@ namespace ModelProcessor {
                 // The same rule applies here: an integer is a zero-based index into the batch
                 // rules folder, and anything else is a relative path.
                 if (int.TryParse(launchBatchListOption, out int launchBatchOptionAsInt)) {
-                    launchBatchList = ex.MPZRoot.BatchRulesRootFolder.Children[launchBatchOptionAsInt].DataModel.RelativePath;
+                    launchBatchList = ((AbsMPZNodeDM)ex.MPZRoot.BatchRulesRootFolder.Children[launchBatchOptionAsInt].DataModel).RelativePath;
                 } else {
                     launchBatchList = launchBatchListOption;
                 }
@@ -519,7 +520,7 @@ namespace ModelProcessor {
                     // Only add if the template was parsed successfully
                     if (parsedTemplate is { Successful: true, FeatureTemplate: not null })
                     {
-                        var t = new CreateFeatureTask.CreateFeatureTaskDM() {
+                        var t = new Tasks.CreateFeatureTask.CreateFeatureTaskDM() {
                             Template = parsedTemplate.FeatureTemplate,
                             Description = parsedTemplate.FeatureTemplate.Title.GetTranslation(GTLangUtil.CurrentLang ?? "en"),
                         };

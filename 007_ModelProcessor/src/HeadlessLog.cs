@@ -29,10 +29,10 @@ public sealed class HeadlessLog : ForwardLog
 			{
 				LogLevel.Trace => NLog.LogLevel.Trace,
 				LogLevel.Debug => NLog.LogLevel.Debug,
-				LogLevel.Info_ => NLog.LogLevel.Info,
-				LogLevel.Warn_ => NLog.LogLevel.Warn,
-				LogLevel.Error_ => NLog.LogLevel.Error,
-				LogLevel.Fatal_ => NLog.LogLevel.Fatal,
+				LogLevel.Info => NLog.LogLevel.Info,
+				LogLevel.Warn => NLog.LogLevel.Warn,
+				LogLevel.Error => NLog.LogLevel.Error,
+				LogLevel.Fatal => NLog.LogLevel.Fatal,
 				_ => throw new ArgumentOutOfRangeException(nameof(level), level, null),
 			}, line);
 	}

@@ -11,7 +11,7 @@ using MahApps.Metro.Controls;
 
 using ModelProcessor.CommonSource.Data;
 using ModelProcessor.CommonSource.MPZViewModels;
-using ModelProcessor.CommonSource.SimpleFileTypeDll;
+using ModelProcessor.Messages;
 using ModelProcessor.Messages.Default;
 using ModelProcessor.Notification;
 using ModelProcessor.Tasks;
@@ -29,7 +29,8 @@ namespace ModelProcessor;
 public partial class MainWindow : MetroWindow,
 	IRecipient<GTLangChangedMessage>,
 	IRecipient<SpawnNotificationMessage>,
-	IRecipient<GTThemeChangedMessage>
+	IRecipient<GTThemeChangedMessage>,
+	IRecipient<GTShowFlyout>
 {
 	public MainWindow(MainViewModel vm)
 	{
@@ -37,6 +38,7 @@ public partial class MainWindow : MetroWindow,
 		// matching unregister.
 		WeakReferenceMessenger.Default.Register<GTThemeChangedMessage>(this);
 		WeakReferenceMessenger.Default.Register<SpawnNotificationMessage>(this);
+		WeakReferenceMessenger.Default.Register<GTShowFlyout>(this);
 
 		// Set before InitializeComponent so the XAML bindings resolve against the view model as
 		// soon as they are created.
@@ -197,7 +199,7 @@ public partial class MainWindow : MetroWindow,
 			CurrentSetting = MPMessageBox.IMPMessageBox.MPMessageBoxDialogSettings.YesNoCancel
 		};
 
-		Task<MahApps.Metro.Controls.Dialogs.MessageDialogResult> result = dlg.ShowMessageAsync(title, msg, style);
+		Task<MahApps.Metro.Controls.Dialogs.MessageDialogResult> result = dlg.ShowMessageAsync(msg, title, style);
 		// ConfigureAwait(false) may resume off the UI thread, hence the dispatcher call below;
 		// result.Result does not block because the task has finished.
 		await result.ConfigureAwait(false);
@@ -481,5 +483,21 @@ public partial class MainWindow : MetroWindow,
 			OnExecuted_EditCommand(sender, e);
 			taskPage.RunImmediateCommand.Execute(parameter);
 		}
+	}
+
+	/// <summary>
+	/// Opens or closes the flyout at the position (the about page is the top flyout); the about page
+	/// loads its browser when it opens.
+	/// </summary>
+	public void Receive(GTShowFlyout message)
+	{
+		AboutFlyOut.IsOpen = message.IsOpen;
+		if (message.IsOpen)
+			AboutPage.ShowBrowser();
+	}
+
+	private void OnShowAbout(object sender, RoutedEventArgs e)
+	{
+		WeakReferenceMessenger.Default.Send(new GTShowFlyout(GTShowFlyout.GTFlyoutPosition.Top, true));
 	}
 }

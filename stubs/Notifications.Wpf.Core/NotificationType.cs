@@ -3,5 +3,6 @@
 namespace Notifications.Wpf.Core;
 
 public enum NotificationType {
+	Information,
 	Warning
 }

@@ -6,11 +6,7 @@ using MPClient;
 
 using MPServices;
 
-using MPServices.Executor;
-using MPServices.LogStreamer;
-using MPServices.Logger;
-using MPServices.MpxUploadService;
-using MPServices.Reporter;
+using Logger = MPServices.Logger;
 
 using NLog;
 

@@ -17,7 +17,6 @@ using Google.Protobuf.Collections;
 using Grpc.Core;
 using MahApps.Metro.Controls.Dialogs;
 using ModelProcessor.MPMessageBox;
-using ModelProcessor.MPSettings.Data;
 using ModelProcessor.Notification;
 using ModelProcessor.Settings;
 using ModelProcessor.UI.Controls.Logging;
@@ -33,7 +32,7 @@ using ReportUtil.Reports;
 using ModelProcessor.Messages.Default;
 using ModelProcessor.Tasks;
 using ModelProcessorControls.Translator;
-using LogTree = ModelProcessor.Logging.TreeNode.LogTree;
+using ReportDefinitionTask = ModelProcessor.Tasks.ReportDefinitionTask;
 
 namespace ModelProcessor.Client
 {
@@ -82,7 +81,7 @@ namespace ModelProcessor.Client
             this._log.Info($"Connecting to server at {this._client.Hostname}:{this._client.Port}");
             dispatcher.BeginInvoking(() =>
                     {
-                        ExecutedFile.LogTree.LogLine($"[{LogTree.LogLevel.INFO}] <{nameof(ClientController)}> Connecting to server at {_client.Hostname}:{_client.Port}");
+                        ExecutedFile.LogTree.LogLine($"[{LogTree.LogLevel.Info}] <{nameof(ClientController)}> Connecting to server at {_client.Hostname}:{_client.Port}");
                     },
                 DispatcherPriority.DataBind, ctServices.Token);
 
@@ -99,7 +98,7 @@ namespace ModelProcessor.Client
 
                 dispatcher.BeginInvoking(() =>
                     {
-                        ExecutedFile.LogTree.LogLine($"[{LogTree.LogLevel.ERROR}] <{nameof(ClientController)}> The server at {_client.Hostname}:{_client.Port} is unavailable.");
+                        ExecutedFile.LogTree.LogLine($"[{LogTree.LogLevel.Error}] <{nameof(ClientController)}> The server at {_client.Hostname}:{_client.Port} is unavailable.");
                         ExecutedFile.LogTree.Conclude();
                     },
                 DispatcherPriority.DataBind, ctServices.Token);
@@ -114,18 +113,18 @@ namespace ModelProcessor.Client
 
             Guid uniqueIdentifier = Guid.NewGuid();
             LogRequest.Types.Mode logMode = LogRequest.Types.Mode.First;
-            if (obj.NativeGenObject.NativeGenObjectType != NativeGenObject.Types.ObjectType.PrtModel)
+            if (obj.NativeGenObject.NativeGenObjectType != NativeGenObject.Types.ObjectType.Model)
             {
                 logMode = LogRequest.Types.Mode.Following;
             }
-            if (obj.NativeGenObject.NativeGenObjectType != NativeGenObject.Types.ObjectType.LocalEnv)
+            if (obj.NativeGenObject.NativeGenObjectType != NativeGenObject.Types.ObjectType.Mock)
             {
-                if (obj.NativeGenObject.ChainPosition == NativeGenObject.Types.ObjectChain.Pre)
+                if (obj.NativeGenObject.ChainPosition == NativeGenObject.Types.ObjectChain.PreRun)
                 {
                     _isPreRun = true;
                 }
 
-                if (obj.NativeGenObject.ChainPosition == NativeGenObject.Types.ObjectChain.Post)
+                if (obj.NativeGenObject.ChainPosition == NativeGenObject.Types.ObjectChain.PostRun)
                 {
                     _isPostRun = true;
                 }
@@ -157,30 +156,30 @@ namespace ModelProcessor.Client
 
             switch (upload.Status)
             {
-                case UploadStatus.Present:
-                case UploadStatus.Success:
+                case UploadStatus.AlreadyExists:
+                case UploadStatus.Ok:
                     this._log.Debug("The MPX file is already present on the server. Proceeding to execute MPX file...");
                     break;
-                case UploadStatus.Missing:
+                case UploadStatus.MissingContent:
                     this._log.Info("The MPX file {file} is missing on the server. Uploading file...", obj.NativeGenObject.Data.MpzDoc.DocName);
                     upload = await this.ConsumeUploadCommandAsync(uploadMpxDocument, ctServices.Token);
                     switch (upload.Status)
                     {
-                        case UploadStatus.Present:
-						case UploadStatus.Success:
+                        case UploadStatus.AlreadyExists:
+						case UploadStatus.Ok:
                             this._log.Debug("Upload successful. Proceeding to execute MPX file...");
                             break;
-                        case UploadStatus.Missing:
+                        case UploadStatus.MissingContent:
                             this._log.Fatal("Internal Error. The MPX File Stream is missing from the Upload packet!");
                             break;
-                        case UploadStatus.Failed:
+                        case UploadStatus.UnzipError:
                             this._log.Error("Upload failed: {errormsg}", upload.HasMessage ? upload.Message : "<no message>");
                             break;
                         default:
                             throw new ArgumentOutOfRangeException();
                     }
                     break;
-                case UploadStatus.Failed:
+                case UploadStatus.UnzipError:
                     this._log.Error("Upload failed: {errormsg}", upload.HasMessage ? upload.Message : "<no message>");
                     break;
                 default:
@@ -619,7 +618,7 @@ namespace ModelProcessor.Client
             _log.Error(e, message);
             Application.Current?.Dispatcher.BeginInvoke(() =>
             {
-                ExecutedFile.LogTree.LogLine($"[{LogTree.LogLevel.ERROR}] <{nameof(ClientController)}> {message}");
+                ExecutedFile.LogTree.LogLine($"[{LogTree.LogLevel.Error}] <{nameof(ClientController)}> {message}");
             }, DispatcherPriority.DataBind);
         }
 
@@ -660,7 +659,7 @@ namespace ModelProcessor.Client
                 this._log.Warn("Command Service has been canceled");
                 Application.Current?.Dispatcher.BeginInvoke(() =>
                 {
-                    ExecutedFile.LogTree.LogLine($"[{LogTree.LogLevel.ERROR}] <{nameof(ClientController)}> Execution has been canceled.");
+                    ExecutedFile.LogTree.LogLine($"[{LogTree.LogLevel.Error}] <{nameof(ClientController)}> Execution has been canceled.");
                 }, DispatcherPriority.DataBind);
             }
             catch (Exception e)
@@ -708,7 +707,7 @@ namespace ModelProcessor.Client
                 this._log.Warn("Upload Service has been canceled");
                 Application.Current?.Dispatcher.BeginInvoke(() =>
                 {
-                    ExecutedFile.LogTree.LogLine($"[{LogTree.LogLevel.ERROR}] <{nameof(ClientController)}> Upload has been canceled.");
+                    ExecutedFile.LogTree.LogLine($"[{LogTree.LogLevel.Error}] <{nameof(ClientController)}> Upload has been canceled.");
                 }, DispatcherPriority.DataBind);
             }
             catch (Exception e)
@@ -719,7 +718,7 @@ namespace ModelProcessor.Client
             return new UploadReply()
             {
                 Message = "An internal Client Error occurred during upload!",
-                Status = UploadStatus.Failed,
+                Status = UploadStatus.UnzipError,
             };
         }
 
@@ -1032,7 +1031,7 @@ namespace ModelProcessor.Client
             Dictionary<string, string> customArgs = new();
 
             GenObjectBuilder builder = new();
-            Document mpxDocument = builder.BuildDocument(1, fullFileName);
+            Document mpxDocument = builder.BuildDocument(1, fullFileName, false);
             Document uploadMpxDocument = builder.BuildDocument(1, fullFileName, true);
             Data data = new Data() { ModelName = mdlName, MdlPath = pathToModel, MpzDoc = mpxDocument, MpzPath = fullFileName, MpzTask = "mpzPath", RelativePathToRunXmlFile = relativeRunXmlFilePath };
             switch (pathToCreoInstalledVersionDir.StartMode)
@@ -1046,7 +1045,7 @@ namespace ModelProcessor.Client
                     break;
             }
 
-            IGenericObject? obj = builder.Build(1, customArgs, false, NativeGenObject.Types.ObjectType.PrtModel, mpxDocument, data);
+            IGenericObject? obj = builder.Build(1, customArgs, false, NativeGenObject.Types.ObjectType.Model, mpxDocument, data);
             if (obj == null)
             {
                 _log.Fatal("Failed to create generic object");

@@ -1,14 +1,15 @@
 using System;
 using LogTree;
 using NLog;
+using LogLevel = LogTree.LogLevel;
 
 namespace ModelProcessor.Client
 {
     public static class ILoggerExtensions
     {
         /// <summary>
-        /// Maps the LogTree severity onto the matching NLog call; Information becomes Info and
-        /// Critical becomes Fatal, and any unlisted level falls back to Info.
+        /// Maps the LogTree severity onto the matching NLog call; any unlisted level falls back to
+        /// Info.
         /// </summary>
         public static void Log(this ILogger logger, LogLevel level, string message)
         {
@@ -20,16 +21,16 @@ namespace ModelProcessor.Client
                 case LogLevel.Debug:
                     logger.Debug(message);
                     break;
-                case LogLevel.Information:
+                case LogLevel.Info:
                     logger.Info(message);
                     break;
-                case LogLevel.Warning:
+                case LogLevel.Warn:
                     logger.Warn(message);
                     break;
                 case LogLevel.Error:
                     logger.Error(message);
                     break;
-                case LogLevel.Critical:
+                case LogLevel.Fatal:
                     logger.Fatal(message);
                     break;
                 default:

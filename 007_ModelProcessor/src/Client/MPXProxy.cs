@@ -101,7 +101,7 @@ namespace ModelProcessor.Client
             {
                 // Set before the argument checks, so a failed check still leaves the object type
                 // changed.
-                genericObject.NativeGenObject.NativeGenObjectType = MPClient_NativeGenObject.Types.ObjectType.BatchSingleCreoSession;
+                genericObject.NativeGenObject.NativeGenObjectType = MPClient_NativeGenObject.Types.ObjectType.BatchSingleSession;
 
                 if (string.IsNullOrEmpty(creoWorkingDir))
                 {
@@ -130,8 +130,8 @@ namespace ModelProcessor.Client
                         this,
                         new ExecutionResult()
                         {
-                            ExecutedObjectType   = MPClient_NativeGenObject.Types.ObjectType.ObjectNone,
-                            ExecutedObjectPosition = MPClient_NativeGenObject.Types.ObjectChain.SoleObject,
+                            ExecutedObjectType   = MPClient_NativeGenObject.Types.ObjectType.Universal,
+                            ExecutedObjectPosition = MPClient_NativeGenObject.Types.ObjectChain.Hybrid,
                             CompleteRun = true
                         });
                 }).ContinueWith(t =>
@@ -213,7 +213,7 @@ namespace ModelProcessor.Client
         {
             _dispatcher.BeginInvoking(() =>
             {
-                log.LogLine($"[Error] <MPXProxy> {message}", LogTree.LogLevel.Warning);
+                log.LogLine($"[Error] <MPXProxy> {message}", LogTree.LogLevel.Warn);
             },
             System.Windows.Threading.DispatcherPriority.DataBind,
             _tokenSource?.Token ?? CancellationToken.None);
@@ -251,9 +251,9 @@ namespace ModelProcessor.Client
             {
                 // Files already processing keep their status and log; all others are reset before
                 // the loop starts.
-                files.Files.Where(f => f.Status != NodeStatus.Processing).ToList().ForEach(f =>
+                files.Files.Where(f => f.Status != NodeStatus.Running).ToList().ForEach(f =>
                 {
-                    f.Status = NodeStatus.Queued;
+                    f.Status = NodeStatus.Indeterminate;
                     f.LogTree.Clear();
                 });
 
@@ -266,24 +266,24 @@ namespace ModelProcessor.Client
                     bool isHead;
                     bool isFoot;
 
-                    // Position in the chain: a single file is SoleObject, the first of several is
-                    // Head, the last is Foot, and the rest are Body. With two files there is a
-                    // Head and a Foot and no Body.
+                    // Position in the chain: a single file is Hybrid, the first of several is
+                    // Start, the last is Tail, and the rest are Node. With two files there is a
+                    // Start and a Tail and no Node.
                     if (files.Files.Count == 1)
                     {
-                        batchModePosition = ObjectChain.SoleObject;
+                        batchModePosition = ObjectChain.Hybrid;
                     }
                     else if (currentFile == 0)
                     {
-                        batchModePosition = ObjectChain.Head;
+                        batchModePosition = ObjectChain.Start;
                     }
                     else if (currentFile == files.Files.Count - 1)
                     {
-                        batchModePosition = ObjectChain.Foot;
+                        batchModePosition = ObjectChain.Tail;
                     }
                     else
                     {
-                        batchModePosition = ObjectChain.Body;
+                        batchModePosition = ObjectChain.Node;
                     }
 
                     // In individual-session mode every file runs its own foot. Otherwise only the
@@ -487,8 +487,8 @@ namespace ModelProcessor.Client
                     this,
                     new ExecutionResult()
                     {
-                        ExecutedObjectType = ObjectType.ObjectNone,
-                        ExecutedObjectPosition = ObjectChain.SoleObject,
+                        ExecutedObjectType = ObjectType.Universal,
+                        ExecutedObjectPosition = ObjectChain.Hybrid,
                         CompleteRun = true
                     });
             }
@@ -522,12 +522,12 @@ namespace ModelProcessor.Client
 
             if (chainPosition == ObjectChain.PreRun)
             {
-                genericObject.NativeGenObject.ItemType = TaskItemTypes.Header;
+                genericObject.NativeGenObject.ItemType = TaskItemTypes.Head;
             }
 
             if (chainPosition == ObjectChain.PostRun)
             {
-                genericObject.NativeGenObject.ItemType = TaskItemTypes.Footer;
+                genericObject.NativeGenObject.ItemType = TaskItemTypes.Foot;
             }
 
             genericObject.NativeGenObject.ChainPosition = chainPosition;
@@ -537,7 +537,7 @@ namespace ModelProcessor.Client
         }
 
         /// <summary>
-        /// Builds the body item. The chain position is passed in but never applied to the object.
+        /// Builds the body item at the given chain position.
         /// </summary>
         private (Document, IGenericObject) CreateObjectForRequest(
             string fullMpzFileName,
@@ -555,7 +555,8 @@ namespace ModelProcessor.Client
                 relativePathToRunXmlFile,
                 PathToCreo);
 
-            genericObject.NativeGenObject.ItemType = TaskItemTypes.Item;
+            genericObject.NativeGenObject.ItemType = TaskItemTypes.Body;
+            genericObject.NativeGenObject.ChainPosition = chainPosition;
             genericObject.NativeGenObject.NativeGenObjectType = GetNativeGenObjectType(mode);
 
             return (doc, genericObject);
@@ -568,10 +569,10 @@ namespace ModelProcessor.Client
         {
             return rMode switch
             {
-                RunMode.CURRENT => ObjectType.ObjectNone,
-                RunMode.BATCH_SINGLE_CREO_SESSION => ObjectType.BatchSingleCreoSession,
-                RunMode.BATCH_INDIVIDUAL_CREO_SESSION => ObjectType.BatchIndividualCreoSession,
-                RunMode.BATCH_CURRENT_RUNNING_CREO_SESSION => ObjectType.BatchCurrentCreoSession,
+                RunMode.CURRENT => ObjectType.Universal,
+                RunMode.BATCH_SINGLE_CREO_SESSION => ObjectType.BatchSingleSession,
+                RunMode.BATCH_INDIVIDUAL_CREO_SESSION => ObjectType.BatchIndividualSession,
+                RunMode.BATCH_CURRENT_RUNNING_CREO_SESSION => ObjectType.BatchCurrentRunningSession,
                 _ => throw new InvalidEnumArgumentException<RunMode>(rMode)
             };
         }

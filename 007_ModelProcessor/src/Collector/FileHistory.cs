@@ -21,13 +21,13 @@ public class FileHistory : ModelBase
     {
         _files = [];
 
-        // Counts are recomputed in full on every change. WARNING counts as succeeded, so three
-        // files with SUCCEEDED, WARNING and FAILED give 2 succeeded, 1 failed and 3 finished.
+        // Counts are recomputed in full on every change. Warning counts as succeeded, so three
+        // files with Ok, Warning and Error give 2 succeeded, 1 failed and 3 finished.
         _files.CollectionChanged += (s, a) =>
         {
             TotalFiles = _files.Count;
-            SucceededFiles = _files.Select(f => f.Status).Count(b => b == NodeStatus.SUCCEEDED || b == NodeStatus.WARNING);
-            FailedFiles = _files.Select(f => f.Status).Count(c => c == NodeStatus.FAILED);
+            SucceededFiles = _files.Select(f => f.Status).Count(b => b == NodeStatus.Ok || b == NodeStatus.Warning);
+            FailedFiles = _files.Select(f => f.Status).Count(c => c == NodeStatus.Error);
         };
 
         // Recomputes when an entry's own properties change, so a status change alone updates the
@@ -35,8 +35,8 @@ public class FileHistory : ModelBase
         _files.CollectionItemChanged += (s, e) =>
         {
             TotalFiles = _files.Count;
-            SucceededFiles = _files.Select(f => f.Status).Count(a => a == NodeStatus.SUCCEEDED || a == NodeStatus.WARNING);
-            FailedFiles = _files.Select(f => f.Status).Count(b => b == NodeStatus.FAILED);
+            SucceededFiles = _files.Select(f => f.Status).Count(a => a == NodeStatus.Ok || a == NodeStatus.Warning);
+            FailedFiles = _files.Select(f => f.Status).Count(b => b == NodeStatus.Error);
         };
     }
 

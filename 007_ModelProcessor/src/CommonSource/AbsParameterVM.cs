@@ -1,10 +1,8 @@
 using GTViewModelPalette;
 using ModelProcessorControls.DataClasses;
-using ModelProcessor.ImportFile;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using GTViewModelPalette.Attributes;
-using ModelProcessor.Common.Parameters;
 
 namespace ModelProcessor.CommonSource
 {

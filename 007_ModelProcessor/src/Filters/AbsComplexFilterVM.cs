@@ -8,15 +8,12 @@ using ModelProcessor.CommonSource.Managers;
 using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessor.CommonSource.Palette;
 using ModelProcessor.Filters.ComplexFilters;
-using ModelProcessor.Filters.Filters.PreBuilt;
 using ModelProcessor.Tasks.ReportUniversal;
 using ModelProcessor.UI.Controls.AddFilterNodeButton;
 using ModelProcessorControls.DataClasses;
 using System.Collections.ObjectModel;
 using ModelProcessor.FeatureFilters;
-using ModelProcessorControls.DynamicFilter.ViewModels;
 using GTTreeView.ViewModel;
-using ModelProcessorControls.Events.Arguments;
 
 namespace ModelProcessor.Filters;
 

@@ -7,9 +7,11 @@ public abstract class AbsParameterValueFilterVM : AbsFilterWithKeyValuePairVM
 {
     private AbsParameterValueFilterDM _dataModel;
 
-    /// <summary>
-    /// The backing field is never assigned here, so this returns null unless set elsewhere.
-    /// </summary>
+    protected AbsParameterValueFilterVM(AbsParameterValueFilterDM dataModel) : base(dataModel)
+    {
+        _dataModel = dataModel;
+    }
+
     public override AbsParameterValueFilterDM DataModel => _dataModel;
 
     public Operator Operator

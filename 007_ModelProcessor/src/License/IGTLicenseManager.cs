@@ -1,4 +1,3 @@
-using ModelProcessor.Logging;
 using NLog;
 using static System.Net.Mime.MediaTypeNames;
 

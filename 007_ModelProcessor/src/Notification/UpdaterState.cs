@@ -1,5 +1,4 @@
 using System.Windows.Threading;
-using ModelProcessorControls.LogML;
 using Notifications.Wpf.Core;
 
 namespace ModelProcessor.Notification

@@ -1,6 +1,3 @@
-using GTProtoGen.areas.FileSystemSupply;
-using ModelProcessor.TempStructureString;
-using ModelProcessorControls.ViewModel;
 using CyraRel.Attributes;
 
 namespace ModelProcessor.Settings

@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using ModelProcessor.License;
 using ModelProcessorControls.DataClasses;
 using NLog;

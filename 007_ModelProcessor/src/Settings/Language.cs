@@ -1,5 +1,3 @@
-using ModelProcessor.TempStructureString;
-using ModelProcessorControls.ViewModel;
 using CyraRel.Attributes;
 
 namespace ModelProcessor.Settings

@@ -1,8 +1,6 @@
 using CommunityToolkit.Mvvm.Input;
 using GTTreeView.Controls;
 using GTViewModelPalette.Controls;
-using ModelProcessor.Util;
-using MPZViewModels.Tools.Undo;
 using System;
 using System.Windows;
 using System.Windows.Input;

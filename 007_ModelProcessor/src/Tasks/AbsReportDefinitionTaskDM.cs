@@ -1,5 +1,4 @@
 using ModelProcessor.CommonSource;
-using ModelProcessor.Tasks.WorkspaceTask;
 using ModelProcessorControls.Translator;
 using CyraRel.Attributes;
 using ModelProcessorControls;

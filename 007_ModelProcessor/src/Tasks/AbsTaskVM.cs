@@ -10,6 +10,8 @@ public abstract class AbsTaskVM : AbsTaskNodeVM
 
     #endregion Members
 
+    protected AbsTaskVM(AbsTaskDM dm) : base(dm) { rm = dm; }
+
     #region Properties
 
     public override AbsTaskDM DataModel

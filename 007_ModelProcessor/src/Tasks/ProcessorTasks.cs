@@ -1,17 +1,9 @@
 using MTE;
 using System.IO;
 using System.Collections.ObjectModel;
-using ModelProcessor.Report.Base;
-using ModelProcessor.Report;
 using System.IO.Compression;
-using ModelProcessor.ContextMenuPalette;
-using ModelProcessor.MemDocManagement;
 using ModelProcessor.Notification;
-using MTE.Packages;
-using ModelProcessor.Managers.LogPalette;
 using Microsoft.Win32;
-using PointTransform = ModelProcessor.Notification.TransformPointsExtender.PointTransform;
-using LogLevel = ModelProcessor.Managers.LogPalette.LogLevel;
 using UserControl = System.Windows.Controls.UserControl;
 
 using CreoPath = string;
@@ -37,11 +29,23 @@ namespace ModelProcessor.Tasks
 
     public class FileNameNotAllowedException : InvalidFileNameException
     {
+        public FileNameNotAllowedException(string fileName)
+            :base($"The file name \"{fileName}\" is not allowed.")
+        {
+            FileName = fileName;
+        }
+
         public string FileName { get; }
     }
 
     public class FileNameAlreadyTakenException : InvalidFileNameException
     {
+        public FileNameAlreadyTakenException(string fileName)
+            :base($"The file name \"{fileName}\" is already taken.")
+        {
+            FileName = fileName;
+        }
+
         public string FileName { get; }
     }
 }

@@ -1,13 +1,7 @@
 using CommunityToolkit.Mvvm.Input;
 using ModelProcessor.CommonSource.MPZDataModels;
-using ModelProcessor.CommonSource.Validation;
-using ModelProcessor.ProcessorSource.ObjectsVO;
-using ModelProcessor.Resources.Strings;
-using ModelProcessor.Screens.NodesSettings;
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.Tasks.SpecialTasks;
 using ModelProcessor.Tasks.TaskGroup;
-using ModelProcessor.Tasks.TaskNotify;
 using ModelProcessor.ViewModels;
 using System.Linq;
 

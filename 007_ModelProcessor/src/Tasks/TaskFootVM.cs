@@ -1,11 +1,6 @@
 using CommunityToolkit.Mvvm.Input;
 using ModelProcessor.CommonSource.MPZDataModels;
-using ModelProcessor.CommonSource.Validation;
-using ModelProcessor.ProcessorSource.ObjectsVO;
-using ModelProcessor.Resources.Strings;
-using ModelProcessor.Source.Tasks.ActionsSection;
 using ModelProcessor.Tasks.TaskGroup;
-using ModelProcessor.Tasks.TaskNotify;
 using ModelProcessor.ViewModels;
 using System.Linq;
 

@@ -1,9 +1,5 @@
 using ModelProcessor.CommonSource.MPZDataModels;
-using ModelProcessor.CommonSource.Validation;
-using ModelProcessor.ProcessorSource.ObjectsVO;
-using ModelProcessor.Source.Tasks.ActionsSection;
 using ModelProcessor.Tasks.TaskGroup;
-using ModelProcessor.Tasks.TaskNotify;
 using ModelProcessor.ViewModels;
 using System.Linq;
 

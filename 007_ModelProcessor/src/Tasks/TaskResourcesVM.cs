@@ -34,4 +34,12 @@ public sealed class TaskResourcesVM : AbsTaskGroupVM {
 
 	/// <inheritdoc/>
 	public override bool CanBeCopied() => false;
+
+	/// <summary>
+	/// The report definition whose report name is the given one (the name the report tasks and the
+	/// report files carry), searched through the resources and their groups; null if none has it.
+	/// </summary>
+	public AbsReportDefinitionTaskVM? GetReportDefinitionByName(string reportName)
+		=> FoldlDfs<AbsReportDefinitionTaskVM?>(null, (found, node) =>
+			found ?? (node is AbsReportDefinitionTaskVM definition && definition.ReportName == reportName ? definition : null));
 }

@@ -5,5 +5,9 @@ namespace ModelProcessor.Themes
 {
     public partial class DefaultTheme : ResourceDictionary
     {
+        public DefaultTheme()
+        {
+            InitializeComponent();
+        }
     }
 }

@@ -1,4 +1,5 @@
 using ControlzEx.Theming;
+using GTDispatcher;
 using MahApps.Metro.Theming;
 using NLog;
 using System;

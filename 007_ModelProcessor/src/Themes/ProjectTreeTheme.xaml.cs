@@ -4,5 +4,9 @@ namespace ModelProcessor.Themes
 {
     public partial class ProjectTreeTheme : ResourceDictionary
     {
+        public ProjectTreeTheme()
+        {
+            InitializeComponent();
+        }
     }
 }

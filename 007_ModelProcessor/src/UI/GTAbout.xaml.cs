@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using CommunityToolkit.Mvvm.Messaging;
+using GTDispatcher;
 using ModelProcessor.Messages;
 
 #endregion

@@ -8,7 +8,6 @@ using System.Windows.Threading;
 using CommunityToolkit.Mvvm.Input;
 using GTViewModelPalette;
 using ModelProcessor.CommonSource.Data;
-using ModelProcessor.CommonSource.ErrorConstraintList;
 using ModelProcessor.CommonSource.Managers;
 using ModelProcessor.CommonSource.MPZDataModels;
 using ModelProcessor.CommonSource.MPZViewModels;
@@ -16,7 +15,6 @@ using ModelProcessor.CommonSource.Palette;
 using ModelProcessor.Settings;
 using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.TaskGroup;
-using ModelProcessor.UI.Controls.FilterTree;
 using ModelProcessor.UI.Controls.StatusBar;
 using ModelProcessorControls.DataClasses;
 using ModelProcessorControls.Translator;
@@ -802,7 +800,7 @@ public abstract class AbsPageVM : ModelBase
 
     public event SwitchPageEventHandler SwitchPage;
 
-    public void OnSwitchPage(Type pageType, TreeViewItemVM? newSelectedItem,  TreeViewItemVM?  previouslySelectedItem)
+    public void OnSwitchPage(Type pageType, TreeViewItemVM? newSelectedItem,  TreeViewItemVM?  previouslySelectedItem = null)
     {
         SwitchPage?.Invoke(this, new SwitchPageEventArgs(pageType, newSelectedItem, previouslySelectedItem));
     }

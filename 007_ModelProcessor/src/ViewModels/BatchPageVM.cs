@@ -158,7 +158,7 @@ public class BatchPageVM : AbsPageVM {
                 // only one item allowed in clipboard Dir.
                 // Since only one xml file is supported in the directory, this will overwrite a possibly existing previous file.
                 ClipboardFileHandler.ClearDirectory(_pathToClipboardDir);
-                rule.CopyToClipboard(writer, handler, fullPath);
+                rule.CopyToClipboard(writer, fullPath, handler);
 
                 // Clipboard access goes through the dispatcher so it runs on the UI thread. This
                 // branch returns, so the checks below are skipped for a rule.

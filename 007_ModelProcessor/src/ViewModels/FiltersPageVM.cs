@@ -18,14 +18,9 @@ using ModelProcessor.CommonSource.MPZDataModels;
 using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessor.CommonSource.SerializerFactories;
 using ModelProcessor.Notification;
-using ModelProcessor.RuleSets.RuleSetTemplates;
-using ModelProcessor.RuleSets.RuleSetTemplates.RuleSetTempFactory;
 using ModelProcessor.Settings;
 using ModelProcessor.Tasks;
-using ModelProcessor.Tasks.TasksLists;
 using ModelProcessor.UI.Controls.StatusBar;
-using ModelProcessor.ViewModels.InterpreterResultViewModels;
-using ModelProcessor.ViewModels.MaModels;
 using ModelProcessorControls.Translator;
 using ModelProcessorControls.UndoRedo;
 using Microsoft.Win32;
@@ -484,9 +479,9 @@ public partial class FiltersPageVM : AbsPageVM
     {
         // The tree view shows no search results, so a running search is cancelled when the gallery
         // switches to it.
-        if (e.PropertyName == nameof(WindowSettings.FilterGalleryViewMode)
+        if (e.PropertyName == nameof(WindowSettingsVM.FilterGalleryViewMode)
             && Settings.WindowSettings.FilterGalleryViewMode ==
-            PaletteViewMode.TreeView && CancelSearchCommand.CanExecute(null))
+            PaletteViewMode.Tree && CancelSearchCommand.CanExecute(null))
         {
             CancelSearchCommand.Execute(null);
         }
@@ -547,10 +542,10 @@ public partial class FiltersPageVM : AbsPageVM
         LatestSearchTerm = SearchValue;
         Settings.WindowSettings.FilterScreenPaletteExpanded = true;
         // Results are shown only in the list view, so the gallery always switches to it.
-        if (Settings.WindowSettings.FilterGalleryViewMode == PaletteViewMode.TreeView)
+        if (Settings.WindowSettings.FilterGalleryViewMode == PaletteViewMode.Tree)
         {
             // Go no matter what back to listview.
-            Settings.WindowSettings.FilterGalleryViewMode = PaletteViewMode.ListView;
+            Settings.WindowSettings.FilterGalleryViewMode = PaletteViewMode.Gallery;
         }
     }
 

@@ -16,7 +16,6 @@ using ModelProcessor.CommonSource.Data;
 using ModelProcessor.CommonSource.Exceptions;
 using ModelProcessor.CommonSource.Managers.Server;
 using ModelProcessor.CommonSource.MPDialogs;
-using ModelProcessor.CommonSource.MPUserPath;
 using ModelProcessor.CommonSource.MPZDataModels;
 using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessor.CommonSource.SerializerFactories;
@@ -25,19 +24,12 @@ using ModelProcessor.Messages.Default;
 using ModelProcessor.MPMessageBox;
 using ModelProcessor.Notification;
 using ModelProcessor.Settings;
-using ModelProcessor.Tasks.Xml.ChangeLog;
-using ModelProcessor.Tasks.Xml.ModelProcessorOptions;
 using ModelProcessor.UI.Controls;
-using ModelProcessor.UI.Controls.FiltersScreen;
 using ModelProcessor.UI.Controls.MPZImportDialog;
-using ModelProcessor.UI.Controls.ProjectScreen;
 using ModelProcessor.UI.Controls.StatusBar;
-using ModelProcessor.UI.Controls.TaskScreen;
 using ModelProcessor.Updater;
 using ModelProcessorControls;
 using ModelProcessorControls.DataClasses;
-using ModelProcessorControls.Services;
-using ModelProcessorControls.Services.Dialogs;
 using ModelProcessorControls.Translator;
 using ModelProcessorControls.UndoRedo;
 using NLog;
@@ -218,7 +210,7 @@ public class MainViewModel : ModelBase, IDataManagerConnection,
             updatePath = Path.GetTempPath();
         }
 
-        UpdateHandler = new UpdateHandler(_webClient, updatePath, _dispatcher);
+        UpdateHandler = new UpdateHandler(_webClient, updatePath, _dispatcher) { License = License };
         _updater = new VersionUpdater(_webClient, AppVersion, Settings.ModelProcessorSettings.UpdateChannel, updatePath,
             LogManager.GetLogger("VersionUpdater"));
         // The handler is attached before AsyncUpdate starts, so an update found right away still
@@ -425,7 +417,7 @@ public class MainViewModel : ModelBase, IDataManagerConnection,
         // changes. It needs RootElements to hold at least one element.
         RunPage.PropertyChanged += (s, e) =>
         {
-            BatchPage.ProjectTreeRootNodes.RootElements[0].OnPropertyChanged(nameof(MPZProjectRootVM.FileName));
+            BatchPage.ProjectTreeRootNodes.RootElements[0].OnPropertyChanged(nameof(Tasks.TreeViewItemVM.FileName));
         };
 
         // The undo containers are long-lived properties, so each rebuild attaches OnUndoAdd again.
@@ -461,7 +453,7 @@ public class MainViewModel : ModelBase, IDataManagerConnection,
         new("FiltersPageUndoContainer");
 
     private UndoRedoContainer ProejctPageUndoContainer { get; } =
-        new("FiltersPageUndoContainer");
+        new("ProjectPageUndoContainer");
 
     public bool HasUnsavedChanges { get; set; }
 
@@ -1647,7 +1639,7 @@ public class MainViewModel : ModelBase, IDataManagerConnection,
     {
         // Headless runs never look for updates.
         if (Viewless) return;
-        if (message.SettingsName == nameof(ModelProcessorSettings.UpdateChannel))
+        if (message.SettingsName == nameof(ModelProcessorSettingsVM.UpdateChannel))
         {
             // A change of update channel rebuilds the client and updater and checks again against
             // the new channel.

@@ -5,7 +5,6 @@ using ModelProcessor.CommonSource.Data;
 using ModelProcessor.CommonSource.MPZDataModels;
 using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessor.CommonSource.XmlHandler;
-using ModelProcessor.Logging;
 using ModelProcessor.Notification;
 using ModelProcessor.Settings;
 using ModelProcessor.Tasks;

@@ -1,4 +1,4 @@
-using ModelProcessorControls.Commands;
+using static ModelProcessorControls.Commands;
 using ModelProcessor.Notification;
 using ModelProcessor.Client;
 using ModelProcessor.Collector;
@@ -10,13 +10,12 @@ using ModelProcessor.CommonSource.MPDialogs;
 using ModelProcessor.CommonSource.MPZDataModels;
 using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessor.CommonSource.SerializerFactories;
-using ModelProcessor.CommonSource.ViewModels;
 using ModelProcessor.License;
 using ModelProcessor.Settings;
 using ModelProcessor.Tasks;
 using ModelProcessor.UI.Controls.StatusBar;
 using ModelProcessorControls.UndoRedo;
-using MPClient.NativeGenObject.Types;
+using static MPClient.NativeGenObject.Types;
 using NLog;
 using System;
 using System.Collections.Generic;
@@ -304,7 +303,7 @@ namespace ModelProcessor.ViewModels
                     dispatcher.BeginInvoke(() =>
                     {
                         IsRunning = false;
-                    });
+                    }, DispatcherPriority.Normal);
                 }
             };
         }
@@ -440,7 +439,7 @@ namespace ModelProcessor.ViewModels
                         _log.Debug("Checking license requirements to run task list {name} in mode {RunMode}",
                             vm.FileName, mode);
                         // The checks run in order: a null license, an unreachable license server
-                        // or OFF mode, then the per-task requirement. Each logs and returns
+                        // or no license (None), then the per-task requirement. Each logs and returns
                         // without running.
                         if (Settings.License == null)
                         {
@@ -448,7 +447,7 @@ namespace ModelProcessor.ViewModels
                                 $"ModelProcessor is not licensed! Running as \"{Settings.License}\" is not allowed!");
                             return;
                         }
-                        else if (!Settings.License.CheckLicenseMode() || Settings.License.LicenseMode == LicenseMode.OFF)
+                        else if (!Settings.License.CheckLicenseMode() || Settings.License.LicenseMode == LicenseKind.None)
                         {
                             _log.Error($"Could not reach license server to run task list \"{vm.FileName}\" in {mode} mode!");
                             return;
@@ -488,8 +487,8 @@ namespace ModelProcessor.ViewModels
                                 Proxy.OnExecutionFinished(Proxy, new()
                                 {
                                     CompleteRun = true,
-                                    ExecutedObjectPosition = ObjectChain.CHAIN_FAMILY_TABLE_INSTANCE,
-                                    ExecutedObjectType = ObjectType.MODEL
+                                    ExecutedObjectPosition = ObjectChain.Hybrid,
+                                    ExecutedObjectType = ObjectType.Model
                                 });
                                 return;
                             }
@@ -550,9 +549,9 @@ namespace ModelProcessor.ViewModels
             {
                 case RunMode.CURRENT:
                     return true;
-                case RunMode.BATCH_CURRENT_CREO_SESSION:
+                case RunMode.BATCH_SINGLE_CREO_SESSION:
                 case RunMode.BATCH_CURRENT_RUNNING_CREO_SESSION:
-                case RunMode.BATCH_NEW_CREO_SESSION:
+                case RunMode.BATCH_INDIVIDUAL_CREO_SESSION:
                     LicenseCheckCounter requirement = new LicenseCheckCounter();
                     taskList.CountLicensedTasks(requirement);
                     bool licenseMatches = requirement.LicenseMatches(license.LicenseMode);
@@ -687,7 +686,7 @@ namespace ModelProcessor.ViewModels
                 try
                 {
                     IEnumerable<MPZBatchFileListEntryVM> failedFiles = history.Files.Where(
-                        f => f.Status == NodeStatus.FAILED
+                        f => f.Status == NodeStatus.Error
                     );
 
                     using StreamWriter outputFile = new StreamWriter(fileDialogResult);

@@ -16,8 +16,7 @@ public partial class GlobalSettingsPage : UserControl
     }
 
     /// <summary>
-    /// A cleared selection is passed on as null. The cast requires the DataContext to be a
-    /// ProjectPageVM; any other type throws InvalidCastException.
+    /// A cleared selection is passed on as null.
     /// </summary>
     private void TreeViewItemSelectionChangedHandler(
         object sender,
@@ -31,7 +30,7 @@ public partial class GlobalSettingsPage : UserControl
             treeViewSettingsItem = e.SelectedItem;
         }
 
-        ((ProjectPageVM)DataContext).UpdateSelectedSettingsNode(treeViewSettingsItem);
+        ((AbsPageVM)DataContext).UpdateSelectedSettingsNode(treeViewSettingsItem);
     }
 
     private void TODO_Deutsch_RemoveMe(object sender, RoutedEventArgs e)

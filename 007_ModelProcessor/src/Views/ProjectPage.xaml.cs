@@ -10,7 +10,6 @@ using CommunityToolkit.Mvvm.Input;
 using ModelProcessor.UI.Controls.ProjectTree;
 using ModelProcessor.ViewModels;
 using ModelProcessor.Tasks;
-using ModelProcessor.Utilities.Logger;
 using ModelProcessor.UI.Controls.StatusBar;
 using ModelProcessor.CommonSource;
 

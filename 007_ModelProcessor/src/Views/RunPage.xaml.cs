@@ -5,8 +5,6 @@ namespace ModelProcessor.Views
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
     using System.Windows.Input;
-    using Commands;
-    using Consts;
     using ModelProcessor.CommonSource.MPZViewModels;
     using ModelProcessor.ViewModels;
     using ModelProcessor.UI.Controls.ProjectTree;

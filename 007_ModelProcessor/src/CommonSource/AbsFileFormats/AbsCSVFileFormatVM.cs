@@ -12,10 +12,15 @@ namespace ModelProcessor.CommonSource.AbsFileFormats
         public override string FormatNameKey => "FileFormats_CSV_Title";
 
         /// <summary>
-        /// Assigned by no constructor in this class, so every property below dereferences this
-        /// field and needs it set before use.
+        /// Every property below reads the CSV settings through this field.
         /// </summary>
         private readonly AbsCSVFileFormatDM dm;
+
+        protected AbsCSVFileFormatVM(AbsCSVFileFormatDM dm) : base(dm)
+        {
+            this.dm = dm;
+        }
+
         public override AbsCSVFileFormatDM DataModel => dm;
         public LineBreak LineBreak
         {

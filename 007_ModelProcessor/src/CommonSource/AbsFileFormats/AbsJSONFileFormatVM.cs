@@ -8,10 +8,13 @@ namespace ModelProcessor.CommonSource.AbsFileFormats
         public override string FilePickerFormatNameKey => "FileFormats_JSON_FilePicker_FormatName";
         public override string FormatNameKey => "FileFormats_JSON_Title";
 
-        /// <summary>
-        /// Assigned by no constructor in this class, so DataModel returns null unless set.
-        /// </summary>
         private readonly AbsJSONFileFormatDM dm;
+
+        protected AbsJSONFileFormatVM(AbsJSONFileFormatDM dm) : base(dm)
+        {
+            this.dm = dm;
+        }
+
         public override AbsJSONFileFormatDM DataModel => dm;
     }
 }

@@ -5,10 +5,13 @@ namespace ModelProcessor.CommonSource.AbsFileFormats
         public override string FilePickerFormatNameKey => "FileFormats_SQLite_FilePicker_FormatName";
         public override string FormatNameKey => "FileFormats_SQLite_Title";
 
-        /// <summary>
-        /// Assigned by no constructor in this class, so TableName access needs it set before use.
-        /// </summary>
         private readonly AbsSQLiteFileFormatDM dm;
+
+        protected AbsSQLiteFileFormatVM(AbsSQLiteFileFormatDM dm) : base(dm)
+        {
+            this.dm = dm;
+        }
+
         public override AbsSQLiteFileFormatDM DataModel => dm;
 
         public string TableName

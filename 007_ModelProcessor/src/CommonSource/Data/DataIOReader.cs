@@ -38,6 +38,11 @@ namespace ModelProcessor.CommonSource.Data
 
 	public class UnexpectedNullDataException : Exception
 	{
+		public UnexpectedNullDataException(string path) : base($"The file {path} was read as empty data.")
+		{
+			Path = path;
+		}
+
 		public string Path { get; }
 	}
 

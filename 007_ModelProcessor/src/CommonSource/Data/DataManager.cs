@@ -423,6 +423,23 @@ public class DataManager : ModelBase, IDataProvider<XmlWriter, XmlReader>, IMPXE
 		return path;
 	}
 
+	/// <summary>
+	/// Writes the project as ExportMPXToTempFolder does and returns the archive as Base64 text; the
+	/// temporary archive is removed again.
+	/// </summary>
+	public string WriteToString(IDataWriter<XmlWriter> writer)
+	{
+		var path = this.ExportMPXToTempFolder(writer);
+		try
+		{
+			return Convert.ToBase64String(File.ReadAllBytes(path));
+		}
+		finally
+		{
+			File.Delete(path);
+		}
+	}
+
 	#region IDataProvider<XmlWriter,XmlReader> Members
 
 	public void ExportFilter(IDataWriter<XmlWriter> writer, string path, MPZFilterDM filter)

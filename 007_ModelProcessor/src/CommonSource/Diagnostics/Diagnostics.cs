@@ -1,5 +1,4 @@
 using System;
-using FileStatusKind = ModelProcessor.CommonSource.FileStatus.Kind;
 using ModelProcessor.CommonSource.MPZDataModels;
 using ModelProcessor.Settings;
 using ModelProcessor.Tasks;

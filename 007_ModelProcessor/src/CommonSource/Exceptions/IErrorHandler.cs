@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Xml;
 using ModelProcessor.CommonSource.Data;
-using ModelProcessorControls.UI;
 using CyraRel.Exceptions;
 
 namespace ModelProcessor.CommonSource.Exceptions;

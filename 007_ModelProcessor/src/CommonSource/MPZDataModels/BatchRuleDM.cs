@@ -5,7 +5,6 @@ using CyraRel.Attributes;
 
 using ICSharpCode.AvalonEdit.Highlighting;
 
-using ModelProcessor.CommonSource.Controllers;
 using ModelProcessor.CommonSource.Data;
 using ModelProcessor.CommonSource.MPZViewModels;
 
@@ -25,6 +24,18 @@ namespace ModelProcessor.CommonSource.MPZDataModels;
 [MPZTreeViewModel(typeof(BatchRuleVM))]
 public sealed class BatchRuleDM : AbsMPZNodeDM, IDeepCopyable<BatchRuleDM>, ICloneable, IEquatable<BatchRuleDM>
 {
+    /// <summary>
+    /// A new rule matches nothing yet: empty description, pattern and path, and no file types.
+    /// Rules have no file name of their own.
+    /// </summary>
+    public BatchRuleDM() : base("")
+    {
+        Description = "";
+        Regex = new RegexValue();
+        Path = "";
+        ImportFileTypes = [];
+    }
+
     #region (D) Properties (All, PropertyChanged)
 
     #region (V) Main

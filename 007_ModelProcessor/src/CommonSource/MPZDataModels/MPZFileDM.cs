@@ -8,7 +8,6 @@ using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessorControls.DataClasses;
 using NLog;
 
-using static CyraRel.IO.XmlElementNames;
 // ReSharper disable VirtualMemberCallInConstructor
 
 namespace ModelProcessor.CommonSource.MPZDataModels;

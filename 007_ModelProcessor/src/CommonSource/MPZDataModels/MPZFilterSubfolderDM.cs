@@ -1,14 +1,11 @@
 using System;
 using System.Xml;
 using CyraRel.Attributes;
-using CyraRel.IO;
 using ModelProcessor.CommonSource.Data;
 using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessorControls.DataClasses;
 using NLog;
-using static CyraRel.IO.XmlUtility;
 
-using static CyraRel.IO.XmlElementNames;
 // ReSharper disable VirtualMemberCallInConstructor
 
 namespace ModelProcessor.CommonSource.MPZDataModels;

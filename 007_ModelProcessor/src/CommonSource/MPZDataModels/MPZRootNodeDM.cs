@@ -32,6 +32,11 @@ namespace ModelProcessor.CommonSource.MPZDataModels
         
         public const string ROOT_NODE_NAME = "__root__";
 
+        /// <summary>
+        /// The data manager whose temp folder holds the project; null for a root built without one.
+        /// </summary>
+        internal DataManager? DataManager => _dataManager;
+
         private MPZMetadata metadata = new MPZMetadata();
 
         public sealed override DirectoryInfo AbsolutePath

@@ -4,6 +4,7 @@ using System.Linq;
 using CyraRel.Attributes;
 using ModelProcessor.CommonSource.Data;
 using ModelProcessor.CommonSource.MPZViewModels;
+using ModelProcessor.CommonSource.ObservableCollectionExtensions;
 using ModelProcessorControls.DataClasses;
 using NLog;
 

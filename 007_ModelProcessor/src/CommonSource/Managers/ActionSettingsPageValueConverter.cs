@@ -5,8 +5,6 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Data;
 using ModelProcessorControls;
-using ModelProcessorControls.TabItems;
-using ModelProcessorControls.TabItems.Settings;
 
 namespace ModelProcessor.CommonSource.Managers
 {

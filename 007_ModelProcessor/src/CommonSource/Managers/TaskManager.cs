@@ -1,14 +1,13 @@
 using GTViewModelPalette;
 using ModelProcessor.CommonSource.Palette;
 using ModelProcessor.Tasks;
-using ModelProcessor.TranslationManager;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows;
 using Attributes = ModelProcessor.Tasks.Attributes;
-using Category = ModelProcessor.Tasks.Attributes.Category;
+using Category = ModelProcessor.CommonSource.Category;
 using TaskGroup = ModelProcessor.Tasks.TaskGroup.TaskGroupDM;
 
 namespace ModelProcessor.CommonSource.Managers;
@@ -89,11 +88,11 @@ public class TaskManager : AbsTranslatedSortedBaseManager, ITaskManager
             return;
         }
 
-        _dataModelToViewModel = LoadCache<Attributes.TaskViewModel, Attributes.CategorizedAttribute, AbsTaskNodeDM, AbsTaskNodeVM>();
-        _viewModelMPZToViewModel = LoadCache<Attributes.ActionListSettingsView, Attributes.CategorizedAttribute, AbsMPZNodeVM, FrameworkElement>(true, true, false);
-        _viewModelToSettingsView = LoadCache<Attributes.SettingsView, Attributes.CategorizedAttribute, AbsTaskNodeVM, FrameworkElement>(false, true, false);
+        _dataModelToViewModel = LoadCache<Attributes.TaskViewModel, CategorizedAttribute, AbsTaskNodeDM, AbsTaskNodeVM>();
+        _viewModelMPZToViewModel = LoadCache<Attributes.ActionListSettingsView, CategorizedAttribute, AbsMPZNodeVM, FrameworkElement>(true, true, false);
+        _viewModelToSettingsView = LoadCache<Attributes.SettingsView, CategorizedAttribute, AbsTaskNodeVM, FrameworkElement>(false, true, false);
         // Categories are built from the data-model map.
-        LoadCategories<Attributes.CategorizedAttribute, Attributes.Category>(_dataModelToViewModel);
+        LoadCategories<CategorizedAttribute, Category>(_dataModelToViewModel);
     }
 
     public AbsTaskNodeVM DataModelToViewModel(AbsTaskNodeDM dataModel)

@@ -1,5 +1,4 @@
 using ModelProcessor.Tasks.SetUserVariableFromUserInputTask.UserInputDialogEditor;
-using ModelProcessor.TranslationManager;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,6 +8,8 @@ using GTViewModelPalette;
 using ModelProcessor.CommonSource.Palette;
 
 namespace ModelProcessor.CommonSource.Managers;
+
+using CategorizedAttribute = ModelProcessor.Tasks.SetUserVariableFromUserInputTask.UserInputDialogEditor.CategorizedAttribute;
 
 /// <summary>
 /// Manager singleton for user input dialog element.

@@ -4,7 +4,6 @@ using ModelProcessor.CommonSource;
 using ModelProcessor.Filters;
 using ModelProcessorControls.DataClasses;
 using ModelProcessorControls.Translator;
-using MTE.Comparable;
 
 namespace ModelProcessor.FeatureFilters.ComplexFeatureFilters;
 

@@ -10,6 +10,11 @@ public sealed class ComponentModelTypeFeatureFilterVM : AbsFilterVM
 {
     private ComponentModelTypeFeatureFilterDM _dataModel;
 
+    public ComponentModelTypeFeatureFilterVM(ComponentModelTypeFeatureFilterDM dataModel) : base(dataModel)
+    {
+        _dataModel = dataModel;
+    }
+
     public CommonSource.CreoModelKind FilterType
     {
         get => _dataModel.FilterType;

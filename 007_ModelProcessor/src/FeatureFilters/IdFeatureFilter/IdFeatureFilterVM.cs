@@ -1,8 +1,6 @@
-using ComponentModelCommonInterfaces.Filters;
 using ModelProcessor.Filters;
 using ModelProcessorControls.Converters;
 using ModelProcessorControls.Translator;
-using MTE.Comparable;
 using System.Windows;
 
 namespace ModelProcessor.FeatureFilters.IdFeatureFilter;
@@ -14,6 +12,11 @@ namespace ModelProcessor.FeatureFilters.IdFeatureFilter;
 public sealed class IdFeatureFilterVM : AbsFilterVM
 {
     private IdFeatureFilterDM _dataModel;
+
+    public IdFeatureFilterVM(IdFeatureFilterDM dataModel) : base(dataModel)
+    {
+        _dataModel = dataModel;
+    }
 
     public string Id
     {

@@ -21,6 +21,8 @@ namespace ModelProcessor.FeatureFilters.NumberFeatureFilter
     [FeatureFilterSettingsView(typeof(NumberFeatureFilterView))]
     public sealed class NumberFeatureFilterVM : AbsFilterVM
     {
+        public NumberFeatureFilterVM(NumberFeatureFilterDM dataModel) : base(dataModel) { }
+
         /// <summary>
         /// Casts DataModel on each access; it must be a NumberFeatureFilterDM.
         /// </summary>

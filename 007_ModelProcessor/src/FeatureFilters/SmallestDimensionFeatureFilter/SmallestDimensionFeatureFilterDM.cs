@@ -3,11 +3,9 @@ using CyraRel;
 using CyraRel.Attributes;
 using GTViewModelPalette;
 using GTViewModelPalette.Attributes;
-using GTViewModelPalette.ViewModels;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Filters;
 using ModelProcessorControls.DataClasses;
-using ModelProcessorControls.DataParsing;
 using ModelProcessorControls.Translator;
 
 namespace ModelProcessor.FeatureFilters.SmallestDimensionFeatureFilter;

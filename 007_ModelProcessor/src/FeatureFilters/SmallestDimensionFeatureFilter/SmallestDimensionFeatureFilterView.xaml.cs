@@ -21,6 +21,8 @@ namespace ModelProcessor.FeatureFilters.SmallestDimensionFeatureFilter
     [FeatureFilterSettingsView(typeof(SmallestDimensionFeatureFilterView))]
     public sealed class SmallestDimensionFeatureFilterVM : AbsFilterVM
     {
+        public SmallestDimensionFeatureFilterVM(SmallestDimensionFeatureFilterDM dataModel) : base(dataModel) { }
+
         /// <summary>
         /// Casts DataModel on each access, so this view model must be built over a
         /// SmallestDimensionFeatureFilterDM.

@@ -23,6 +23,8 @@ namespace ModelProcessor.FeatureFilters.SmallestDimensionIntervalFeatureFilter
     [FeatureFilterSettingsView(typeof(SmallestDimensionIntervalFeatureFilterView))]
     public sealed class SmallestDimensionIntervalFeatureFilterVM : AbsFilterVM
     {
+        public SmallestDimensionIntervalFeatureFilterVM(SmallestDimensionIntervalFeatureFilterDM dataModel) : base(dataModel) { }
+
         /// <summary>
         /// Casts the base DataModel on every access; a data model of another type throws
         /// InvalidCastException here.

@@ -11,6 +11,11 @@ public sealed class TypeFeatureFilterVM : AbsFilterVM
 {
     private TypeFeatureFilterDM _dataModel;
 
+    public TypeFeatureFilterVM(TypeFeatureFilterDM dataModel) : base(dataModel)
+    {
+        _dataModel = dataModel;
+    }
+
     public FeatureType FilterType
     {
         get => _dataModel.FilterType;

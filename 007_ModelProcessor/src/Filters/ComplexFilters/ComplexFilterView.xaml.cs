@@ -1,4 +1,3 @@
-using ModelProcessorControls.Resources;
 using System;
 using System.Windows.Controls;
 using GTViewModelPalette;

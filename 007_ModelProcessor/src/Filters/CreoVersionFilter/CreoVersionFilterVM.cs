@@ -10,6 +10,11 @@ public sealed class CreoVersionFilterVM : AbsFilterVM
 {
     private CreoVersionFilterDM _dataModel;
 
+    public CreoVersionFilterVM(CreoVersionFilterDM dataModel) : base(dataModel)
+    {
+        _dataModel = dataModel;
+    }
+
     /// <summary>
     /// Each flag reads and writes the data model directly, so the view model keeps no copy of its
     /// own that could drift.

@@ -1,4 +1,3 @@
-using ModelProcessor.ModelVM;
 using ModelProcessor.Filters.CrossSectionExistsFilter;
 using ModelProcessorControls.DataClasses;
 

@@ -1,7 +1,5 @@
-using ModelProcessor.ModelVM;
 using ModelProcessorControls.DataClasses;
 using ModelProcessor.CommonSource;
-using ModelProcessorControls.ViewModels;
 using ModelProcessor.Filters.ParameterFilter;
 
 namespace ModelProcessor.Filters.CurrentDrawingModelParameterFilter {
@@ -12,6 +10,11 @@ namespace ModelProcessor.Filters.CurrentDrawingModelParameterFilter {
 	public sealed class CurrentDrawingModelParameterFilterVM : AbsParameterValueFilterVM
 	{
 		CurrentDrawingModelParameterFilterDM _dataModel;
+
+		public CurrentDrawingModelParameterFilterVM(CurrentDrawingModelParameterFilterDM dataModel) : base(dataModel)
+		{
+			_dataModel = dataModel;
+		}
 
 
 		/// <summary>

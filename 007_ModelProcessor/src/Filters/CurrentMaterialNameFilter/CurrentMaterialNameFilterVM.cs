@@ -1,12 +1,16 @@
 using System.ComponentModel;
 using ModelProcessor.CommonSource;
-using ModelProcessor.ModelVM;
 
 namespace ModelProcessor.Filters.CurrentMaterialNameFilter {
 	[FilterSettingsView(typeof(CurrentMaterialNameFilterView))]
 	public sealed class CurrentMaterialNameFilterVM : AbsFilterWithNameVM
 	{ 
 		CurrentMaterialNameFilterDM _dataModel;
+
+		public CurrentMaterialNameFilterVM(CurrentMaterialNameFilterDM dataModel) : base(dataModel)
+		{
+			_dataModel = dataModel;
+		}
 
 		/// <summary>
 		/// The generated description depends on this flag.

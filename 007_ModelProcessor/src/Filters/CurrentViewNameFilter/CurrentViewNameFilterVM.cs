@@ -1,7 +1,4 @@
-using ModelProcessor.ModelVM;
-using ModelProcessor.Sketchup;
 using ModelProcessorControls.DataClasses;
-using ModelProcessorControls.ViewModels;
 
 namespace ModelProcessor.Filters.CurrentViewNameFilter {
 	/// <summary>

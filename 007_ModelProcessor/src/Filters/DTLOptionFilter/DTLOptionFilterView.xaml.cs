@@ -1,6 +1,6 @@
 namespace ModelProcessor.Filters.DTLOptionFilter
 {
-    public partial class DTLOptionFilterView
+    public partial class DTLOptionFilterView : System.Windows.Controls.UserControl
     {
         public DTLOptionFilterView(DTLOptionFilterVM viewModel)
         {

@@ -5,6 +5,11 @@ namespace ModelProcessor.Filters.DimensionToleranceFilter
     {
         private DimensionToleranceFilterDM _dm;
 
+        public DimensionToleranceFilterVM(DimensionToleranceFilterDM dataModel) : base(dataModel)
+        {
+            _dm = dataModel;
+        }
+
         public bool AsymetricTolerance
         {
             get => _dm.AsymetricTolerance;

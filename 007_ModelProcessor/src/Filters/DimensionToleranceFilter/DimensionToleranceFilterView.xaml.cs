@@ -1,6 +1,6 @@
 namespace ModelProcessor.Filters.DimensionToleranceFilter
 {
-    public partial class DimensionToleranceFilterView
+    public partial class DimensionToleranceFilterView : System.Windows.Controls.UserControl
     {
         public DimensionToleranceFilterView(DimensionToleranceFilterVM viewModel)
         {

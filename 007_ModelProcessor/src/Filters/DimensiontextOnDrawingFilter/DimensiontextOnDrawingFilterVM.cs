@@ -1,4 +1,3 @@
-using ModelProcessor.ModelVM;
 using ModelProcessor.Filters.DimensiontextOnDrawingFilter;
 using ModelProcessorControls.DataClasses;
 

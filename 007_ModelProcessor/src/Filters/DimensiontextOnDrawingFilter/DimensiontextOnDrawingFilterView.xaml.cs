@@ -1,6 +1,6 @@
 namespace ModelProcessor.Filters.DimensiontextOnDrawingFilter
 {
-    public partial class DimensiontextOnDrawingFilterView
+    public partial class DimensiontextOnDrawingFilterView : System.Windows.Controls.UserControl
     {
         public DimensiontextOnDrawingFilterView(DimensiontextOnDrawingFilterVM viewModel)
         {

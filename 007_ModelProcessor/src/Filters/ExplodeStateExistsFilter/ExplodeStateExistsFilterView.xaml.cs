@@ -1,6 +1,6 @@
 namespace ModelProcessor.Filters.ExplodeStateExistsFilter
 {
-    public partial class ExplodeStateExistsFilterView
+    public partial class ExplodeStateExistsFilterView : System.Windows.Controls.UserControl
     {
         public ExplodeStateExistsFilterView(ExplodeStateExistsFilterVM viewModel)
         {

@@ -7,6 +7,11 @@ public sealed class ExpressionFilterVM : AbsFilterWithNameVM
 {
 	private ExpressionFilterDM _dataModel;
 
+	public ExpressionFilterVM(ExpressionFilterDM dataModel) : base(dataModel)
+	{
+		_dataModel = dataModel;
+	}
+
 	/// <summary>
 	/// The covariant override gives the typed model that the Operator, Epsilon and Expression
 	/// accessors use.

@@ -5,6 +5,11 @@ public sealed class FormatsOnSheetsFilterVM : AbsFilterVM
 {
 	private FormatsOnSheetsFilterDM _dataModel;
 
+	public FormatsOnSheetsFilterVM(FormatsOnSheetsFilterDM dataModel) : base(dataModel)
+	{
+		_dataModel = dataModel;
+	}
+
 	/// <summary>
 	/// Whether one sheet or all sheets must match; the setter writes into the stored settings.
 	/// </summary>

@@ -1,11 +1,7 @@
 using ModelProcessor.FileManager;
-using ModelProcessor.Filters.Attributes;
 using ModelProcessor.Tasks;
 using ModelProcessorControls.DataClasses;
-using ModelProcessorControls.ViewModel;
-using ServiceClients.APIFilters.Models;
 using CyraRel.Attributes;
-using APIFilter = ServiceClients.APIFilters.Models.Filters.APIFilter;
 
 namespace ModelProcessor.Filters.FormatsOnSheetsFilter;
 /// <summary>

@@ -11,6 +11,11 @@ public sealed class LayerHasItemsFilterVM : AbsFilterWithNameVM
 {
    private readonly LayerHasItemsFilterDM _dataModel;
 
+   public LayerHasItemsFilterVM(LayerHasItemsFilterDM dataModel) : base(dataModel)
+   {
+      _dataModel = dataModel;
+   }
+
    public string Value
    {
       get => _dataModel.Value;

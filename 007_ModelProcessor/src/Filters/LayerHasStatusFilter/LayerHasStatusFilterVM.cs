@@ -12,6 +12,11 @@ public sealed class LayerHasStatusFilterVM : AbsFilterWithNameVM
 {
    private readonly LayerHasStatusFilterDM _dataModel;
 
+   public LayerHasStatusFilterVM(LayerHasStatusFilterDM dataModel) : base(dataModel)
+   {
+      _dataModel = dataModel;
+   }
+
    public LayerStatus Status
    {
       get => _dataModel.Status;

@@ -19,6 +19,11 @@ public sealed class MaterialParameterFilterVM : AbsParameterValueFilterVM
    /// </summary>
    private readonly MaterialParameterFilterDM _dataModel;
 
+   public MaterialParameterFilterVM(MaterialParameterFilterDM dataModel) : base(dataModel)
+   {
+      _dataModel = dataModel;
+   }
+
    public override MaterialParameterFilterDM DataModel => _dataModel;
    #endregion
 }

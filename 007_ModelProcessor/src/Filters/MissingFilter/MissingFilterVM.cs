@@ -15,6 +15,11 @@ public sealed class MissingFilterVM : AbsFilterVM
    /// </summary>
    private readonly MissingFilterDM _dataModel;
 
+   public MissingFilterVM(MissingFilterDM dataModel) : base(dataModel)
+   {
+      _dataModel = dataModel;
+   }
+
    public string MarkupText
    {
       get => _dataModel.MarkupText;

@@ -1,6 +1,3 @@
-using ModelProcessorApi.Filters;
-
-
 #nullable enable
 namespace ModelProcessor.Filters.ParameterExistsFilter;
 

@@ -2,7 +2,6 @@ namespace ModelProcessor.Filters.SimpRepExistsFilter
 {
     using ModelProcessor.CommonSource;
     using ModelProcessor.CommonSource.Enums;
-    using ModelProcessor.Filters.Numeric;
     using ModelProcessor.UI;
 
     /// <summary>

@@ -1,10 +1,7 @@
 namespace ModelProcessor.Filters.SolidAccuracyFilter
 {
     using ModelProcessor.CommonSource;
-    using ModelProcessor.Filters.Numeric;
     using ModelProcessor.CommonSource.Enums;
-    using ModelProcessor.Dialogs;
-    using ModelProcessor.Results;
     using ModelProcessorControls.DataClasses;
 
     /// <summary>

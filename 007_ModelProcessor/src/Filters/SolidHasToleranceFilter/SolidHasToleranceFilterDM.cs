@@ -27,7 +27,7 @@ namespace ModelProcessor.Filters.SolidHasToleranceFilter
         /// The tolerance version (standard id number)
         /// </summary>
         [field: GTXmlField("ToleranceVersion")]
-        public SetToleranceTask.ToleranceVersion ToleranceVersion { get; set; } = SetToleranceTask.ToleranceVersion.ASME14_5_2018;
+        public Tasks.SetToleranceTask.ToleranceVersion ToleranceVersion { get; set; } = Tasks.SetToleranceTask.ToleranceVersion.ASME14_5_2018;
         #endregion ToleranceVersion
 
         #region ToleranceClass
@@ -35,7 +35,7 @@ namespace ModelProcessor.Filters.SolidHasToleranceFilter
         /// The test has to match this tolerance class
         /// </summary>
         [field: GTXmlField("ToleranceClass")]
-        public SetToleranceTask.ToleranceClass ToleranceClass { get; set; } = SetToleranceTask.ToleranceClass.Medium;
+        public Tasks.SetToleranceTask.ToleranceClass ToleranceClass { get; set; } = Tasks.SetToleranceTask.ToleranceClass.Medium;
         #endregion ToleranceClass
 
         #region IEquatable & Clone stuff
@@ -109,7 +109,7 @@ namespace ModelProcessor.Filters.SolidHasToleranceFilter
             // The class is appended only for ISO_2017 and ISO_2012. ISO_2017 with Medium gives
             // "<has tolerance> <version> <class>". The default ASME14_5_2018 gives only "<has
             // tolerance> <version>", although the class is still stored.
-            if (ToleranceVersion is SetToleranceTask.ToleranceVersion.ISO_2017 or SetToleranceTask.ToleranceVersion.ISO_2012)
+            if (ToleranceVersion is Tasks.SetToleranceTask.ToleranceVersion.ISO_2017 or Tasks.SetToleranceTask.ToleranceVersion.ISO_2012)
                 sb.Append($" {GTLangUtilEnumConverter.Convert(ToleranceClass)}");
 
             return sb.ToString();

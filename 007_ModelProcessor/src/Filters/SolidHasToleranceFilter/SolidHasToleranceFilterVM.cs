@@ -11,6 +11,10 @@ using ModelProcessor.Tasks.SetToleranceTask;
 public sealed class SolidHasToleranceFilterVM : AbsFilterVM {
   private SolidHasToleranceFilterDM dm;
 
+  public SolidHasToleranceFilterVM(SolidHasToleranceFilterDM dataModel) : base(dataModel) {
+    dm = dataModel;
+  }
+
   /// <summary>
   /// ToleranceVersion and ToleranceClass come from the tolerance task's namespace, so this filter
   /// uses the same values as that task.

@@ -4,6 +4,10 @@ namespace ModelProcessor.Filters.SolidRelationExistsFilter;
 public sealed class SolidRelationExistsFilterVM : AbsFilterWithNameVM {
   private SolidRelationExistsFilterDM dm;
 
+  public SolidRelationExistsFilterVM(SolidRelationExistsFilterDM dataModel) : base(dataModel) {
+    dm = dataModel;
+  }
+
   /// <summary>
   /// Adds the search scope to the name setting; the value is read from and written to the data
   /// model.

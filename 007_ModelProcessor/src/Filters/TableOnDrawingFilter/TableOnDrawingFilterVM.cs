@@ -10,6 +10,10 @@ using CommunityToolkit.Mvvm.ComponentModel;
 public sealed class TableOnDrawingFilterVM : AbsFilterVM {
   private TableOnDrawingFilterDM dm;
 
+  public TableOnDrawingFilterVM(TableOnDrawingFilterDM dataModel) : base(dataModel) {
+    dm = dataModel;
+  }
+
   /// <summary>
   /// Cell, Position and Sheet are read from and written to the data model, so the data model holds
   /// the values.

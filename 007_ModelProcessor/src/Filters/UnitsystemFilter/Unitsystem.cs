@@ -1,10 +1,6 @@
 using CyraRel.Attributes;
-using ModelProcessor.Filters.Attributes;
 using ModelProcessor.Tasks;
 using ModelProcessorControls.DataClasses;
-using ModelProcessorControls.ViewModel;
-using ServiceClients.APIFilters.Models;
-using APIFilter = ServiceClients.APIFilters.Models.Filters.APIFilter;
 
 namespace ModelProcessor.Filters.UnitsystemFilter;
 /// <summary>

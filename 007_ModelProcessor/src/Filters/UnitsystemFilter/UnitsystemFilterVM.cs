@@ -5,6 +5,11 @@ public sealed class UnitsystemFilterVM : AbsFilterWithNameVM
 {
     private UnitsystemFilterDM _dataModel;
 
+    public UnitsystemFilterVM(UnitsystemFilterDM dataModel) : base(dataModel)
+    {
+        _dataModel = dataModel;
+    }
+
     /// <summary>
     /// Reads and writes through the private field rather than the DataModel property.
     /// </summary>

@@ -5,6 +5,11 @@ public sealed class UnregeneratedInstanceExistsFilterVM : AbsFilterVM
 {
     private UnregeneratedInstanceExistsFilterDM _dataModel;
 
+    public UnregeneratedInstanceExistsFilterVM(UnregeneratedInstanceExistsFilterDM dataModel) : base(dataModel)
+    {
+        _dataModel = dataModel;
+    }
+
     /// <summary>
     /// The backing field is never assigned here, so this returns null unless set elsewhere.
     /// </summary>

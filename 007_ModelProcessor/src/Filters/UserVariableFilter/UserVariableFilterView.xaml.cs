@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System;
-using ModelProcessor.Results.RuleResults;
 using ModelProcessorControls.DataClasses;
 
 namespace ModelProcessor.Filters.UserVariableFilter;

@@ -1,16 +1,11 @@
-using MPZViewModels.Tools.Undo;
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Schema;
 using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessor.ViewModels;
-using ModelProcessor.ViewModels.Helpers;
-using ModelProcessorControls.Views;
 using ICSharpCode.AvalonEdit.Highlighting;
 using ModelProcessorControls.Translator;
 using Microsoft.Win32;
-using ModelProcessor.Resources.Controls;
-using ModelProcessor.Util;
 using ModelProcessorControls.Controls;
 
 namespace ModelProcessor.Settings.MPZSettingsPages;

@@ -1,19 +1,13 @@
-using ICSharpCode.AvalonEdit.CodeCompletion;
 using ICSharpCode.AvalonEdit.Rendering;
 using ModelProcessor.CommonSource.MPZViewModels;
-using ModelProcessor.Resources.Controls.MPZ;
 using ModelProcessor.ViewModels;
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Schema;
 using Microsoft.Win32;
-using ModelProcessor.ViewModels.Helpers;
-using ModelProcessor.Views.CustomControls;
 using ModelProcessorControls.Controls;
 using ModelProcessorControls.Translator;
-using ModelProcessorControls.Views;
 using System.Windows.Input;
-using ModelProcessor.Resources.Controls.MPZ.Xml;
 
 namespace ModelProcessor.Settings.MPZSettingsPages;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using CyraRel.Attributes;
 using ModelProcessor.CommonSource;
 using static System.Net.Mime.MediaTypeNames;
-using ModelProcessor.Tasks.AddAssociativeParameterTask;
 using GTViewModelPalette.Attributes;
 using GTViewModelPalette;
 using ModelProcessor.Tasks.Attributes;
@@ -21,9 +20,9 @@ namespace ModelProcessor.Tasks.AddAssociativeParameterToFlexibleDimensionTask
   [Categorized(Category.Parameter)]
   [ModelProcessor.Tasks.Attributes.TaskColor(TaskColor.Adding)]
   [TaskViewModel(typeof(AddAssociativeParameterToFlexibleDimensionTaskVM))]
-  [TitleKey(nameof(Resources.Tasks_AddAssociativeParameterToFlexibleDimensionTask_Title))]
-  [DescriptionKey(nameof(Resources.Tasks_AddAssociativeParameterToFlexibleDimensionTask_Description))]
-  [TaskScopeAttribute(Scope.Body)]
+  [TitleKey("Tasks_AddAssociativeParameterToFlexibleDimensionTask_Title")]
+  [DescriptionKey("Tasks_AddAssociativeParameterToFlexibleDimensionTask_Description")]
+  [TaskScope(Scope.Body)]
   [Since(2026, 08, 17)]
   public sealed class AddAssociativeParameterToFlexibleDimensionTaskDM
     : AbsTaskDM, IDeepCopyable<AddAssociativeParameterToFlexibleDimensionTaskDM>, IEquatable<AddAssociativeParameterToFlexibleDimensionTaskDM>
@@ -35,24 +34,25 @@ namespace ModelProcessor.Tasks.AddAssociativeParameterToFlexibleDimensionTask
     /// </summary>
     [field: GTXmlField("CreoScope")]
     internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; }
+      = new(CreoModelKindExtensions.AllCreoModelKinds().Select(v => new CreoModelTypes(v)));
 
     /// <summary>
     /// The model name to which to add the parameter.
     /// </summary>
     [field: GTXmlField("ModelName")]
-    public RegexValue ModelName { get; set; }
+    public RegexValue ModelName { get; set; } = new();
 
     /// <summary>
     /// The dimension name to which to add the parameter.
     /// </summary>
     [field: GTXmlField("DimensionName")]
-    public RegexValue DimensionName { get; set; }
+    public RegexValue DimensionName { get; set; } = new();
 
     /// <summary>
     /// The paramter name.
     /// </summary>
     [field: GTXmlField("ParameterName")]
-    public string ParameterName { get; set; }
+    public string ParameterName { get; set; } = "";
 
     /// <summary>
     /// Whether to designate the parameter.

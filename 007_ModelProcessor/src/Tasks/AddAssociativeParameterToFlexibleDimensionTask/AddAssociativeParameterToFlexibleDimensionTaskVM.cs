@@ -19,6 +19,12 @@ namespace ModelProcessor.Tasks.AddAssociativeParameterToFlexibleDimensionTask
     /// </summary>
     private AddAssociativeParameterToFlexibleDimensionTaskDM _dataModel;
 
+    public AddAssociativeParameterToFlexibleDimensionTaskVM(AddAssociativeParameterToFlexibleDimensionTaskDM dm)
+      : base(dm)
+    {
+      _dataModel = dm;
+    }
+
     /*
      ********************************************************************************************
      * PROPERTIES

@@ -19,6 +19,12 @@ namespace ModelProcessor.Tasks.AddCombinedViewTask
     /// </summary>
     private AddCombinedViewTaskDM _dataModel;
 
+    public AddCombinedViewTaskVM(AddCombinedViewTaskDM dm)
+      : base(dm)
+    {
+      _dataModel = dm;
+    }
+
     /*
      ********************************************************************************************
      * PROPERTIES

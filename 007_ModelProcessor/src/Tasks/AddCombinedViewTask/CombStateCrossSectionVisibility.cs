@@ -1,14 +1,6 @@
-using ModelProcessorControls.ViewModel;
-using ModelProcessor.Filters.Attributes;
-using ModelProcessor.FormatsSupplyFiles;
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.Tasks.Models;
 using ModelProcessorControls.DataClasses;
-using MTE.DataClasses.ConversionTableSupply;
-using ServiceClients.APIFilters.Models;
 using CyraRel.Attributes;
-using FilterPair = ServiceClients.APIFilters.Models.Filters.FilterPair;
-using IAPIFilter = ServiceClients.APIFilters.Models.Filters.IAPIFilter;
 
 namespace ModelProcessor.Tasks.AddCombinedViewTask;
 

@@ -10,6 +10,11 @@ public sealed class AddExplodeStateTaskVM : AbsTaskVM
     /// </summary>
     private AddExplodeStateTaskDM _dataModel;
 
+    public AddExplodeStateTaskVM(AddExplodeStateTaskDM dm) : base(dm)
+    {
+        _dataModel = dm;
+    }
+
     #region public properties
 
     #region Name

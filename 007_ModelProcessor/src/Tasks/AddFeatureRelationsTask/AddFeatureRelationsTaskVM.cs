@@ -14,6 +14,11 @@ public sealed class AddFeatureRelationsTaskVM : AbsTaskWithFeatureFilterVM
     /// </summary>
     private AddFeatureRelationsTaskDM _dataModel;
 
+    public AddFeatureRelationsTaskVM(AddFeatureRelationsTaskDM dm) : base(dm)
+    {
+        _dataModel = dm;
+    }
+
     #region public properties
 
     #region AddAt

@@ -1,3 +1,6 @@
+using CyraRel.Attributes;
+using GTViewModelPalette;
+using GTViewModelPalette.Attributes;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
 using ModelProcessorControls.DataClasses;

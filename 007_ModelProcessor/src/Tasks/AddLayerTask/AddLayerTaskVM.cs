@@ -27,6 +27,10 @@ public sealed class AddLayerTaskVM : AbsTaskVM, ICreoRequestable
    #endregion Fields
 
    #region Constructors
+   public AddLayerTaskVM( AddLayerTaskDM dm ) : base( dm )
+   {
+      mData = dm;
+   }
    #endregion
 
    #region Properties
@@ -71,9 +75,9 @@ public sealed class AddLayerTaskVM : AbsTaskVM, ICreoRequestable
    public AbsTaskNodeDM GetCreoRequestNode( RequestKind request )
    {
 
-      // Only CollectInfo is supported: a layer report listing named layers is run, and its output
+      // Only AllLayers is supported: a layer report listing named layers is run, and its output
       // comes back through SetCreoRequestNodeAnswer.
-      if( request == RequestKind.CollectInfo )
+      if( request == RequestKind.AllLayers )
          return new ReportLayersTaskDM() { ReportName = "internalMPNGReport", ReportNames = true, ReportMode = ReportLayersReportMode.OnlyLayersWithName };
 
       throw new ArgumentException( $"Invalid Request: {request}", nameof( request ) );
@@ -84,7 +88,7 @@ public sealed class AddLayerTaskVM : AbsTaskVM, ICreoRequestable
    {
       // The list keeps one trailing empty entry as the input row for a new name. It is removed
       // before import so imported layers don't land after it, and restored afterwards.
-      if( request == RequestKind.CollectInfo )
+      if( request == RequestKind.AllLayers )
       {
          if( Names.Count > 0 )
             if( Names[^1].IsEmpty() )
@@ -120,7 +124,7 @@ public sealed class AddLayerTaskVM : AbsTaskVM, ICreoRequestable
       }
       else
       {
-         // Any request other than CollectInfo is rejected, matching GetCreoRequestNode.
+         // Any request other than AllLayers is rejected, matching GetCreoRequestNode.
          throw new ArgumentException( $"Invalid Request: {request}", nameof( request ) );
       }
    }

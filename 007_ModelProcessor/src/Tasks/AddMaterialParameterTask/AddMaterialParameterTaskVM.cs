@@ -6,6 +6,7 @@ using System.Linq;
 using CommunityToolkit.Mvvm.Input;
 using GTViewModelPalette.Attributes;
 using ModelProcessor.Tasks.AddParameterTask;
+using ModelProcessor.Tasks.Attributes;
 using ModelProcessor.Tasks.ReportParameterTask;
 using ModelProcessor.ViewModels;
 using ModelProcessorControls.DataClasses;
@@ -51,7 +52,7 @@ public sealed class AddMaterialParameterTaskVM : AbsTaskVM, ICreoRequestable
     /// </summary>
     public AbsTaskNodeDM GetCreoRequestNode(RequestKind request)
     {
-        if (request == RequestKind.CreoParameter)
+        if (request == RequestKind.AllMaterialParameters)
         {
             ParameterNameDM parameterName = new();
             parameterName.Name.SetString("*");
@@ -70,14 +71,14 @@ public sealed class AddMaterialParameterTaskVM : AbsTaskVM, ICreoRequestable
             };
         }
 
-        // CreoParameter is the only request kind handled here.
+        // AllMaterialParameters is the only request kind handled here.
         throw new ArgumentException($"Invalid Request: {request}", nameof(request));
     }
 
     [SuppressMessage("ReSharper.DPA", "DPA0002: Excessive memory allocations in SOH", MessageId = "type: nietras.SeparatedValues.SepReader+Row")]
     public void SetCreoRequestNodeAnswer(RequestKind request, FileInfo answerFile, Logger logger)
     {
-        if (request == RequestKind.CreoParameter)
+        if (request == RequestKind.AllMaterialParameters)
         {
             // Any read or parse failure is logged and swallowed. Rows read before the failure stay
             // added.
@@ -98,7 +99,7 @@ public sealed class AddMaterialParameterTaskVM : AbsTaskVM, ICreoRequestable
                         // true only for the exact text "TRUE".
                         ParameterDM dm = new()
                         {
-                            Name = { String = row["Parameter"].ToString() },
+                            Name = { Value = row["Parameter"].ToString() },
                             Value = row["Value"].ToString(),
                             Type = row["Type"].ToString() == "Double"
                                 ? ParameterType.DoubleType

@@ -10,6 +10,11 @@ public sealed class AddMaterialTaskVM : AbsTaskVM
 {
     private AddMaterialTaskDM _dataModel;
 
+    public AddMaterialTaskVM(AddMaterialTaskDM dm) : base(dm)
+    {
+        _dataModel = dm;
+    }
+
     public string MaterialFile
     {
         get => _dataModel.MaterialFile;

@@ -10,6 +10,11 @@ namespace ModelProcessor.Tasks.AddModelRelationsTask;
 [SettingsView(typeof(AddModelRelationsTaskView))]
 public sealed class AddModelRelationsTaskVM : AbsTaskVM
 {
+    public AddModelRelationsTaskVM(AddModelRelationsTaskDM dm) : base(dm)
+    {
+        _dataModel = dm;
+    }
+
     public RelationAppendTo AddAt
     {
         get => _dataModel.AddAt;

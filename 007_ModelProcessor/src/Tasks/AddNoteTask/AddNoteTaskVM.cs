@@ -1,14 +1,7 @@
-using MahApps.Metro.IconPacks;
-using MahApps.Metro.IconPacks.Converter;
 using ModelProcessor.CommonSource.MPZDataModels;
-using ModelProcessor.Menu;
-using ModelProcessor.Operations.Arguments;
-using ModelProcessor.Tasks.AddFeatureTask;
 using ModelProcessor.Tasks.Attributes;
 using ModelProcessor.UI.Controls.DataGridPresets;
 using ModelProcessorControls;
-using ModelProcessorControls.Dialogs;
-using ModelProcessorControls.ViewModels;
 using NLog;
 using System.Collections.ObjectModel;
 using System.Windows;
@@ -21,9 +14,14 @@ namespace ModelProcessor.Tasks.AddNoteTask
         #region Fields
 
         /// <summary>
-        /// Assigned by the base class; reading a property earlier dereferences null.
+        /// The data model the properties read and write.
         /// </summary>
         private AddNoteTaskDM _manager = null!;
+
+        public AddNoteTaskVM(AddNoteTaskDM dm) : base(dm)
+        {
+            _manager = dm;
+        }
 
         #endregion Fields
 

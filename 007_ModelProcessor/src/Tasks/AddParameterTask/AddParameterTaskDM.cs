@@ -4,12 +4,9 @@ using System.Linq;
 using CyraRel.Attributes;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.Tasks.ModelSource;
-using ModelProcessor.Tasks.Properties;
 using ModelProcessorControls.DataClasses;
 using GTViewModelPalette;
 using GTViewModelPalette.Attributes;
-using GTViewModelPalette.Extensions;
 
 namespace ModelProcessor.Tasks.AddParameterTask;
 

@@ -40,13 +40,13 @@ namespace ModelProcessor.Tasks.AddParameterTask
         }
 
         /// <summary>
-        /// Only ReadParameters is supported. It asks for a report of all parameters through the "*"
+        /// Only AllParameters is supported. It asks for a report of all parameters through the "*"
         /// name and includes the restricted, type, unit, designated and description columns. Any
         /// other request kind throws ArgumentException.
         /// </summary>
         public AbsTaskNodeDM GetCreoRequestNode(RequestKind request)
         {
-            if (request == RequestKind.ReadParameters)
+            if (request == RequestKind.AllParameters)
             {
                 ReportParameterTaskDM rptDM = new();
                 ParameterNameDM pndm = new();
@@ -66,7 +66,7 @@ namespace ModelProcessor.Tasks.AddParameterTask
 
         public void SetCreoRequestNodeAnswer(RequestKind request, FileInfo answerFile, Logger logger)
         {
-            if (request == RequestKind.ReadParameters)
+            if (request == RequestKind.AllParameters)
             {
                 // Lowercased names already in the list, used for a case-insensitive duplicate
                 // check. Non-string names and blank names are left out.
@@ -217,6 +217,11 @@ namespace ModelProcessor.Tasks.AddParameterTask
     public sealed class ParameterVM : AbsParameterVM
     {
         ParameterDM pm;
+
+        public ParameterVM(ParameterDM dm) : base(dm)
+        {
+            pm = dm;
+        }
 
         public ParameterType ParamType
         {

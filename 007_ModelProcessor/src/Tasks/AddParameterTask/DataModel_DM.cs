@@ -1,13 +1,7 @@
-using GTProtoGen.areas.ModelProcessor;
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.Tasks.Models;
 using ModelProcessorControls.DataClasses;
-using MTE.DataClasses.CreoInstallationSupply;
-using MTE.DataClasses.Model;
-using MTE.DataClasses.Properties;
 using System;
 using CyraRel.Attributes;
-using ModelProcessor.TempStructureString;
 
 namespace ModelProcessor.Tasks.AddParameterTask
 {

@@ -1,13 +1,7 @@
-using MahApps.Metro.IconPacks;
-using MahApps.Metro.IconPacks.Converter;
 using ModelProcessor.CommonSource;
-using ModelProcessor.Menu;
-using ModelProcessor.Operations.Arguments;
 using ModelProcessor.Tasks.Attributes;
 using ModelProcessor.UI.Controls.DataGridPresets;
 using ModelProcessorControls;
-using ModelProcessorControls.Dialogs;
-using ModelProcessorControls.ViewModels;
 using NLog;
 using System;
 using System.Collections.ObjectModel;
@@ -21,9 +15,14 @@ namespace ModelProcessor.Tasks.AddSymbolTask
         #region Fields
 
         /// <summary>
-        /// Assigned by the base class before any property is used.
+        /// The data model the properties read and write.
         /// </summary>
         private AddSymbolTaskDM _manager = null!;
+
+        public AddSymbolTaskVM(AddSymbolTaskDM dm) : base(dm)
+        {
+            _manager = dm;
+        }
 
         #endregion Fields
 

@@ -13,6 +13,12 @@ namespace ModelProcessor.Tasks.AddTableTask
     {
 
         AddTableTaskDM ath;
+
+        public AddTableTaskVM(AddTableTaskDM dm) : base(dm)
+        {
+            ath = dm;
+        }
+
         /// <summary>
         /// Reads and writes go straight to the data model. SetDmProperty receives a setter, the
         /// current value and the new value.

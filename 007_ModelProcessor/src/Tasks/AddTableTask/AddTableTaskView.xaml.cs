@@ -1,15 +1,9 @@
-using MahApps.Metro.IconPacks;
 using ModelProcessor.CommonSource;
 using ModelProcessor.UI.Controls.DataGridPresets;
 using ModelProcessorControls.DataClasses;
-using ModelProcessorControls.Logic;
-using ModelProcessorControls.ViewModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using TaskManager.Logic;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement.Window;
 
 namespace ModelProcessor.Tasks.AddTableTask
 {

@@ -9,8 +9,6 @@ using ModelProcessorControls.DataClasses;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
 using ModelProcessorControls.UndoRedo;
-using ModelProcessorControls.Utility;
-using ModelProcessorControls.Utility.Searching;
 
 namespace ModelProcessor.Tasks.AddViewTask
 {
@@ -20,9 +18,9 @@ namespace ModelProcessor.Tasks.AddViewTask
 	/// those names stops saved tasks from loading that value.
 	/// </summary>
 	[ModelProcessor.CommonSource.Categorized(ModelProcessor.CommonSource.Category.ModelViews)]
-	[TaskViewModelAttribute(typeof (AddViewTaskVM))]
+	[TaskViewModel(typeof (AddViewTaskVM))]
 	[GTXmlType("ViewInserterTask")]
-	[TaskScopeAttribute(Scope.Body)]
+	[TaskScope(Scope.Body)]
 	[TaskColorAttribute(TaskColor.Adding)]
 	[TitleKey("Tasks_ViewInserterTask_Title")]
 	[DescriptionKey("Tasks_ViewInserterTask_Description")]

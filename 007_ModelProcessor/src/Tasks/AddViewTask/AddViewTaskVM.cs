@@ -4,7 +4,6 @@ using ModelProcessor.CommonSource.Exceptions;
 using ModelProcessor.Tasks.Attributes;
 using ModelProcessorControls.DataClasses;
 using ModelProcessorControls.UndoRedo;
-using ModelProcessorControls.Utility;
 
 namespace ModelProcessor.Tasks.AddViewTask
 {

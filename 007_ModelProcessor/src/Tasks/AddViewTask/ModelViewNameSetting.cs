@@ -1,10 +1,6 @@
-using GTProtoGen.areas.ModelProcessor;
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.Tasks.Models;
 using ModelProcessorControls.DataClasses;
-using MTE.DataClasses.CreoInstallationSupply;
 using CyraRel.Attributes;
-using ModelProcessor.TempStructureString;
 
 namespace ModelProcessor.Tasks.AddViewTask;
 

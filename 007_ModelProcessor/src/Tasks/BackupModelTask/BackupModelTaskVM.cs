@@ -7,10 +7,14 @@ namespace ModelProcessor.Tasks.BackupModelTask
     public sealed class BackupModelTaskVM : AbsTaskVM
     {
         /// <summary>
-        /// This field is never assigned in this class, so the Path and ResetPath accessors need it
-        /// to be set elsewhere.
+        /// The data model the Path and ResetPath accessors read and write; set by the constructor.
         /// </summary>
         private BackupModelTaskDM _dataModel;
+
+        public BackupModelTaskVM(BackupModelTaskDM dm) : base(dm)
+        {
+            _dataModel = dm;
+        }
 
         public string Path
         {

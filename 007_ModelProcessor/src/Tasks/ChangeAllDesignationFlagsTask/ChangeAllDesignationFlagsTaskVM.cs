@@ -7,6 +7,11 @@ public sealed class ChangeAllDesignationFlagsTaskVM : AbsTaskVM
 {
     private ChangeAllDesignationFlagsTaskDM dm;
 
+    public ChangeAllDesignationFlagsTaskVM(ChangeAllDesignationFlagsTaskDM dm) : base(dm)
+    {
+        this.dm = dm;
+    }
+
     /// <summary>
     /// Both setters store values in the data model and record an undo entry.
     /// </summary>

@@ -1,10 +1,5 @@
-using GTProtoGen.areas.ModelProcessor;
-using ModelProcessor.Filters.Attributes;
 using ModelProcessorControls.DataClasses;
-using ServiceClients.APIFilters.Models;
-using ServiceClients.APIFilters.Models.Filters;
 using CyraRel.Attributes;
-using ModelProcessor.Tasks.Models;
 using ModelProcessor.Tasks.Attributes;
 
 namespace ModelProcessor.Tasks.ChangeAllDesignationFlagsTask;

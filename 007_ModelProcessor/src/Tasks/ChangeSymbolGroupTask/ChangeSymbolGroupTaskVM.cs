@@ -1,13 +1,7 @@
-using MahApps.Metro.IconPacks;
-using MahApps.Metro.IconPacks.Converter;
 using ModelProcessor.CommonSource;
-using ModelProcessor.Menu;
-using ModelProcessor.Operations.Arguments;
 using ModelProcessor.Tasks.Attributes;
 using ModelProcessor.UI.Controls.DataGridPresets;
 using ModelProcessorControls;
-using ModelProcessorControls.Dialogs;
-using ModelProcessorControls.ViewModels;
 using NLog;
 using System.Collections.ObjectModel;
 using System.Windows;
@@ -20,10 +14,14 @@ namespace ModelProcessor.Tasks.ChangeSymbolGroupTask
         #region Fields
 
         /// <summary>
-        /// Null until the base class assigns the data model; the properties below must not be read
-        /// before that.
+        /// The data model the properties below read and write.
         /// </summary>
         private ChangeSymbolGroupTaskDM _manager = null!;
+
+        public ChangeSymbolGroupTaskVM(ChangeSymbolGroupTaskDM dm) : base(dm)
+        {
+            _manager = dm;
+        }
 
         #endregion Fields
 

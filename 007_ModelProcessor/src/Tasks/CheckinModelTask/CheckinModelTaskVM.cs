@@ -7,6 +7,11 @@ namespace ModelProcessor.Tasks.CheckinModelTask
     {
         private CheckinModelTaskDM dm;
 
+        public CheckinModelTaskVM(CheckinModelTaskDM dm) : base(dm)
+        {
+            this.dm = dm;
+        }
+
         /// <summary>
         /// Setter stores the value in the data model and records an undo entry.
         /// </summary>

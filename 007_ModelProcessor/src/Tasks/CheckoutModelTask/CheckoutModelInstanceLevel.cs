@@ -1,12 +1,7 @@
 using CyraRel.Attributes;
 using ModelProcessorControls.DataClasses;
 
-using GTProtoGen.areas.ModelProcessor;
-using ModelProcessor.Filters.Attributes;
-using ModelProcessor.Tasks.Models;
 using ModelProcessor.Tasks.Attributes;
-using MTE.DataClasses.CreoInstallationSupply;
-using ModelProcessor.TempStructureString;
 
 namespace ModelProcessor.Tasks.CheckoutModelTask;
 

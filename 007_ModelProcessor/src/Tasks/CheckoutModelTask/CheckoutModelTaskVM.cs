@@ -7,6 +7,11 @@ namespace ModelProcessor.Tasks.CheckoutModelTask
     {
         private CheckoutModelTaskDM dm;
 
+        public CheckoutModelTaskVM(CheckoutModelTaskDM dm) : base(dm)
+        {
+            this.dm = dm;
+        }
+
         /// <summary>
         /// Each change goes through SetDmProperty, which stores it in the data model and records
         /// undo.

@@ -1,9 +1,5 @@
-using GTProtoGen.areas.ModelProcessor;
-using GTProtoGen.powerglide;
 using ModelProcessorControls.DataClasses;
-using MTE.DataClasses.CreoInstallationSupply;
 using CyraRel.Attributes;
-using ModelProcessor.TempStructureString;
 
 namespace ModelProcessor.Tasks.ClearAppearanceTask
 {

@@ -10,7 +10,6 @@ using ModelProcessor.Tasks.Attributes;
 using ModelProcessor.Tasks.SetAppearanceFromRGBTask;
 
 using ModelProcessorControls.DataClasses;
-using ModelProcessorControls.DataClasses.Replacements;
 
 namespace ModelProcessor.Tasks.ClearAppearanceTask;
 /// <summary>

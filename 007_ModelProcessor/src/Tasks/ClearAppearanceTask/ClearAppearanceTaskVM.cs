@@ -8,6 +8,11 @@ namespace ModelProcessor.Tasks.ClearAppearanceTask
     {
         private ClearAppearanceTaskDM dm;
 
+        public ClearAppearanceTaskVM(ClearAppearanceTaskDM dm) : base(dm)
+        {
+            this.dm = dm;
+        }
+
         /// <summary>
         /// Alpha is dropped: for example R=255, G=128, B=0 gives "#FF8000", the same
         /// seven-character form the view accepts.

@@ -4,19 +4,12 @@ using CommunityToolkit.Mvvm.Input;
 
 using CyraRel.Attributes;
 
-using ModelProcessor.Community;
 using ModelProcessor.CommonSource;
-using ModelProcessor.ExpressionEvaluation.Attributes;
-using ModelProcessor.ExpressionEvaluation.Data;
 using ModelProcessor.Tasks.Attributes;
 using ModelProcessor.UI;
-using ModelProcessor.UI.Controls.Checklist;
 
-using ModelProcessorControls.Controls.Synchronization;
 using ModelProcessorControls.DataClasses;
-using ModelProcessorControls.ReplacementRows;
 
-using static ModelProcessor.Community.ImprovedList;
 
 namespace ModelProcessor.Tasks.ClearWorkspaceTask;
 /// <summary>

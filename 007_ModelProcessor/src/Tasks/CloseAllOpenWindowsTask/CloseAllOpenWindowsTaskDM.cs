@@ -11,7 +11,6 @@ using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
 
 using ModelProcessorControls.DataClasses;
-using ModelProcessorControls.DataClasses.Replacements;
 
 namespace ModelProcessor.Tasks.CloseAllOpenWindowsTask;
 

@@ -3,12 +3,10 @@ using System.Windows;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 
-using ModelProcessor.ExpressionEvaluation.Attributes;
 using ModelProcessor.Tasks.Attributes;
 
 using ModelProcessorControls.DataClasses;
 
-using static ModelProcessor.Community.ImprovedList;
 
 namespace ModelProcessor.Tasks.CloseAllOpenWindowsTask;
 
@@ -19,10 +17,14 @@ namespace ModelProcessor.Tasks.CloseAllOpenWindowsTask;
 )]
 public sealed class CloseAllOpenWindowsTaskVM : AbsTaskVM
 {
+	public CloseAllOpenWindowsTaskVM ( CloseAllOpenWindowsTaskDM dm ) : base ( dm )
+	{
+	}
+
 	/// <summary>
 	///   The <see cref="CloseAllOpenWindowsTaskDM"/> this ViewModel represents
 	/// </summary>
-	private CloseAllOpenWindowsTaskDM closeAllOpenWindowsDm => (CloseAllOpenWindowsTaskDM)dm;
+	private CloseAllOpenWindowsTaskDM closeAllOpenWindowsDm => (CloseAllOpenWindowsTaskDM)DataModel;
 
 	/// <summary>
 	///   Gets or sets whether undisplayed models should be erased

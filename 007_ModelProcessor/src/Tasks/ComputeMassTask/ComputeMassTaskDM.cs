@@ -10,7 +10,6 @@ using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
 
 using ModelProcessorControls.DataClasses;
-using ModelProcessorControls.DataClasses.Replacements;
 
 namespace ModelProcessor.Tasks.ComputeMassTask;
 

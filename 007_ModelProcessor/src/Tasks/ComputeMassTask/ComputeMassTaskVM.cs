@@ -1,6 +1,5 @@
 using CommunityToolkit.Mvvm.Input;
 
-using ModelProcessorControls.ReplacementDialogs;
 using ModelProcessor.Tasks.Attributes;
 
 namespace ModelProcessor.Tasks.ComputeMassTask;
@@ -10,10 +9,14 @@ namespace ModelProcessor.Tasks.ComputeMassTask;
 [SettingsView ( typeof ( ComputeMassTaskView ) )]
 public sealed class ComputeMassTaskVM : AbsTaskVM
 {
+	public ComputeMassTaskVM ( ComputeMassTaskDM dm ) : base ( dm )
+	{
+	}
+
 	/// <summary>
 	///   The <see cref="ComputeMassTaskDM"/> this ViewModel represents
 	/// </summary>
-	private ComputeMassTaskDM computeMassDm => (ComputeMassTaskDM)dm;
+	private ComputeMassTaskDM computeMassDm => (ComputeMassTaskDM)DataModel;
 
 	/// <summary>
 	///   Gets or sets the coordinate system

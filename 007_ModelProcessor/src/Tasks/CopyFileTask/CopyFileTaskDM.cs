@@ -12,7 +12,6 @@ using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
 
 using ModelProcessorControls.DataClasses;
-using ModelProcessorControls.DataClasses.Replacements;
 
 using NLog;
 

@@ -4,7 +4,6 @@ using CommunityToolkit.Mvvm.Input;
 using MahApps.Metro.Controls.Dialogs;
 
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.UI.Controls.Checklist;
 
 namespace ModelProcessor.Tasks.CopyFileTask;
 
@@ -15,10 +14,14 @@ namespace ModelProcessor.Tasks.CopyFileTask;
 )]
 public sealed class CopyFileTaskVM : AbsFileOperationTaskVM
 {
+	public CopyFileTaskVM ( CopyFileTaskDM dm ) : base ( dm )
+	{
+	}
+
 	/// <summary>
 	///   The <see cref="CopyFileTaskDM"/> this ViewModel represents
 	/// </summary>
-	private CopyFileTaskDM copyFileDm => (CopyFileTaskDM)dm;
+	private CopyFileTaskDM copyFileDm => (CopyFileTaskDM)DataModel;
 
 	/// <summary>
 	///   Gets or sets whether to create directories.

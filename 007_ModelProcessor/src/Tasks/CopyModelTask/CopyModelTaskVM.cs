@@ -16,10 +16,14 @@ namespace ModelProcessor.Tasks.CopyModelTask;
 )]
 public sealed class CopyModelTaskVM : AbsTaskVM
 {
+	public CopyModelTaskVM ( CopyModelTaskDM dm ) : base ( dm )
+	{
+	}
+
 	/// <summary>
 	///   The <see cref="CopyModelTaskDM"/> this ViewModel represents
 	/// </summary>
-	private CopyModelTaskDM copyModelDm => (CopyModelTaskDM)dm;
+	private CopyModelTaskDM copyModelDm => (CopyModelTaskDM)DataModel;
 
 	/// <summary>
 	///   Gets or sets the regular expression names

@@ -12,10 +12,14 @@ namespace ModelProcessor.Tasks.CreateDmDotMatrixTask
     public sealed class CreateDmDotMatrixTaskVM : AbsTaskVM
     {
         /// <summary>
-        /// Never assigned in this class. Every accessor dereferences it, so it must be set before
-        /// the first property access.
+        /// Set by the constructor; every accessor reads and writes it.
         /// </summary>
         private CreateDmDotMatrixTaskDM _data;
+
+        public CreateDmDotMatrixTaskVM(CreateDmDotMatrixTaskDM dm) : base(dm)
+        {
+            _data = dm;
+        }
 
         [UndoRedo("DM dot matrix coordinate system name changed")]
         public string CoordinateSystemName

@@ -5,7 +5,6 @@ using ModelProcessorControls.DataClasses;
 using Microsoft.Win32;
 using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.UI.MteStore;
 using MTE;
 using MTE.FeatureTemplate;
 using System;

@@ -1,7 +1,6 @@
 using ModelProcessorControls.DataClasses;
 using Microsoft.Win32;
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.UI.MteStore;
 using MTE;
 using MTE.FeatureTemplate;
 using NLog;

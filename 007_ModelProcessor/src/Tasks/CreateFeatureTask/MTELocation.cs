@@ -1,11 +1,5 @@
-using GTProtoGen.areas.ModelProcessor;
 using ModelProcessorControls.DataClasses;
-using MTE.DataClasses.CreoInstallationSupply;
-using MTE.DataClasses.CreoInstallationSupply.Base;
-using MTE.DataClasses.CreoInstallationSupply.ModelFeatures;
 using CyraRel.Attributes;
-using ModelProcessor.TempStructureString;
-using MTE.DataClasses.FeatureBeans;
 
 namespace ModelProcessor.Tasks.CreateFeatureTask;
 

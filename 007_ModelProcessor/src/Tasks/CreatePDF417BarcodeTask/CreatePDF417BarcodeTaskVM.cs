@@ -12,10 +12,14 @@ namespace ModelProcessor.Tasks.CreatePDF417BarcodeTask
     public sealed class CreatePDF417BarcodeTaskVM : AbsTaskVM
     {
         /// <summary>
-        /// Never assigned in this class, yet every accessor dereferences it, so it has to be set
-        /// before use.
+        /// Set by the constructor; every accessor reads and writes it.
         /// </summary>
         private CreatePDF417BarcodeTaskDM _data;
+
+        public CreatePDF417BarcodeTaskVM(CreatePDF417BarcodeTaskDM dm) : base(dm)
+        {
+            _data = dm;
+        }
 
         [UndoRedo("PDF417 symbol name changed")]
         public string SymbolName

@@ -1,31 +1,14 @@
 using CyraRel.Attributes;
 using GTViewModelPalette;
+using GTViewModelPalette.Attributes;
 using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.Attributes;
 using ModelProcessor.CommonSource;
-using ModelProcessor.CommonSource.AbsFileFormats.ExportFormats;
 using ModelProcessor.CommonSource.AbsFileFormats.ImportFormats;
-using ModelProcessor.CommonSource.DataClasses;
-using ModelProcessor.CommonSource.DataClasses.Features.Dimensions;
-using ModelProcessor.CommonSource.DataClasses.Layers;
-using ModelProcessor.Services.FeatureLogSlicing;
-using ModelProcessor.Services.MinimumProEWildfire;
-using ModelProcessor.Services.Provider.AbsCreoProvider;
-using ModelProcessor.Services.Provider.AbsCreoProvider.Enums;
-using ModelProcessor.Services.Provider.AbsCreoProvider.Export;
-using ModelProcessor.Tasks.DataClasses.Parameters;
 using ModelProcessorControls.DataClasses;
-using CyraRel.ToolClasses;
-using ModelProcessor.CommonSource.AbsFileFormats.ImportFormats.Configurations;
-using ModelProcessor.Services.Provider.AbsCreoProvider.Enums.SolidGeometry;
-using ModelProcessor.Services.Provider.AbsCreoProvider.Export.Results;
-using ModelProcessor.Services.Provider.AbsCreoProvider.Import;
-using ModelProcessor.Services.Provider.AbsCreoProvider.Import.Parameter;
 using ModelProcessor.Tasks.SetQRCodeTask;
 
 using System;
-using ModelProcessor.Services.Provider.AbsCreoProvider.DataClasses;
-using ModelProcessor.Tasks.DataClasses.Parameters.Enums;
 
 namespace ModelProcessor.Tasks.CreateQrDotMatrixTask;
 

@@ -14,10 +14,14 @@ namespace ModelProcessor.Tasks.CreateQrDotMatrixTask
     public sealed class CreateQrDotMatrixTaskVM : AbsTaskVM
     {
         /// <summary>
-        /// Never assigned in this class. Every getter and setter dereferences it, so it has to be
-        /// set before the view binds.
+        /// Set by the constructor; every getter and setter reads and writes it.
         /// </summary>
         private CreateQrDotMatrixTaskDM _data;
+
+        public CreateQrDotMatrixTaskVM(CreateQrDotMatrixTaskDM dm) : base(dm)
+        {
+            _data = dm;
+        }
 
         [UndoRedo("QR dot matrix coordinate system name changed")]
         public string CoordinateSystemName

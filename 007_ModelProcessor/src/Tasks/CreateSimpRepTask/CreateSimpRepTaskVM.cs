@@ -11,6 +11,11 @@ public sealed class CreateSimpRepTaskVM : AbsTaskVM
 {
     private CreateSimpRepTaskDM _dataModel;
 
+    public CreateSimpRepTaskVM(CreateSimpRepTaskDM dm) : base(dm)
+    {
+        _dataModel = dm;
+    }
+
     /// <summary>
     /// The name of the simplified representation to create.
     /// </summary>

@@ -1,12 +1,6 @@
-using GTProtoGen.areas.ModelProcessor;
 using ModelProcessorControls.DataClasses;
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.Tasks.Models;
-using MTE.DataClasses.CreoInstallationSupply;
-using ModelProcessor.Filters.Attributes;
-using MTE.DataClasses.Properties;
 using CyraRel.Attributes;
-using ModelProcessor.TempStructureString;
 
 
 namespace ModelProcessor.Tasks.CreateSimpRepTask;

@@ -25,6 +25,11 @@ namespace ModelProcessor.Tasks.DeleteCombinedStateTask
     {
         private DeleteCombinedStateTaskDM dm;
 
+        public DeleteCombinedStateTaskVM( DeleteCombinedStateTaskDM dm ) : base( dm )
+        {
+            this.dm = dm;
+        }
+
         public ObservableCollection<RegexValue> Names
         {
             get => dm.Names;
@@ -37,7 +42,7 @@ namespace ModelProcessor.Tasks.DeleteCombinedStateTask
         /// </summary>
         public AbsTaskNodeDM GetCreoRequestNode( RequestKind request )
         {
-            if( request == RequestKind.ReportNamedCombinedView )
+            if( request == RequestKind.AllCombinedViews )
             {
                 return new ReportCombinedViewsTaskDM() { ReportName = "internalMPNGReport", ReportNames = true };
             }
@@ -54,7 +59,7 @@ namespace ModelProcessor.Tasks.DeleteCombinedStateTask
         /// </summary>
         public void SetCreoRequestNodeAnswer( RequestKind request, FileInfo answerFile, Logger logger )
         {
-            if( request == RequestKind.ReportNamedCombinedView )
+            if( request == RequestKind.AllCombinedViews )
             {
                 // A trailing empty entry is dropped first, so imported names follow the real
                 // patterns instead of landing after a blank one.

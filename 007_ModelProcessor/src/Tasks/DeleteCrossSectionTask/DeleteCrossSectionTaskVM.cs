@@ -12,6 +12,11 @@ namespace ModelProcessor.Tasks.DeleteCrossSectionTask
     {
         private DeleteCrossSectionTaskDM dm;
 
+        public DeleteCrossSectionTaskVM( DeleteCrossSectionTaskDM dm ) : base( dm )
+        {
+            this.dm = dm;
+        }
+
         /// <summary>
         /// This forwards to the data model; the view model holds no separate list.
         /// </summary>

@@ -12,6 +12,11 @@ namespace ModelProcessor.Tasks.DeleteExplodeStateTask
     {
         private DeleteExplodeStateTaskDM dm;
 
+        public DeleteExplodeStateTaskVM( DeleteExplodeStateTaskDM dm ) : base( dm )
+        {
+            this.dm = dm;
+        }
+
         /// <summary>
         /// This forwards to the data model, so the view edits the persisted list itself.
         /// </summary>

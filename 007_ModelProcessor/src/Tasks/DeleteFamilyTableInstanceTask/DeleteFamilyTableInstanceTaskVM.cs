@@ -13,6 +13,11 @@ namespace ModelProcessor.Tasks.DeleteFamilyTableInstanceTask
     {
         private DeleteFamilyTableInstanceTaskDM dm;
 
+        public DeleteFamilyTableInstanceTaskVM( DeleteFamilyTableInstanceTaskDM dm ) : base( dm )
+        {
+            this.dm = dm;
+        }
+
         /// <summary>
         /// The view model keeps no copy of the list. It reads from and writes to the data model, so
         /// edits here are what gets saved and cloned.

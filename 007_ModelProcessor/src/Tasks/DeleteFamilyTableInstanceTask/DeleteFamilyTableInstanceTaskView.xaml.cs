@@ -1,4 +1,3 @@
-using ModelProcessor.ViewModels.Controls;
 
 namespace ModelProcessor.Tasks.DeleteFamilyTableInstanceTask
 {

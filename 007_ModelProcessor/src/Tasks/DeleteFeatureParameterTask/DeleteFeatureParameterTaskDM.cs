@@ -24,7 +24,8 @@ public sealed class DeleteFeatureParameterTaskDM : AbsTaskWithFeatureFilterDM, I
 	/// All creo model kinds that can be selected for this task.
 	/// </summary>
 	[field: GTXmlField("CreoScope")]
-	internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; }
+	internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } =
+		new(CreoModelKindExtensions.AllSolidCreoModelKinds().Select(v => new CreoModelTypes(v)));
 
 	/// <inheritdoc />
 	public override DeleteFeatureParameterTaskDM Clone()
@@ -46,7 +47,7 @@ public sealed class DeleteFeatureParameterTaskDM : AbsTaskWithFeatureFilterDM, I
 	/// Gets the collection of parameters associated with this instance.
 	/// </summary>
 	[field: GTXmlField("Parameters")]
-	public List<ParameterNameDM> Parameters { get; set; }
+	public List<ParameterNameDM> Parameters { get; set; } = [];
 
 	/// <summary>
 	/// Gets or sets a value indicating whether the parameters are deleted from the generic.

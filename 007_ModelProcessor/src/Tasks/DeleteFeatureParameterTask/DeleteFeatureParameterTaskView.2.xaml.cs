@@ -7,12 +7,6 @@ namespace ModelProcessor.Tasks.DeleteFeatureParameterTask
 {
     public partial class DeleteFeatureParameterTaskView : UserControl
     {
-        public DeleteFeatureParameterTaskView(DeleteFeatureParameterTaskVM vm)
-        {
-            DataContext = vm;
-            InitializeComponent();
-        }
-
         private void ParameterValueChanged(object sender, RoutedEventArgs e)
         {
             // Throws InvalidCastException if DataContext is not this view model.

@@ -16,6 +16,11 @@ public sealed class DeleteFeatureRelationsTaskVM : AbsTaskWithFeatureFilterVM
 	/// </summary>
 	private DeleteFeatureRelationsTaskDM _dataModel;
 
+	public DeleteFeatureRelationsTaskVM(DeleteFeatureRelationsTaskDM dm) : base(dm)
+	{
+		_dataModel = dm;
+	}
+
 	/// <summary>
 	/// Gets or sets a value indicating whether the feature relations get commented out instead of deleted.
 	/// </summary>

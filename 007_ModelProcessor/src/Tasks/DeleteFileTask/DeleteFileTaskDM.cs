@@ -4,7 +4,6 @@ using GTViewModelPalette.Attributes;
 using CyraRel.Attributes;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.Utilities;
 using ModelProcessorControls.DataClasses;
 using Newtonsoft.Json.Linq;
 using System.Collections.ObjectModel;

@@ -19,9 +19,14 @@ namespace ModelProcessor.Tasks.DeleteFileTask
     public sealed class DeleteFileTaskVM : AbsFileOperationTaskVM
     {
         /// <summary>
-        /// Requires item to be a DeleteFileTaskDM; the cast throws otherwise.
+        /// Requires DataModel to be a DeleteFileTaskDM; the cast throws otherwise.
         /// </summary>
-        private DeleteFileTaskDM Dm => (DeleteFileTaskDM)item;
+        private DeleteFileTaskDM Dm => (DeleteFileTaskDM)DataModel;
+
+        public DeleteFileTaskVM(DeleteFileTaskDM dm) : base(dm)
+        {
+        }
+
         public bool MoveToTrashBin { get => Dm.MoveToTrashBin; set => SetDmProperty(val => Dm.MoveToTrashBin = val, MoveToTrashBin, value); }
     }
 }

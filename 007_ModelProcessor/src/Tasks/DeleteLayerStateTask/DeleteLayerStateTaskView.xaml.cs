@@ -19,9 +19,14 @@ namespace ModelProcessor.Tasks.DeleteLayerStateTask
     public sealed class DeleteLayerStateTaskVM : AbsTaskVM
     {
         /// <summary>
-        /// Only valid while item holds a DeleteLayerStateTaskDM; otherwise the cast throws.
+        /// Only valid while DataModel holds a DeleteLayerStateTaskDM; otherwise the cast throws.
         /// </summary>
-        private DeleteLayerStateTaskDM Dm => (DeleteLayerStateTaskDM)item;
+        private DeleteLayerStateTaskDM Dm => (DeleteLayerStateTaskDM)DataModel;
+
+        public DeleteLayerStateTaskVM(DeleteLayerStateTaskDM dm) : base(dm)
+        {
+        }
+
         public System.Collections.ObjectModel.ObservableCollection<ModelProcessorControls.DataClasses.RegexValue> Names { get => Dm.Names; set => SetDmProperty(val => Dm.Names = val, Names, value); }
     }
 }

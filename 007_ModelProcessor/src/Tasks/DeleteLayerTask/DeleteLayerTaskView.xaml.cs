@@ -19,9 +19,14 @@ namespace ModelProcessor.Tasks.DeleteLayerTask
     public sealed class DeleteLayerTaskVM : AbsTaskVM
     {
         /// <summary>
-        /// Assumes item is a DeleteLayerTaskDM; any other type throws on first property access.
+        /// Assumes DataModel is a DeleteLayerTaskDM; any other type throws on first property access.
         /// </summary>
-        private DeleteLayerTaskDM Dm => (DeleteLayerTaskDM)item;
+        private DeleteLayerTaskDM Dm => (DeleteLayerTaskDM)DataModel;
+
+        public DeleteLayerTaskVM(DeleteLayerTaskDM dm) : base(dm)
+        {
+        }
+
         public System.Collections.ObjectModel.ObservableCollection<ModelProcessorControls.DataClasses.RegexValue> Names { get => Dm.Names; set => SetDmProperty(val => Dm.Names = val, Names, value); }
         public bool DeleteEmptyLayers { get => Dm.DeleteEmptyLayers; set => SetDmProperty(val => Dm.DeleteEmptyLayers = val, DeleteEmptyLayers, value); }
         /// <summary>

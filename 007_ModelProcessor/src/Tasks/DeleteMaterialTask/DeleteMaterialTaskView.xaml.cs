@@ -19,10 +19,14 @@ namespace ModelProcessor.Tasks.DeleteMaterialTask
     public sealed class DeleteMaterialTaskVM : AbsTaskVM
     {
         /// <summary>
-        /// Casts the shared item field, so this view model only works when item holds a
+        /// Casts the shared data model, so this view model only works when it holds a
         /// DeleteMaterialTaskDM.
         /// </summary>
-        private DeleteMaterialTaskDM Dm => (DeleteMaterialTaskDM)item;
+        private DeleteMaterialTaskDM Dm => (DeleteMaterialTaskDM)DataModel;
+
+        public DeleteMaterialTaskVM(DeleteMaterialTaskDM dm) : base(dm)
+        {
+        }
         /// <summary>
         /// Each setter goes through SetDmProperty with the current value, so the model is written
         /// via that helper rather than directly.

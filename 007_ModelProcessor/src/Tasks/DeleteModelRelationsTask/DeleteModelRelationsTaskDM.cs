@@ -4,7 +4,6 @@ using CyraRel.Attributes;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Filters.SolidRelationExistsFilter;
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.Tasks.UIItems;
 using ModelProcessorControls.DataClasses;
 using System;
 using System.Collections.ObjectModel;

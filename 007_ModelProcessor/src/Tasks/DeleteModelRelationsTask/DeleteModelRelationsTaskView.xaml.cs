@@ -16,6 +16,11 @@ namespace ModelProcessor.Tasks.DeleteModelRelationsTask
     /// </summary>
     private DeleteModelRelationsTaskDM dm;
 
+    public DeleteModelRelationsTaskVM(DeleteModelRelationsTaskDM dm) : base(dm)
+    {
+        this.dm = dm;
+    }
+
     public Filters.SolidRelationExistsFilter.SolidRelationExistsFilterSearchIn SearchIn
     {
       get => dm.SearchIn;

@@ -4,7 +4,6 @@ using CyraRel.Attributes;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
 using ModelProcessor.Tasks.ReportParameterTask;
-using ModelProcessor.Tasks.UIItems;
 using ModelProcessorControls.DataClasses;
 using System;
 using System.Collections.Generic;
@@ -51,11 +50,10 @@ namespace ModelProcessor.Tasks.DeleteParameterTask
     public EditParameterTask.SearchIn SearchIn { get; set; }
 
     /// <summary>
-    /// Has no initializer, so it is null until set or loaded; CloneFrom and Equals then throw
-    /// ArgumentNullException.
+    /// The names of the parameters to delete; starts empty.
     /// </summary>
     [field: GTXmlField("Parameters")]
-    public List<ParameterNameDM> Parameters { get; set; }
+    public List<ParameterNameDM> Parameters { get; set; } = [];
 
     /// <summary>
     /// Parameters other than the inheritable (NONAME) parameters, even if they have a value, are saved generically;

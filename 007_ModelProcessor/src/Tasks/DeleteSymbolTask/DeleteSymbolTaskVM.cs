@@ -1,15 +1,8 @@
 using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.Attributes;
 using ModelProcessor.CommonSource;
-using ModelProcessor.CommonSource.DataClasses;
-using ModelProcessorControls.ViewModelClasses;
-using ModelProcessor.Tasks.ViewModelClasses;
 using ModelProcessor.UI.Controls.DataGridPresets;
-using static ModelProcessor.Tasks.DataClasses.Parameters.Categorized;
 using System.Collections.ObjectModel;
-using ModelProcessor.Services.Provider.AbsCreoProvider.DataClasses;
-using ModelProcessor.Services.Provider.AbsCreoProvider.Export.Results;
-using ModelProcessor.Tasks.DataClasses.Parameters;
 using ModelProcessor.Tasks.DeleteSymbolTask;
 
 namespace ModelProcessor.Tasks.DeleteSymbolTask;

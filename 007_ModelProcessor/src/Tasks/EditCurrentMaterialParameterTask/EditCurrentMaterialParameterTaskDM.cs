@@ -25,7 +25,7 @@ namespace ModelProcessor.Tasks.EditCurrentMaterialParameterTask
         /// <summary>
         /// Parts only, because the task edits a parameter of the part's current material.
         /// </summary>
-        [field: GTXmlField(nameof(CreoScope))]
+        [field: GTXmlField("CreoScope")]
         internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } =
         [
             new(CreoModelKind.Part),

@@ -9,6 +9,11 @@ namespace ModelProcessor.Tasks.EditCurrentMaterialParameterTask
     {
         private EditCurrentMaterialParameterTaskDM dm;
 
+        public EditCurrentMaterialParameterTaskVM(EditCurrentMaterialParameterTaskDM dm) : base(dm)
+        {
+            this.dm = dm;
+        }
+
         public ParameterType NewType
         {
             get { return dm.NewType; }

@@ -2,6 +2,9 @@ using ModelProcessor.Tasks.Attributes;
 
 namespace ModelProcessor.Tasks.EditCurrentMaterialParameterTask;
 
+// Second copy of EditCurrentMaterialParameterTaskVM from another API version (BackupByFilepath, DmBase);
+// the build uses EditCurrentMaterialParameterTaskVM.cs, so this copy is not compiled.
+#if false
 /// <summary>
 /// The view model for the current-material parameter task; each property reads from and writes to
 /// the task data object, so the screen holds no state of its own.
@@ -41,6 +44,8 @@ public sealed class EditCurrentMaterialParameterTaskVM(BackupByFilepath backup) 
 		set => SetDmProperty(val => Dm.NewValue = val, NewValue, value);
 	}
 }
+
+#endif
 
 /// <summary>
 /// Interaction logic for EditCurrentMaterialParameterTaskView.xaml

@@ -25,7 +25,7 @@ namespace ModelProcessor.Tasks.EditDefaultCombinedViewTask
         /// <summary>
         /// The default scope covers every solid model kind, built from AllSolidCreoModelKinds.
         /// </summary>
-        [field: GTXmlField(nameof(CreoScope))]
+        [field: GTXmlField("CreoScope")]
         internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } = new(CreoModelKindExtensions.AllSolidCreoModelKinds().Select(v => new CreoModelTypes(v)));
 
         /// <summary>

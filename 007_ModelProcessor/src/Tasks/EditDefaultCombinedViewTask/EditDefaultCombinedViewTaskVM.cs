@@ -7,6 +7,11 @@ namespace ModelProcessor.Tasks.EditDefaultCombinedViewTask
     {
         private EditDefaultCombinedViewTaskDM dm;
 
+        public EditDefaultCombinedViewTaskVM(EditDefaultCombinedViewTaskDM dm) : base(dm)
+        {
+            this.dm = dm;
+        }
+
         /// <summary>
         /// Each setter raises the matching three-state property only when SetDmProperty reports a
         /// change, which keeps the tri-state control in step.

@@ -1,16 +1,8 @@
 using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.Attributes;
 using ModelProcessor.CommonSource;
-using ModelProcessor.CommonSource.DataClasses;
-using ModelProcessorControls.ViewModelClasses;
-using ModelProcessor.Tasks.ViewModelClasses;
 using ModelProcessor.CommonSource.AbsFileFormats.ImportFormats;
-using ModelProcessor.Services.Provider.AbsCreoProvider.DataClasses;
-using ModelProcessor.Services.Provider.AbsCreoProvider.Export.Results;
 using System.IO;
-using ModelProcessor.CommonSource.DataClasses.FileHandling;
-using ModelProcessor.Services.Provider.AbsCreoProvider.Import;
-using ModelProcessor.Services.Provider.AbsCreoProvider.Import.Parameter;
 using ModelProcessor.Tasks.EditDimensionFromFileTask;
 
 namespace ModelProcessor.Tasks.EditDimensionFromFileTask;

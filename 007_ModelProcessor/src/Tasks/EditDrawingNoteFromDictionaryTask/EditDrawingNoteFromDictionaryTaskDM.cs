@@ -25,7 +25,7 @@ namespace ModelProcessor.Tasks.EditDrawingNoteFromDictionaryTask
         /// <summary>
         /// Limited to drawings by default; the XML key comes from the CreoScope name.
         /// </summary>
-        [field: GTXmlField(nameof(CreoScope))]
+        [field: GTXmlField("CreoScope")]
         internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } =
         [
             new(CreoModelKind.Drawing),

@@ -7,6 +7,11 @@ namespace ModelProcessor.Tasks.EditDrawingNoteFromDictionaryTask
     {
         private EditDrawingNoteFromDictionaryTaskDM dm;
 
+        public EditDrawingNoteFromDictionaryTaskVM(EditDrawingNoteFromDictionaryTaskDM dm) : base(dm)
+        {
+            this.dm = dm;
+        }
+
         /// <summary>
         /// Exposes the typed data model through the dictionary base class.
         /// </summary>

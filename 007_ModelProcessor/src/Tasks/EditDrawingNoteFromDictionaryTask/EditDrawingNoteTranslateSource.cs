@@ -1,8 +1,5 @@
-using GTProtoGen.areas.ModelProcessor;
-using MTE.DataClasses.ConversionTableSupply;
 using System.Transactions;
 using CyraRel.Attributes;
-using ModelProcessor.TempStructureString;
 
 namespace ModelProcessor.Tasks.EditDrawingNoteFromDictionaryTask;
 

@@ -28,7 +28,7 @@ namespace ModelProcessor.Tasks.EditDrawingParameterFromModelTask
         /// Only drawings are in scope by default. The XML field is named after CreoScope, so
         /// renaming either breaks loading of stored task files.
         /// </summary>
-        [field: GTXmlField(nameof(CreoScope))]
+        [field: GTXmlField("CreoScope")]
         internal override ObservableCollection<CreoModelTypes> CreoModelScope { get; set; } =
         [
             new(CreoModelKind.Drawing),
@@ -43,7 +43,7 @@ namespace ModelProcessor.Tasks.EditDrawingParameterFromModelTask
         /// Stored under the literal "ModelMode" as an enum value; renaming the C# property does not
         /// change the stored key.
         /// </summary>
-        [field: GTXmlEnumValue("ModelMode")]
+        [field: GTXmlField("ModelMode")]
         public EditDrawingParameterModelSelectionMode ModelMode { get; set; }
         /// <summary>
         /// Empty string by default so the equality and clone code never meet a null.

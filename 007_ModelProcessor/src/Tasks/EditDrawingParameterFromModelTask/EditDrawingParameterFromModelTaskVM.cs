@@ -13,6 +13,11 @@ namespace ModelProcessor.Tasks.EditDrawingParameterFromModelTask
     {
         private EditDrawingParameterFromModelTaskDM dm;
 
+        public EditDrawingParameterFromModelTaskVM(EditDrawingParameterFromModelTaskDM dm) : base(dm)
+        {
+            this.dm = dm;
+        }
+
         /// <summary>
         /// Each property reads and writes the data model directly, so the view model holds no copy
         /// of its own. SetDmProperty receives the old value, presumably to detect a change.

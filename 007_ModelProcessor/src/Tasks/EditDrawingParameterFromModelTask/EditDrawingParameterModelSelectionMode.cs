@@ -1,7 +1,4 @@
 using CyraRel.Attributes;
-using ModelProcessor.Tasks.Models;
-using ModelProcessor.Filters.RelationExistsFilter;
-using ModelProcessor.TempStructureString;
 
 namespace ModelProcessor.Tasks.EditDrawingParameterFromModelTask;
 

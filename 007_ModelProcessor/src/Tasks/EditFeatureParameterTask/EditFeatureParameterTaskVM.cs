@@ -15,6 +15,11 @@ namespace ModelProcessor.Tasks.EditFeatureParameterTask
 		/// </summary>
 		private EditFeatureParameterTaskDM _dataModel;
 
+		public EditFeatureParameterTaskVM(EditFeatureParameterTaskDM dm) : base(dm)
+		{
+			_dataModel = dm;
+		}
+
 		#region Properties
 
 		public ParameterType NewType

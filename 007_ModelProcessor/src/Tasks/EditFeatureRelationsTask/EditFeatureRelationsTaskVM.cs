@@ -15,6 +15,11 @@ namespace ModelProcessor.Tasks.EditFeatureRelationsTask
 		/// </summary>
 		private EditFeatureRelationsTaskDM _dataModel;
 
+		public EditFeatureRelationsTaskVM(EditFeatureRelationsTaskDM dm) : base(dm)
+		{
+			_dataModel = dm;
+		}
+
 		#region Properties
 
 		public bool DisableFailureCheck

@@ -16,6 +16,11 @@ namespace ModelProcessor.Tasks.EditModelRelationsTask
 		/// </summary>
 		private EditModelRelationsTaskDM _dataModel;
 
+		public EditModelRelationsTaskVM(EditModelRelationsTaskDM dm) : base(dm)
+		{
+			_dataModel = dm;
+		}
+
 		#region Properties
 
 		public SolidRelationExistsFilterSearchIn EditIn

@@ -1,13 +1,7 @@
-using GTProtoGen.areas.ModelProcessor;
 using ModelProcessorControls.DataClasses;
-using MTE.DataClasses.CreoInstallationSupply;
-using MTE.DataClasses.ConversionTableSupply;
-using ModelProcessorControls.ViewModel;
 using ModelProcessor.MPMessageBox;
 using CyraRel.Attributes;
-using ModelProcessor.TempStructureString;
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.Tasks.Models;
 
 namespace ModelProcessor.Tasks.EditParameterFromDictionaryTask;
 

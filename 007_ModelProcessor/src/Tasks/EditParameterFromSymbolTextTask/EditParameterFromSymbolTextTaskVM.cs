@@ -19,6 +19,11 @@ public sealed class EditParameterFromSymbolTextTaskVM : AbsTaskVM
     /// </summary>
     private EditParameterFromSymbolTextTaskDM dm;
 
+    public EditParameterFromSymbolTextTaskVM(EditParameterFromSymbolTextTaskDM dm) : base(dm)
+    {
+        this.dm = dm;
+    }
+
     #region Properties
 
     /// <inheritdoc cref="EditParameterFromSymbolTextTaskDM.SymbolTexts"/>

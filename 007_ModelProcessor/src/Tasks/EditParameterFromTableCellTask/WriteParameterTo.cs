@@ -1,12 +1,6 @@
-using GTProtoGen.areas.ModelProcessor;
 using ModelProcessor.Tasks.Attributes;
 using ModelProcessorControls.DataClasses;
-using ModelProcessor.CreoConnectSupply.RemoteCall.ReadInfoHandler;
-using MTE.DataClasses.CreoInstallationSupply;
-using MTE.DataClasses.Messages;
-using MTE.DataClasses.TableContents;
 using CyraRel.Attributes;
-using ModelProcessor.TempStructureString;
 
 namespace ModelProcessor.Tasks.EditParameterFromTableCellTask;
 

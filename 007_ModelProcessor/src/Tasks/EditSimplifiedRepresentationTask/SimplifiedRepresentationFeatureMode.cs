@@ -1,6 +1,4 @@
-using ModelProcessor.Tasks.Models;
 using CyraRel.Attributes;
-using ModelProcessor.TempStructureString;
 
 namespace ModelProcessor.Tasks.EditSimplifiedRepresentationTask;
 

@@ -11,6 +11,11 @@ public sealed class Export2DPDFTaskVM : AbsExportTaskVM
     /// </summary>
     private Export2DPDFTaskDM _dm;
 
+    public Export2DPDFTaskVM(Export2DPDFTaskDM dm) : base(dm)
+    {
+        _dm = dm;
+    }
+
     public DPI DPI
     {
         get => _dm.DPI;

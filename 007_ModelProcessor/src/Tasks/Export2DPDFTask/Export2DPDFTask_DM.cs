@@ -1,7 +1,5 @@
 using ModelProcessorControls.DataClasses;
-using MTE.DataClasses.CreoInstallationSupply;
 using CyraRel.Attributes;
-using ModelProcessor.TempStructureString;
 
 namespace ModelProcessor.Tasks.Export2DPDFTask;
 

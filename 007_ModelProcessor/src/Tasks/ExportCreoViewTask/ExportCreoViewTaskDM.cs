@@ -6,7 +6,6 @@ using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
 using System.Collections.ObjectModel;
 using System.Linq;
-using ModelProcessor.Tasks.Common_src;
 using ModelProcessorControls.DataClasses;
 
 namespace ModelProcessor.Tasks.ExportCreoViewTask;

@@ -8,6 +8,11 @@ public sealed class ExportCreoViewTaskVM : AbsExportTaskVM
 { 
 	private ExportCreoViewTaskDM _dm;
 
+	public ExportCreoViewTaskVM(ExportCreoViewTaskDM dm) : base(dm)
+	{
+		_dm = dm;
+	}
+
 	public CreoViewKind CreoViewFileKind
 	{
 		get => _dm.CreoViewFileKind;

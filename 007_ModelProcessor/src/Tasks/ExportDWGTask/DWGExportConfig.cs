@@ -1,7 +1,4 @@
-using GTProtoGen.areas.ModelProcessor;
-using MTE.DataClasses.CreoInstallationSupply;
 using CyraRel.Attributes;
-using ModelProcessor.TempStructureString;
 
 namespace ModelProcessor.Tasks.ExportDWGTask;
 

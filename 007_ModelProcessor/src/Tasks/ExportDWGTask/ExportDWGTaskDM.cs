@@ -5,7 +5,6 @@ using GTViewModelPalette;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
 using System.Collections.ObjectModel;
-using ModelProcessor.Tasks.Common_src;
 using ModelProcessorControls.DataClasses;
 
 namespace ModelProcessor.Tasks.ExportDWGTask;

@@ -8,6 +8,11 @@ public sealed class ExportDWGTaskVM : AbsExportTaskVM
 {
 	private ExportDWGTaskDM _dm;
 
+	public ExportDWGTaskVM(ExportDWGTaskDM dm) : base(dm)
+	{
+		_dm = dm;
+	}
+
 	public DWGExportConfig ExportConfig
 	{
 		get => _dm.ExportConfig;

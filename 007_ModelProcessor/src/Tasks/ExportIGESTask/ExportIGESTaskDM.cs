@@ -4,7 +4,6 @@ using GTViewModelPalette;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
 using ModelProcessorControls.DataClasses;
-using ModelProcessor.Tasks.Common_src;
 using System.Collections.ObjectModel;
 using System.Linq;
 

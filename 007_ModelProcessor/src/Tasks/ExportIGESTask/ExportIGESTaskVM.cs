@@ -12,6 +12,11 @@ public sealed class ExportIGESTaskVM : AbsExportTaskVM
 	/// </summary>
 	private ExportIGESTaskDM _dm;
 
+	public ExportIGESTaskVM(ExportIGESTaskDM dm) : base(dm)
+	{
+		_dm = dm;
+	}
+
 	public IgesAssyConfig AssemblyConfig
 	{
 		get => _dm.AssemblyConfig;

@@ -6,7 +6,6 @@ using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
 using ModelProcessorControls.DataClasses;
 using System.Collections.ObjectModel;
-using ModelProcessor.Tasks.Common_src;
 using System.Linq;
 
 namespace ModelProcessor.Tasks.ExportJPGTask;

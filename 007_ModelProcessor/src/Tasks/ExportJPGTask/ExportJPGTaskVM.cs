@@ -8,6 +8,11 @@ public sealed class ExportJPGTaskVM : AbsExportTaskVM
 {
     private ExportJPGTaskDM _dm;
 
+    public ExportJPGTaskVM(ExportJPGTaskDM dm) : base(dm)
+    {
+        _dm = dm;
+    }
+
     /// <summary>
     /// Each change is recorded under this label so it can be undone and redone from the settings
     /// screen.

@@ -8,6 +8,10 @@ namespace ModelProcessor.Tasks.ExportSATTask;
 [SettingsView(typeof(ExportSATTaskView))]
 public sealed class ExportSATTaskVM : AbsExportTaskVM
 {
+    public ExportSATTaskVM(ExportSATTaskDM dm) : base(dm)
+    {
+    }
+
     /// <summary>
     /// Casts the base model, so this view model only works with an ExportSATTaskDM.
     /// </summary>

@@ -9,6 +9,10 @@ namespace ModelProcessor.Tasks.ExportSTLTask;
 [SettingsView(typeof(ExportSTLTaskView))]
 public sealed class ExportSTLTaskVM : AbsExportTaskVM
 {
+    public ExportSTLTaskVM(ExportSTLTaskDM dm) : base(dm)
+    {
+    }
+
     /// <summary>
     /// Casts the base model, so this view model only works with an ExportSTLTaskDM.
     /// </summary>

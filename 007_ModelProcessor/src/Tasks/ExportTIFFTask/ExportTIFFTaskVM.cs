@@ -11,6 +11,11 @@ public sealed class ExportTIFFTaskVM
 {
     private ExportTIFFTaskDM _dataModel;
 
+    public ExportTIFFTaskVM(ExportTIFFTaskDM dm) : base(dm)
+    {
+        _dataModel = dm;
+    }
+
     /// <summary>
     /// Each setter writes straight to the data model, so saved settings always match what the
     /// screen shows.

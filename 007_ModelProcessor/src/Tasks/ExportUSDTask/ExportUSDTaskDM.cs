@@ -1,9 +1,7 @@
 using System;
 using GTViewModelPalette;
 using ModelProcessor.CommonSource;
-using ModelProcessor.Resources;
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.Tasks.Common;
 using ModelProcessorControls.DataClasses;
 using CyraRel.Attributes;
 using GTViewModelPalette.Attributes;

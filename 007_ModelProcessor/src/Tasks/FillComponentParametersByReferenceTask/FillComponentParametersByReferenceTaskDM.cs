@@ -1,7 +1,6 @@
 using GTViewModelPalette;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.Tasks.Common;
 using ModelProcessorControls.DataClasses;
 using CyraRel.Attributes;
 using GTViewModelPalette.Attributes;

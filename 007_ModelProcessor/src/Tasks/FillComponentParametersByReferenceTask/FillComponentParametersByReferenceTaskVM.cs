@@ -10,6 +10,11 @@ namespace ModelProcessor.Tasks.FillComponentParametersByReferenceTask
   {
     private FillComponentParametersByReferenceTaskDM dataModel;
 
+    public FillComponentParametersByReferenceTaskVM(FillComponentParametersByReferenceTaskDM dm) : base(dm)
+    {
+      dataModel = dm;
+    }
+
     /// <summary>
     /// The parameter to save the rule in
     /// </summary>

@@ -1,5 +1,6 @@
 using System;
 using GTViewModelPalette;
+using GTViewModelPalette.Attributes;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
 using CyraRel.Attributes;

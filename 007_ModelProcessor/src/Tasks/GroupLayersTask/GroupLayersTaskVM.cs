@@ -16,6 +16,11 @@ public sealed class GroupLayersTaskVM
 {
     private GroupLayersTaskDM _dataModel;
 
+    public GroupLayersTaskVM(GroupLayersTaskDM dm) : base(dm)
+    {
+        _dataModel = dm;
+    }
+
     public ObservableCollection< RegexValue > Names 
     { 
         get => _dataModel.Names; 

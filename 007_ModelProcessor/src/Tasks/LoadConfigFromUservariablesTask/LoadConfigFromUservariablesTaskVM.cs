@@ -6,6 +6,11 @@ namespace ModelProcessor.Tasks.LoadConfigFromUservariablesTask;
 public sealed class LoadConfigFromUservariablesTaskVM : AbsTaskVM
 {
     LoadConfigFromUservariablesTaskDM dm;
+
+    public LoadConfigFromUservariablesTaskVM(LoadConfigFromUservariablesTaskDM dm) : base(dm)
+    {
+        this.dm = dm;
+    }
     public string ConfigName
     {
         get => dm.ConfigName;

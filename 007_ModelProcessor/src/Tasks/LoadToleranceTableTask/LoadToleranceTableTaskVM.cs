@@ -7,6 +7,11 @@ public sealed class LoadToleranceTableTaskVM : AbsTaskVM
 {
     LoadToleranceTableTaskDM dm;
 
+    public LoadToleranceTableTaskVM(LoadToleranceTableTaskDM dm) : base(dm)
+    {
+        this.dm = dm;
+    }
+
     public string ToleranceFile
     {
         get => dm.ToleranceFile;

@@ -7,6 +7,11 @@ public sealed class MissingTaskVM : AbsTaskVM
 {
     MissingTaskDM dm;
 
+    public MissingTaskVM(MissingTaskDM dm) : base(dm)
+    {
+        this.dm = dm;
+    }
+
     public string MarkupText
     {
         get => dm.MarkupText;

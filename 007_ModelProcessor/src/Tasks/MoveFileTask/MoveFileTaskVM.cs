@@ -10,6 +10,11 @@ public sealed class MoveFileTaskVM : AbsFileOperationTaskVM
 {
     private MoveFileTaskDM dm;
 
+    public MoveFileTaskVM(MoveFileTaskDM dm) : base(dm)
+    {
+        this.dm = dm;
+    }
+
     /// <summary>
     /// Gets / sets whether the target directory should be created if it does not exist.
     /// </summary>

@@ -12,6 +12,11 @@ namespace ModelProcessor.Tasks.MoveNoteTask
   {
     private MoveNoteTaskDM dataModel;
 
+    public MoveNoteTaskVM(MoveNoteTaskDM dm) : base(dm)
+    {
+      dataModel = dm;
+    }
+
     #region Public members
     /// <summary>
     /// NoteId/value set (Notes To Move)

@@ -3,7 +3,6 @@ using System.Linq;
 using GTViewModelPalette;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.Tasks.Common;
 using ModelProcessor.UI.Controls.DataGridPresets;
 using ModelProcessorControls.DataClasses;
 using CyraRel.Attributes;

@@ -12,6 +12,11 @@ namespace ModelProcessor.Tasks.MoveSymbolTask
   {
     private MoveSymbolTaskDM dataModel;
 
+    public MoveSymbolTaskVM(MoveSymbolTaskDM dm) : base(dm)
+    {
+      dataModel = dm;
+    }
+
     #region Public members
     /// <summary>
     /// SymbolId/value set (Symbol to Move)

@@ -12,6 +12,11 @@ public sealed class MoveTableTaskVM : AbsTaskVM
 {
     private MoveTableTaskDM dm;
 
+    public MoveTableTaskVM(MoveTableTaskDM dm) : base(dm)
+    {
+        this.dm = dm;
+    }
+
     /// <summary>
     /// This setter replaces the whole collection on the data-model; changes to individual items go
     /// straight into dm.Tables through the getter.

@@ -10,6 +10,11 @@ public sealed class PauseTaskVM : AbsTaskVM
 {
     private PauseTaskDM dm;
 
+    public PauseTaskVM(PauseTaskDM dm) : base(dm)
+    {
+        this.dm = dm;
+    }
+
     /// <summary>
     /// Gets / sets the number of seconds to wait.
     /// </summary>

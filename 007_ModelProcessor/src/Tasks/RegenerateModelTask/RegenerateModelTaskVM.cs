@@ -14,6 +14,15 @@ public sealed class RegenerateModelTaskVM : AbsTaskVM
     private RegenerateModelTaskDM dm;
 
     /// <summary>
+    /// Initializes a new instance of the <see cref="RegenerateModelTaskVM"/> class.
+    /// </summary>
+    /// <param name="dm">The data-model to wrap.</param>
+    public RegenerateModelTaskVM(RegenerateModelTaskDM dm) : base(dm)
+    {
+        this.dm = dm;
+    }
+
+    /// <summary>
     /// Gets / sets whether the model should be reloaded in memory by means of force re-generation.
     /// </summary>
     public bool ForceRegeneration

@@ -2,7 +2,6 @@ using GTViewModelPalette.Attributes;
 using CyraRel.Attributes;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.Tasks.SetActiveTask;
 using System.Collections.ObjectModel;
 using System.Linq;
 using GTViewModelPalette;

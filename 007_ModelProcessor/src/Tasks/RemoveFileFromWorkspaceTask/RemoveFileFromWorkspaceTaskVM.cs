@@ -11,6 +11,11 @@ namespace ModelProcessor.Tasks.RemoveFileFromWorkspaceTask
     {
         private RemoveFileFromWorkspaceTaskDM dataModel;
 
+        public RemoveFileFromWorkspaceTaskVM( RemoveFileFromWorkspaceTaskDM dm ) : base( dm )
+        {
+            dataModel = dm;
+        }
+
         public ModelProcessorControls.DataClasses.RegexValue File
         {
             get => dataModel.File;

@@ -3,7 +3,6 @@ using GTViewModelPalette.Attributes;
 using CyraRel.Attributes;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.Tasks.ChangedBy;
 using ModelProcessorControls.DataClasses;
 using System.Collections.ObjectModel;
 

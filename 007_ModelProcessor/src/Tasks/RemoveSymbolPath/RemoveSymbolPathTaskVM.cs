@@ -8,6 +8,11 @@ namespace ModelProcessor.Tasks.RemoveSymbolPath
     {
         private RemoveSymbolPathTaskDM dataModel;
 
+        public RemoveSymbolPathTaskVM( RemoveSymbolPathTaskDM dm ) : base( dm )
+        {
+            dataModel = dm;
+        }
+
         public RegexValue Value
         {
             get => dataModel.Value;

@@ -5,7 +5,6 @@ using CyraRel.Attributes;
 using System.Collections.ObjectModel;
 using GTViewModelPalette;
 using GTViewModelPalette.Attributes;
-using ModelProcessor.Tasks.PromoteBodyTask;
 
 namespace ModelProcessor.Tasks.RenameBodyTask
 {

@@ -7,6 +7,11 @@ namespace ModelProcessor.Tasks.RenameBodyTask
     {
         private RenameBodyTaskDM dataModel;
 
+        public RenameBodyTaskVM( RenameBodyTaskDM dm ) : base( dm )
+        {
+            dataModel = dm;
+        }
+
         /// <summary>
         /// Writes pass through SetDmProperty, which receives the setter, the old value and the new
         /// value.

@@ -9,6 +9,11 @@ namespace ModelProcessor.Tasks.RenameFeatureTask
     {
         private RenameFeatureTaskDM dm;
 
+        public RenameFeatureTaskVM(RenameFeatureTaskDM dm) : base(dm)
+        {
+            this.dm = dm;
+        }
+
         public ObservableCollection<RegexValueTuple> Names
         {
             get => dm.Names;

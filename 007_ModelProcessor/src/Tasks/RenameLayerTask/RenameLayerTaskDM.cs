@@ -2,7 +2,6 @@ using GTViewModelPalette;
 using GTViewModelPalette.Attributes;
 using CyraRel.Attributes;
 using ModelProcessor.CommonSource;
-using ModelProcessor.MtkCommand;
 using ModelProcessor.Tasks.Attributes;
 using ModelProcessor.UI.Controls.DataGridPresets;
 using ModelProcessorControls.DataClasses;

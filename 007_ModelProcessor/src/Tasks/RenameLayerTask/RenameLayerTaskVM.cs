@@ -9,6 +9,11 @@ namespace ModelProcessor.Tasks.RenameLayerTask
     {
         private RenameLayerTaskDM dm;
 
+        public RenameLayerTaskVM(RenameLayerTaskDM dm) : base(dm)
+        {
+            this.dm = dm;
+        }
+
         public ObservableCollection<RegexValueTuple> Names
         {
             get => dm.Names;

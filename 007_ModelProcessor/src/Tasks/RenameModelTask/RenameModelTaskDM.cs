@@ -3,17 +3,12 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using GTViewModelPalette;
 using GTViewModelPalette.Attributes;
-using GTViewModelPalette.DataModels;
 using CyraRel;
 using CyraRel.Attributes;
-using ModelProcessor.Functionality;
 using ModelProcessor.CommonSource;
 using ModelProcessor.UI.Controls.DataGridPresets;
 using ModelProcessorControls.DataClasses;
-using ModelProcessorInstance;
-using Services.Creo;
 using ModelProcessor.Tasks.Attributes;
-using Services;
 
 namespace ModelProcessor.Tasks.RenameModelTask;
 

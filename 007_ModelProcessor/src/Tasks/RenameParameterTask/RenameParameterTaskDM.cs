@@ -2,20 +2,14 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Controls;
-using CreoFunctionalityAccess;
 using GTViewModelPalette;
 using GTViewModelPalette.Attributes;
-using GTViewModelPalette.DataModels;
 using CyraRel;
 using CyraRel.Attributes;
-using ModelProcessor.Functionality;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
 using ModelProcessor.UI.Controls;
 using ModelProcessorControls.DataClasses;
-using ModelProcessorInstance;
-using Services;
-using Services.Creo;
 
 namespace ModelProcessor.Tasks.RenameParameterTask;
 

@@ -3,17 +3,12 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using GTViewModelPalette;
 using GTViewModelPalette.Attributes;
-using GTViewModelPalette.DataModels;
 using CyraRel;
 using CyraRel.Attributes;
-using ModelProcessor.Functionality;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
 using ModelProcessor.UI.Controls.DataGridPresets;
 using ModelProcessorControls.DataClasses;
-using ModelProcessorInstance;
-using Services;
-using Services.Creo;
 
 namespace ModelProcessor.Tasks.RenameSimpRepTask;
 

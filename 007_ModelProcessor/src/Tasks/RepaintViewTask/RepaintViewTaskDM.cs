@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using GTViewModelPalette;
 using GTViewModelPalette.Attributes;
-using GTViewModelPalette.DataModels;
 using CyraRel.Attributes;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;

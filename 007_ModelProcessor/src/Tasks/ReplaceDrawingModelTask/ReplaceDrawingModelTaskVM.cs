@@ -13,6 +13,11 @@ public sealed class ReplaceDrawingModelTaskVM : AbsTaskVM
     /// </summary>
     private ReplaceDrawingModelTaskDM? _dmInstance;
 
+    public ReplaceDrawingModelTaskVM(ReplaceDrawingModelTaskDM dm) : base(dm)
+    {
+        _dmInstance = dm;
+    }
+
     public RegexValue OldName
     {
         get => _dmInstance!.OldName;

@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 using ModelProcessor.CommonSource;
-using ModelProcessor.Controls;
 using ModelProcessor.Tasks.Attributes;
 using ModelProcessor.UI.Controls.DataGridPresets;
 using ModelProcessorControls.DataClasses;
@@ -18,6 +17,11 @@ public sealed class ReplaceMaterialTaskVM : AbsTaskVM
     /// null-forgiving operator.
     /// </summary>
     private ReplaceMaterialTaskDM? _dmInstance;
+
+    public ReplaceMaterialTaskVM(ReplaceMaterialTaskDM dm) : base(dm)
+    {
+        _dmInstance = dm;
+    }
 
     public ObservableCollection<RegexValueTuple> Materials
     {

@@ -2,7 +2,6 @@ using System;
 using GTViewModelPalette;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.Tasks.Common;
 using ModelProcessorControls.DataClasses;
 using CyraRel.Attributes;
 using GTViewModelPalette.Attributes;

@@ -12,6 +12,11 @@ namespace ModelProcessor.Tasks.ReplaceViewModelDisplay
   {
     private ReplaceViewModelDisplayTaskDM dataModel;
 
+    public ReplaceViewModelDisplayTaskVM(ReplaceViewModelDisplayTaskDM dm) : base(dm)
+    {
+      dataModel = dm;
+    }
+
     /// <summary>
     /// Source display style
     /// </summary>

@@ -2,17 +2,10 @@ using CommunityToolkit.Mvvm.Input;
 using GTViewModelPalette;
 using GTViewModelPalette.Attributes;
 using ModelProcessor.CommonSource;
-using ModelProcessor.Resources;
 using ModelProcessor.Tasks.Attributes;
 using ModelProcessor.UI.Controls;
-using ModelProcessor.Tasks.ExportTaskCommon;
-using ModelProcessor.UndoRedo;
 using ModelProcessorControls.DataClasses;
 using ModelProcessorControls.UndoRedo;
-using ModelProcessorControls.UndoRedo.Commands;
-using ModelProcessorControls.UndoRedo.Exceptions;
-using ModelProcessorControls.UndoRedo.Tasks;
-using ModelProcessor.UI.Controls.FolderBrowser;
 
 namespace ModelProcessor.Tasks.ReportAnnotationsTask
 {
@@ -20,10 +13,15 @@ namespace ModelProcessor.Tasks.ReportAnnotationsTask
     /// Settings are edited through the view type named here, which the task framework resolves from
     /// this attribute.
     /// </summary>
-    [SettingsViewAttribute(typeof (ReportAnnotationsTaskView))]
+    [SettingsView(typeof (ReportAnnotationsTaskView))]
     public sealed class ReportAnnotationsTaskVM : AbsReportTaskVM
     {
         private ReportAnnotationsTaskDM dataModel;
+
+        public ReportAnnotationsTaskVM(ReportAnnotationsTaskDM dm) : base(dm)
+        {
+            dataModel = dm;
+        }
 
         /// <summary>
         /// The override narrows the return type to this task's data model, so callers get the typed

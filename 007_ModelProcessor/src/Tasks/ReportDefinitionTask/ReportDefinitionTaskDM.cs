@@ -8,9 +8,6 @@ using System;
 
 namespace ModelProcessor.Tasks.ReportDefinitionTask
 {
-	using static TranslationManager;
-	using static ResourcesUpd;
-
 	/// <summary>
 	/// Report-definition task. It sets the report file, its format, whether the file name is
 	/// included and whether output is appended.

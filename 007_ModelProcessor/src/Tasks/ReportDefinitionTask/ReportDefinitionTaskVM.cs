@@ -14,6 +14,11 @@ namespace ModelProcessor.Tasks.ReportDefinitionTask
 
 		#endregion Fields
 
+		public ReportDefinitionTaskVM(ReportDefinitionTaskDM dm) : base(dm)
+		{
+			this.mMyActionReportDefinition = dm;
+		}
+
 		#region Properties
 
 		#region XML-Serialized

@@ -11,9 +11,6 @@ using System.Text;
 
 namespace ModelProcessor.Tasks.ReportDependenciesTask
 {
-	using static TranslationManager;
-	using static ResourcesUpd;
-
 	/// <summary>
 	/// Settings for the dependency report task. The flags choose which dependency details are
 	/// written for each model.

@@ -7,12 +7,17 @@ namespace ModelProcessor.Tasks.ReportDependenciesTask
 	/// SetDmProperty.
 	/// </summary>
 	[SettingsView(typeof(ReportDependenciesTaskView))]
-	public sealed class ReportDependenciesTaskVM : Tasks.ReportTask.AbsReportTaskVM
+	public sealed class ReportDependenciesTaskVM : AbsReportTaskVM
 	{
 		#region Fields
 
 		readonly ReportDependenciesTaskDM mMyActionDependentReport;
 		#endregion Fields
+
+		public ReportDependenciesTaskVM(ReportDependenciesTaskDM dm) : base(dm)
+		{
+			this.mMyActionDependentReport = dm;
+		}
 
 		#region Properties
 

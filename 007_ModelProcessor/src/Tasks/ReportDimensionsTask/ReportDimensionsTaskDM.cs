@@ -9,9 +9,6 @@ using System.Text;
 
 namespace ModelProcessor.Tasks.ReportDimensionsTask
 {
-	using static TranslationManager;
-	using static ResourcesUpd;
-
 	/// <summary>
 	/// Settings for the dimension report task. Each flag adds one detail per dimension to the
 	/// report, and the name filter restricts which dimensions are listed.

@@ -11,7 +11,7 @@ namespace ModelProcessor.Tasks.ReportDimensionsTask
 	/// SetDmProperty with the current value, so a change is applied only through that helper.
 	/// </summary>
 	[SettingsView(typeof(ReportDimensionsTaskView))]
-	public sealed class ReportDimensionsTaskVM : Tasks.ReportTask.AbsReportTaskVM
+	public sealed class ReportDimensionsTaskVM : AbsReportTaskVM
 	{
 		#region Fields
 
@@ -22,6 +22,11 @@ namespace ModelProcessor.Tasks.ReportDimensionsTask
 		readonly ReportDimensionsTaskDM mDimReport;
 
 		#endregion Fields
+
+		public ReportDimensionsTaskVM(ReportDimensionsTaskDM dm) : base(dm)
+		{
+			this.mDimReport = dm;
+		}
 
 		#region Properties
 

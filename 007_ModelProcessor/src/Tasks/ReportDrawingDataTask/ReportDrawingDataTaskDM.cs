@@ -5,7 +5,6 @@ using GTViewModelPalette;
 using GTViewModelPalette.Attributes;
 using CyraRel.Attributes;
 using ModelProcessor.CommonSource;
-using ModelProcessor.Properties;
 using ModelProcessor.Tasks.Attributes;
 using ModelProcessorControls.DataClasses;
 

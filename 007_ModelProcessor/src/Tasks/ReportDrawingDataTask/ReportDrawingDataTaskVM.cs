@@ -1,6 +1,4 @@
 using ModelProcessor.CommonSource;
-using ModelProcessor.CreoControl;
-using ModelProcessor.Properties;
 using ModelProcessor.Tasks.Attributes;
 using GTViewModelPalette.Controls;
 
@@ -11,10 +9,14 @@ namespace ModelProcessor.Tasks.ReportDrawingDataTask
     {
 
         /// <summary>
-        /// This is a get-only auto property that no code shown here sets, so it stays null unless
-        /// it is assigned elsewhere.
+        /// Set once by the constructor.
         /// </summary>
         public override ReportDrawingDataTaskDM DataModel { get; }
+
+        public ReportDrawingDataTaskVM( ReportDrawingDataTaskDM dm ) : base( dm )
+        {
+            DataModel = dm;
+        }
 
         /// <summary>
         /// Every property forwards to the data model, which keeps the only copy of the value;

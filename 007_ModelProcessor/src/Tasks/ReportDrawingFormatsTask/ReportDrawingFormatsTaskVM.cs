@@ -10,6 +10,11 @@ namespace ModelProcessor.Tasks.ReportDrawingFormatsTask
     {
         private ReportDrawingFormatsTaskDM _dataModel;
 
+        public ReportDrawingFormatsTaskVM(ReportDrawingFormatsTaskDM dm) : base(dm)
+        {
+            _dataModel = dm;
+        }
+
         public override ReportDrawingFormatsTaskDM DataModel => _dataModel;
 
         public bool ReportSheetNumber

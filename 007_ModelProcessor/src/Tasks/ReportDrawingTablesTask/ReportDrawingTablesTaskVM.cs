@@ -12,6 +12,11 @@ namespace ModelProcessor.Tasks.ReportDrawingTablesTask
     {
         private ReportDrawingTablesTaskDM _dataModel;
 
+        public ReportDrawingTablesTaskVM(ReportDrawingTablesTaskDM dm) : base(dm)
+        {
+            _dataModel = dm;
+        }
+
         public override ReportDrawingTablesTaskDM DataModel => _dataModel;
 
         /// <summary>

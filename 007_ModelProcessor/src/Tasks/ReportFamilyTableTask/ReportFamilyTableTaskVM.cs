@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using ModelProcessor.CommonSource;
-using ModelProcessor.Properties;
 using ModelProcessor.Tasks.Attributes;
 
 namespace ModelProcessor.Tasks.ReportFamilyTableTask
@@ -13,10 +12,15 @@ namespace ModelProcessor.Tasks.ReportFamilyTableTask
     public sealed class ReportFamilyTableTaskVM : AbsReportTaskVM
     {
         /// <summary>
-        /// This field is never assigned in this class, so DataModel returns null unless something
-        /// outside this class sets the field; every property below reads through it.
+        /// Set by the constructor; every property below reads through it.
         /// </summary>
         private ReportFamilyTableTaskDM dataModel;
+
+        public ReportFamilyTableTaskVM(ReportFamilyTableTaskDM dm) : base(dm)
+        {
+            dataModel = dm;
+        }
+
         public override ReportFamilyTableTaskDM DataModel
         {
             get

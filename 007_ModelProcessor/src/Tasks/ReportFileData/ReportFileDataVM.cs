@@ -9,10 +9,14 @@ namespace ModelProcessor.Tasks.ReportFileData;
 public sealed class ReportFileDataVM : AbsReportTaskVM
 {
     /// <summary>
-    /// Never assigned in the shown code, so every property below reads and writes through it and
-    /// relies on it being set before the view binds.
+    /// Set by the constructor; every property below reads and writes through it.
     /// </summary>
     private ReportFileDataDM dm;
+
+    public ReportFileDataVM(ReportFileDataDM dm) : base(dm)
+    {
+        this.dm = dm;
+    }
 
     /// <summary>
     /// Each property forwards to the data model through SetDmProperty, passing the current value so

@@ -13,6 +13,11 @@ public sealed class ReportGeometryPropertiesTaskVM : AbsReportTaskVM
     /// </summary>
     private ReportGeometryPropertiesTaskDM Dm;
 
+    public ReportGeometryPropertiesTaskVM(ReportGeometryPropertiesTaskDM dm) : base(dm)
+    {
+        this.Dm = dm;
+    }
+
     #region ViewBindings for xaml
 
     /// <inheritdoc cref="ReportGeometryPropertiesTaskDM.ReportMass" />

@@ -14,6 +14,11 @@ public sealed class ReportLayersTaskVM : AbsReportTaskVM
     /// </summary>
     private ReportLayersTaskDM Dm { get; set; }
 
+    public ReportLayersTaskVM(ReportLayersTaskDM dm) : base(dm)
+    {
+        this.Dm = dm;
+    }
+
     /// <inheritdoc />
     public override ReportLayersTaskDM DataModel => this.Dm;
 

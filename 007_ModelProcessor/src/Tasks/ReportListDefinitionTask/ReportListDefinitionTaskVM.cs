@@ -13,6 +13,11 @@ public sealed class ReportListDefinitionTaskVM : AbsReportDefinitionTaskVM
 {
     private ReportListDefinitionTaskDM Dm;
 
+    public ReportListDefinitionTaskVM(ReportListDefinitionTaskDM dm) : base(dm)
+    {
+        this.Dm = dm;
+    }
+
     /// <summary>
     /// Gets or sets, whether the file name must be defined. If yes, the file list will be written starting with the
     /// file name, followed by the file list.

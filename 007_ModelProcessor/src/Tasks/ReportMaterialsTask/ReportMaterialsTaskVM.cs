@@ -41,9 +41,9 @@ namespace ModelProcessor.Tasks.ReportMaterialsTask
         {
             set
             {
-                // Only FILE and Server are accepted. Any other value, including an undefined cast,
+                // Only Client and Server are accepted. Any other value, including an undefined cast,
                 // throws and leaves the data model unchanged.
-                if (value != MPMedium.FILE && value != MPMedium.Server)
+                if (value != MPMedium.Client && value != MPMedium.Server)
                     throw new InvalidEnumArgumentException<MPMedium>(value);
                 
                 SetDmProperty(val => _dataModel.Medium = val, _dataModel.Medium, value);

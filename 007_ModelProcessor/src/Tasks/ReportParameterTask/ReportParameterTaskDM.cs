@@ -54,6 +54,11 @@ namespace ModelProcessor.Tasks.ReportParameterTask
     {
         private ParameterNameDM dataModel;
 
+        public ParameterNameVM(ParameterNameDM dm) : base(dm)
+        {
+            dataModel = dm;
+        }
+
         public new ParameterNameDM DataModel
         {
             get { return dataModel; }

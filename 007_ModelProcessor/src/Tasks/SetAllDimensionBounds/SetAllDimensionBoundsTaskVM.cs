@@ -10,6 +10,11 @@ public sealed class SetAllDimensionBoundsTaskVM : AbsTaskVM
   /// </summary>
   private SetAllDimensionBoundsTaskDM _dm = null!;
 
+  public SetAllDimensionBoundsTaskVM(SetAllDimensionBoundsTaskDM dm) : base(dm)
+  {
+    _dm = dm;
+  }
+
   public SetAllDimensionBoundsTo SetTo
   {
     get => _dm.SetTo;

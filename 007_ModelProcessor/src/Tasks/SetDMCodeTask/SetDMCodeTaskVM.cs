@@ -12,6 +12,11 @@ public sealed class SetDMCodeTaskVM : AbsTaskVM
 {
     private SetDMCodeTaskDM dm;
 
+    public SetDMCodeTaskVM(SetDMCodeTaskDM dm) : base(dm)
+    {
+        this.dm = dm;
+    }
+
     [UndoRedo("Data Matrix symbol name changed")]
     public string SymbolName { get => this.dm.SymbolName; set => SetDmProperty<string>(newValue => this.dm.SymbolName = newValue, this.SymbolName, value); }
 

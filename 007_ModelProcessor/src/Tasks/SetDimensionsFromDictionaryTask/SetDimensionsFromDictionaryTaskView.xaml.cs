@@ -25,6 +25,11 @@ public sealed class SetDimensionsFromDictionaryTaskVM : AbsTaskWithDictionaryVM
 {
   private SetDimensionsFromDictionaryTaskDM _dataModel = null!;
 
+  public SetDimensionsFromDictionaryTaskVM(SetDimensionsFromDictionaryTaskDM dm) : base(dm)
+  {
+    _dataModel = dm;
+  }
+
   /// <summary>
   /// Narrows the base DataModel to this step's data model type.
   /// </summary>

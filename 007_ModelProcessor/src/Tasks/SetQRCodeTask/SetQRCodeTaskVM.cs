@@ -12,6 +12,11 @@ public sealed class SetQRCodeTaskVM : AbsTaskVM
 {
     private SetQRCodeTaskDM dm;
 
+    public SetQRCodeTaskVM(SetQRCodeTaskDM dm) : base(dm)
+    {
+        this.dm = dm;
+    }
+
     [UndoRedo("QR code symbol name changed")]
     public string SymbolName { get => this.dm.SymbolName; set => SetDmProperty<string>(newValue => this.dm.SymbolName = newValue, this.SymbolName, value); }
 

@@ -1,13 +1,9 @@
 using System.Windows;
 using CommunityToolkit.Mvvm.Input;
 using GTViewModelPalette;
-using GTViewModelPalette.CommonSource;
-using GTViewModelPalette.Pickers;
 using ModelProcessor.CommonSource;
-using ModelProcessor.CommonSource.Enumerations;
 using ModelProcessor.Tasks.Attributes;
 using ModelProcessorControls;
-using ModelProcessorControls.VMs.Pickers;
 
 namespace ModelProcessor.Tasks.SetUnitsTask
 {
@@ -18,6 +14,11 @@ namespace ModelProcessor.Tasks.SetUnitsTask
         /// Every property below writes straight through to this model.
         /// </summary>
         public override SetUnitsTaskDM DataModel { get; }
+
+        public SetUnitsTaskVM(SetUnitsTaskDM dm) : base(dm)
+        {
+            DataModel = dm;
+        }
 
         public ConversionKind Conversion
         {

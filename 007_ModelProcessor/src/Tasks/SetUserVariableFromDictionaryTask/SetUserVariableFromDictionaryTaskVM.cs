@@ -1,10 +1,8 @@
 using System.Windows;
 using CommunityToolkit.Mvvm.Input;
 using GTViewModelPalette;
-using GTViewModelPalette.CommonSource;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.Tasks.SharedVMs.TaskResultVM;
 
 namespace ModelProcessor.Tasks.SetUserVariableFromDictionaryTask;
 
@@ -15,6 +13,11 @@ public sealed class SetUserVariableFromDictionaryTaskVM : AbsTaskWithDictionaryV
     /// All properties below write straight through to this model.
     /// </summary>
     public override SetUserVariableFromDictionaryTaskDM DataModel { get; }
+
+    public SetUserVariableFromDictionaryTaskVM(SetUserVariableFromDictionaryTaskDM dm) : base(dm)
+    {
+        DataModel = dm;
+    }
 
     public string SourceExpression
     {

@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using ModelProcessorControls.VMs;
 
 namespace ModelProcessor.Tasks.SetUserVariableFromDictionaryTask;
 

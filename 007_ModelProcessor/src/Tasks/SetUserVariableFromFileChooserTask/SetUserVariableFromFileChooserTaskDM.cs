@@ -8,7 +8,6 @@ using GTViewModelPalette.Attributes;
 using CyraRel.Attributes;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.Tasks.SharedVMs.TaskResultVM;
 using ModelProcessorControls.DataClasses;
 
 namespace ModelProcessor.Tasks.SetUserVariableFromFileChooserTask;

@@ -16,6 +16,11 @@ public sealed class SetUserVariableFromFileChooserTaskVM : AbsTaskVM
     /// </summary>
     public override SetUserVariableFromFileChooserTaskDM DataModel { get; }
 
+    public SetUserVariableFromFileChooserTaskVM(SetUserVariableFromFileChooserTaskDM dm) : base(dm)
+    {
+        DataModel = dm;
+    }
+
     public string Name 
     { 
 	    get => DataModel.Name;

@@ -7,6 +7,11 @@ namespace ModelProcessor.Tasks.SetUserVariableFromFileTask
     {
         private SetUserVariableFromFileTaskDM dataModel;
 
+        public SetUserVariableFromFileTaskVM(SetUserVariableFromFileTaskDM dm) : base(dm)
+        {
+            dataModel = dm;
+        }
+
         /// <summary>
         /// The override narrows the return type to this task's data model.
         /// </summary>

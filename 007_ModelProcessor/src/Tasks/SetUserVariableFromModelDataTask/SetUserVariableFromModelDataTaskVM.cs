@@ -7,6 +7,11 @@ namespace ModelProcessor.Tasks.SetUserVariableFromModelDataTask
     {
         private SetUserVariableFromModelDataTaskDM dataModel;
 
+        public SetUserVariableFromModelDataTaskVM(SetUserVariableFromModelDataTaskDM dm) : base(dm)
+        {
+            dataModel = dm;
+        }
+
         /// <summary>
         /// The override narrows the return type to this task's data model.
         /// </summary>

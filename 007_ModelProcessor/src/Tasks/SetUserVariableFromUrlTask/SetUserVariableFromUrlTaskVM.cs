@@ -17,6 +17,11 @@ namespace ModelProcessor.Tasks.SetUserVariableFromUrlTask
         /// </summary>
         private SetUserVariableFromUrlTaskDM dataModel;
 
+        public SetUserVariableFromUrlTaskVM(SetUserVariableFromUrlTaskDM dm) : base(dm)
+        {
+            dataModel = dm;
+        }
+
         public string VariableName
         {
             get { return dataModel.VariableName; }

@@ -15,7 +15,7 @@ namespace ModelProcessor.Tasks.SetUserVariableFromUserInputTask
 	[GTXmlType("SetUserVariableFromUserInput")]
 	[Since(2024, 9, 27)]
 	[HelpKey("mp_Task_RequestUserInput")]
-	[Categorized(Category.ModelProcessor)]
+	[ModelProcessor.CommonSource.Categorized(Category.ModelProcessor)]
 	[TaskScope(Scope.Header, Scope.Body, Scope.Footer)]
 	[TaskColor(TaskColor.Variable)]
 	[TaskViewModel(typeof(SetUserVariableFromUserInputTaskVM))]

@@ -5,7 +5,7 @@ using ModelProcessor.Tasks.SetUserVariableFromUserInputTask.UserInputDialogEdito
 
 namespace ModelProcessor.Tasks.SetUserVariableFromUserInputTask
 {
-	[SettingsView(typeof(SetUserVariableFromUserInputTaskView))]
+	[Attributes.SettingsView(typeof(SetUserVariableFromUserInputTaskView))]
 	public sealed class SetUserVariableFromUserInputTaskVM : AbsTaskVM
 	{
 		private AbsUserInputDialogElementVM _dialogVm;

@@ -7,6 +7,11 @@ namespace ModelProcessor.Tasks.SetWorkingDirectoryTask
 	{
 		private SetWorkingDirectoryTaskDM _dataModel;
 
+		public SetWorkingDirectoryTaskVM(SetWorkingDirectoryTaskDM dm) : base(dm)
+		{
+			_dataModel = dm;
+		}
+
 		/// <summary>
 		/// Setting the value writes through to the data model via SetDmProperty, which also
 		/// receives the old value.

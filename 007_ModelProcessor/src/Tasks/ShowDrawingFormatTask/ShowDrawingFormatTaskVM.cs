@@ -6,6 +6,11 @@ namespace ModelProcessor.Tasks.ShowDrawingFormatTask
 	{
 		private ShowDrawingFormatTaskDM dm;
 
+		public ShowDrawingFormatTaskVM(ShowDrawingFormatTaskDM dm) : base(dm)
+		{
+			this.dm = dm;
+		}
+
 		/// <summary>
 		/// The setter goes through SetDmProperty, so a change reaches the data model together with
 		/// the old value.

@@ -6,7 +6,6 @@ using ModelProcessorControls.DataClasses;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
 using GTViewModelPalette.Attributes;
-using ModelProcessor.Utilities;
 using System.ComponentModel;
 
 namespace ModelProcessor.Tasks.ShowHideBodyTask

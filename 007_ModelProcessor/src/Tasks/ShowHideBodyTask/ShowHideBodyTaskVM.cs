@@ -11,6 +11,11 @@ public sealed class ShowHideBodyTaskVM : AbsTaskWithBodyFilterVM
     /// </summary>
     private ShowHideBodyTaskDM _dm;
 
+    public ShowHideBodyTaskVM(ShowHideBodyTaskDM dm) : base(dm)
+    {
+        _dm = dm;
+    }
+
     /// <inheritdoc cref="ShowHideBodyTaskDM.CheckShowOption" />
     public bool CheckShowOption
     {

@@ -8,6 +8,11 @@ public sealed class SplitUpFamilyTableTaskVM : AbsTaskVM
 {
     private SplitUpFamilyTableTaskDM _dm;
 
+    public SplitUpFamilyTableTaskVM(SplitUpFamilyTableTaskDM dm) : base(dm)
+    {
+        _dm = dm;
+    }
+
     /// <summary>
     /// Writes go through SetDmProperty, which receives the old value and the property name.
     /// </summary>

@@ -6,7 +6,6 @@ using GTViewModelPalette.Attributes;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
 using CyraRel.Attributes;
-using ModelProcessor.UI.DataViewModels;
 using ModelProcessorControls.DataClasses;
 using System.ComponentModel;
 

@@ -1,7 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.UI.DataViewModels;
 using ModelProcessorControls.DataClasses;
 
 namespace ModelProcessor.Tasks.StartModelcheckTask;
@@ -13,6 +12,11 @@ namespace ModelProcessor.Tasks.StartModelcheckTask;
 public sealed class StartModelcheckTaskVM : AbsTaskVM
 {
     private StartModelcheckTaskDM _dm;
+
+    public StartModelcheckTaskVM(StartModelcheckTaskDM dm) : base(dm)
+    {
+        _dm = dm;
+    }
 
     /// <inheritdoc cref="StartModelcheckTaskDM.ShowReport"/>
     public bool ShowReport

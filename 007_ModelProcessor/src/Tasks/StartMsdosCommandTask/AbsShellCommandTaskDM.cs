@@ -1,6 +1,5 @@
 using System;
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.UI.DataViewModels;
 using CyraRel.Attributes;
 using ModelProcessor.CommonSource;
 using ModelProcessorControls.DataClasses;

@@ -13,6 +13,11 @@ public abstract class AbsShellCommandTaskVM : AbsTaskVM
     /// </summary>
     private AbsShellCommandTaskDM _dm;
 
+    protected AbsShellCommandTaskVM(AbsShellCommandTaskDM dm) : base(dm)
+    {
+        _dm = dm;
+    }
+
     /// <inheritdoc cref="AbsShellCommandTaskDM.InlineScript" />
     public virtual string InlineScript
     {

@@ -1,8 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.UI.DataViewModels;
-using ModelProcessor.UI.InputValidation;
-using ModelProcessor.Tasks.ShowDialogAskOkCancelUserTask;
 
 namespace ModelProcessor.Tasks.StartMsdosCommandTask;
 
@@ -13,6 +10,11 @@ namespace ModelProcessor.Tasks.StartMsdosCommandTask;
 public sealed class StartMsdosCommandTaskVM : AbsShellCommandTaskVM
 {
     private StartMsdosCommandTaskDM _dm;
+
+    public StartMsdosCommandTaskVM(StartMsdosCommandTaskDM dm) : base(dm)
+    {
+        _dm = dm;
+    }
 
     /// <summary>
     /// Every instance adds its full task id to the MS-DOS task count that the licence check uses.

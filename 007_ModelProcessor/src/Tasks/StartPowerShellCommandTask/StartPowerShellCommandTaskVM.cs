@@ -1,11 +1,8 @@
 using CommunityToolkit.Mvvm.Messaging;
-using GTViewModelPalette.ViewModels;
 using CyraRel;
 using ICSharpCode.AvalonEdit.Document;
 using ICSharpCode.AvalonEdit.Highlighting;
-using ModelProcessorControls.ViewModels;
 using ModelProcessor.License;
-using ModelProcessor.License.CountTree;
 using ModelProcessor.Messages.Default;
 using ModelProcessor.Tasks.Attributes;
 using ModelProcessor.Tasks.StartMsdosCommandTask;

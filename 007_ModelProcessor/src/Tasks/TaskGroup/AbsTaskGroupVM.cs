@@ -1,5 +1,6 @@
 using System.Linq;
 using ModelProcessor.CommonSource.Managers;
+using ModelProcessor.CommonSource.Palette;
 using ModelProcessor.License;
 
 namespace ModelProcessor.Tasks.TaskGroup;

@@ -2,7 +2,6 @@ using GTViewModelPalette;
 using GTViewModelPalette.Attributes;
 
 using ModelProcessor.CommonSource;
-using ModelProcessor.CommonSource.VariableTypes;
 using ModelProcessor.Tasks.Attributes;
 
 using ModelProcessorControls.DataClasses;
@@ -38,7 +37,7 @@ public sealed class DeleteViewTaskVM : AbsTaskVM
 
 
 
-    [UndoRedo(actionId: "Name changed")]
+    [UndoRedo("Name changed")]
     public RegexValue Name
     {
         get => _dataModel.Name;

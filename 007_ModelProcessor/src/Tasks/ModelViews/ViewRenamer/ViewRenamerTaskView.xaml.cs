@@ -3,9 +3,7 @@ using ModelProcessor.Tasks.Attributes;
 using System.Windows.Controls;
 using ModelProcessorControls.UndoRedo;
 using CyraRel.Attributes;
-using ModelProcessorControls.EventArgsClasses;
 using ModelProcessorControls.DataClasses;
-using datatype = ModelProcessor.InformationModel.DataTypes;
 
 namespace ModelProcessor.Tasks.ModelViews.ViewRenamer
 {

@@ -4,7 +4,6 @@ using ModelProcessorControls.DataClasses;
 using GTViewModelPalette.Attributes;
 using ModelProcessor.CommonSource;
 using ModelProcessor.Tasks.Attributes;
-using ModelProcessor.Tasks.CommonSource;
 using CyraRel.Attributes;
 
 namespace ModelProcessor.Tasks.ModelViews.ViewSetter

@@ -1,5 +1,3 @@
-using ModelProcessor.Tasks.SetUserVariableFromUserInputTask.UserInputDialogEditor.Fields;
-
 namespace ModelProcessor.Tasks.SetUserVariableFromUserInputTask.UserInputDialogEditor {
   /// <summary>
   /// Has no serializer attributes, so it is used in memory only and its values are not written to

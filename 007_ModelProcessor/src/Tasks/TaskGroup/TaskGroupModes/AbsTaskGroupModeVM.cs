@@ -1,4 +1,7 @@
+using System.Reflection;
+using GTViewModelPalette;
 using ModelProcessorControls.DataClasses;
+using ModelProcessorControls.Translator;
 
 namespace ModelProcessor.Tasks.TaskGroup.TaskGroupModes;
 
@@ -13,4 +16,9 @@ public abstract class AbsTaskGroupModeVM : ModelBase
     }
 
     public AbsTaskGroupModeDM DataModel { get; }
+
+    /// <summary>
+    /// The title of the mode, translated from the title key of its data model.
+    /// </summary>
+    public string Title => GTLangUtil.GetTranslation(DataModel.GetType().GetCustomAttribute<TitleKey>()?.Key ?? DataModel.GetType().Name);
 }

@@ -1,7 +1,6 @@
 using GTViewModelPalette;
 using GTViewModelPalette.Attributes;
 using ModelProcessor.CommonSource;
-using ModelProcessorControls.Views;
 using System.Reflection;
 using System.Windows;
 

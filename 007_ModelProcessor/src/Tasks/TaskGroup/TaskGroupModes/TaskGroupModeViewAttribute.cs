@@ -1,6 +1,4 @@
 using GTViewModelPalette.Attributes;
-using ModelProcessorControls.Views;
-using ModelProcessorControls.Views.Tasks;
 using System.Windows;
 
 namespace ModelProcessor.Tasks.TaskGroup.TaskGroupModes;

@@ -34,9 +34,10 @@ public partial class AddFilterNodeButton : Button
         if (e.Data.GetData(formats[0]) is not AbsGTTreeVM data)
             return;
         // The shared command runs only if it accepts this item with this button as target.
-        if (!GTTreeView.Commands.AddNodeCommand.CanExecute(data, this))
+        var args = new GTTreeView.Commands.AddNodeCommandArgs((AbsGTTreeVM)DataContext, data);
+        if (!GTTreeView.Commands.AddNodeCommand.CanExecute(args, this))
             return;
-        GTTreeView.Commands.AddNodeCommand.Execute(data, this);
+        GTTreeView.Commands.AddNodeCommand.Execute(args, this);
     }
 
     private void AddNodeButton_OnDragLeave(object sender, DragEventArgs e)

@@ -1,29 +1,13 @@
 using System.Windows;
 using System.Windows.Controls;
-using ControlzEx.Standard;
 using Microsoft.Win32;
-using MTE.Navigation;
-using MTE.WPF.Bindings;
-using MTE.WPF.Commands;
-using MTE.WPF.Commands.FilePick;
-using MTE.WPF.Configuration;
-using MTE.WPF.Navigation.MTEPresentation;
-using MTE.WPF.Util;
 using NLog;
 using System.Resources;
 using CommunityToolkit.Mvvm.Input;
 using CyraRel.Attributes;
-using ModelProcessor.Commands;
-using ModelProcessor.Configuration.XmlData;
 using ModelProcessor.Notification;
-using ModelProcessor.Serialization;
-using ModelProcessor.Tasks.ImportDataDialogTask.Import;
 using ModelProcessor.UI.Controls.Logging;
 using ModelProcessorControls.DataClasses;
-using ModelProcessorControls.DialogPresentation;
-using ModelProcessorControls.LinkedFilterSelector;
-using ModelProcessorControls.Notification.ViewModels;
-using ModelProcessorControls.StringFilter;
 using ModelProcessor.ViewModels;
 
 namespace ModelProcessor.UI.Controls.DataGridPresets {
@@ -50,4 +34,13 @@ namespace ModelProcessor.UI.Controls.DataGridPresets {
             Append,
   }
 
+  /// <summary>
+  /// Lists the column specifications in its data context, the columns a data grid preset imports
+  /// from a table file.
+  /// </summary>
+  public partial class DataGridPresetConfigurationTool : UserControl {
+    public DataGridPresetConfigurationTool() {
+      InitializeComponent();
+    }
+  }
 }

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Interop;
 using MahApps.Metro.Controls;
 using ModelProcessor.CommonSource.AbsFileFormats.ImportFormats;
-using ModelProcessor.CommonSource.AbsFileFormats.ImportPattern;
 
 namespace ModelProcessor.UI.Controls.DataGridPresets;
 

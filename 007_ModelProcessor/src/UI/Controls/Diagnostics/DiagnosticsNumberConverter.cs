@@ -1,5 +1,3 @@
-using ModelProcessor.CommonSource.Attributes;
-using ModelProcessor.CommonSource.CodeModel;
 using ModelProcessor.CommonSource.Diagnostics;
 using System;
 using System.Collections.ObjectModel;

@@ -1,4 +1,3 @@
-using ModelProcessor.CommonSource.Attributes;
 using ModelProcessor.CommonSource.Diagnostics;
 using ModelProcessor.CommonSource.Managers;
 using ModelProcessor.Filters;

@@ -1,9 +1,7 @@
 using ModelProcessor.CommonSource.Diagnostics;
 using ModelProcessor.CommonSource.Managers;
-using ModelProcessor.CzmlTypes;
 using ModelProcessor.Filters;
 using ModelProcessor.Filters.EmptyFilter;
-using ModelProcessor.UI.Converters;
 using ModelProcessorControls.Translator;
 using System.Windows;
 using System.Windows.Controls;

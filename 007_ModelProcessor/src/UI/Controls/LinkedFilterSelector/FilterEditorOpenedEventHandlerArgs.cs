@@ -1,6 +1,3 @@
-using MTE.WPF.Navigation.MTEPresentation;
-using ModelProcessorControls.LinkedFilterSelector.Operator.EditorUI;
-
 namespace ModelProcessor.UI.Controls.LinkedFilterSelector {
   /// <summary>
   /// The handler receives a FilterEditorOpenedEventHandlerArgs in its args parameter.

@@ -9,7 +9,6 @@ using ICSharpCode.AvalonEdit.Highlighting;
 using ICSharpCode.AvalonEdit.Highlighting.Xshd;
 using ICSharpCode.AvalonEdit.Search;
 using ModelProcessor.Messages.Default;
-using ModelProcessor.Resources;
 using Application = System.Windows.Application;
 using DependencyObject = System.Windows.DependencyObject;
 using DependencyProperty = System.Windows.DependencyProperty;

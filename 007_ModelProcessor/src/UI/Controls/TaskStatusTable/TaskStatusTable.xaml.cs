@@ -1,13 +1,8 @@
 using System.Windows.Controls;
 using GongSolutions.Wpf.DragDrop;
-using ModelProcessor.Configuration.XmlData;
 using ModelProcessor.Tasks;
-using ModelProcessor.Commands;
 using ModelProcessor.Notification;
 using MTE;
-using MTE.WPF.Configuration;
-using MTE.WPF.Navigation.MTEPresentation;
-using MTE.WPF.Util;
 using NLog;
 
 namespace ModelProcessor.UI.Controls.TaskStatusTable {
@@ -15,5 +10,14 @@ namespace ModelProcessor.UI.Controls.TaskStatusTable {
   /// Failed is -1 and so falls outside the 0 to 2 range of normal progress; keep the explicit
   /// numbers if values are compared or cast.
   /// </summary>
-  public enum TaskStatusStatus { Queued = 0, Running = 1, Finished = 2, Failed = -1 } 
+  public enum TaskStatusStatus { Queued = 0, Running = 1, Finished = 2, Failed = -1 }
+
+  /// <summary>
+  /// A read-only table of the tasks in its data context with their <see cref="TaskStatusStatus"/>.
+  /// </summary>
+  public partial class TaskStatusTable : UserControl {
+    public TaskStatusTable() {
+      InitializeComponent();
+    }
+  }
 }

@@ -8,7 +8,7 @@ namespace ModelProcessor.Tasks.SetUserVariableFromUserInputTask.UserInputDialogE
     /// The settings view type named here is constructed with this view model as its only
     /// constructor argument.
     /// </summary>
-    [SettingsView(typeof(UserInputDialogCheckBoxView))]
+    [UserInputDialogEditor.SettingsView(typeof(UserInputDialogCheckBoxView))]
     public sealed class UserInputDialogCheckBoxVM : AbsUserInputDialogElementVM
     {
         public string Heading
@@ -58,6 +58,12 @@ namespace ModelProcessor.Tasks.SetUserVariableFromUserInputTask.UserInputDialogE
         }
 
         private UserInputDialogCheckBoxDM dataModel;
+
+        public UserInputDialogCheckBoxVM(UserInputDialogCheckBoxDM dm) : base(dm)
+        {
+            dataModel = dm;
+        }
+
         /// <summary>
         /// The override narrows the return type to the checkbox data model, so callers reach its
         /// fields without a cast.

@@ -13,6 +13,11 @@ public sealed class UserInputDialogComboBoxVM : AbsUserInputDialogElementVM
 
 private UserInputDialogComboBoxDM wy;
 
+public UserInputDialogComboBoxVM(UserInputDialogComboBoxDM dm) : base(dm)
+{
+	wy = dm;
+}
+
 public override UserInputDialogComboBoxDM DataModel => wy;
 
 public string Heading

@@ -11,6 +11,11 @@ public sealed class UserInputDialogLabelVM : AbsUserInputDialogElementVM
 
 private UserInputDialogLabelDM wv;
 
+public UserInputDialogLabelVM(UserInputDialogLabelDM dm) : base(dm)
+{
+	wv = dm;
+}
+
 public override UserInputDialogLabelDM DataModel => wv;
 
 public string Heading

@@ -14,6 +14,11 @@ public sealed class UserInputDialogPresetComboBoxVM : AbsUserInputDialogElementV
 
 private UserInputDialogPresetComboBoxDM wq;
 
+public UserInputDialogPresetComboBoxVM(UserInputDialogPresetComboBoxDM dm) : base(dm)
+{
+	wq = dm;
+}
+
 public override UserInputDialogPresetComboBoxDM DataModel => wq;
 
 public string Heading

@@ -15,6 +15,11 @@ public sealed class UserInputDialogRadioButtonVM : AbsUserInputDialogElementVM
 
 private UserInputDialogRadioButtonDM wm;
 
+public UserInputDialogRadioButtonVM(UserInputDialogRadioButtonDM dm) : base(dm)
+{
+	wm = dm;
+}
+
 public override UserInputDialogRadioButtonDM DataModel => wm;
 
 public string Heading

@@ -7,6 +7,11 @@ public sealed class UserInputDialogTextInputVM : AbsUserInputDialogElementVM
 {
 	private readonly UserInputDialogTextInputDM _dm;
 
+	public UserInputDialogTextInputVM(UserInputDialogTextInputDM dm) : base(dm)
+	{
+		_dm = dm;
+	}
+
 	public override UserInputDialogTextInputDM DataModel => _dm;
 
 	public string Heading

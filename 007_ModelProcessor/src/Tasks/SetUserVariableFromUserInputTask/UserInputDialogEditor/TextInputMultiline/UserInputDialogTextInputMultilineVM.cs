@@ -7,6 +7,11 @@ public sealed class UserInputDialogTextInputMultilineVM : AbsUserInputDialogElem
 {
 	private readonly UserInputDialogTextInputMultilineDM _dm;
 
+	public UserInputDialogTextInputMultilineVM(UserInputDialogTextInputMultilineDM dm) : base(dm)
+	{
+		_dm = dm;
+	}
+
 	public override UserInputDialogTextInputMultilineDM DataModel => _dm;
 
 	public string Heading

@@ -7,6 +7,11 @@ public sealed class UserInputDialogTwoColumnLabelVM : AbsUserInputDialogElementV
 {
 	private UserInputDialogTwoColumnLabelDM _dm;
 
+	public UserInputDialogTwoColumnLabelVM(UserInputDialogTwoColumnLabelDM dm) : base(dm)
+	{
+		_dm = dm;
+	}
+
 	public override UserInputDialogTwoColumnLabelDM DataModel => _dm;
 
 	public string Heading

@@ -3,7 +3,6 @@ using GTViewModelPalette.Attributes;
 using CyraRel.Attributes;
 using ModelProcessor.CommonSource;
 using ModelProcessor.CommonSource.BodyFilter;
-using ModelProcessorControls.Views;
 using System.Windows;
 
 namespace ModelProcessor.Tasks.TaskGroup.TaskGroupModes.Modes;

@@ -1,5 +1,4 @@
 using ModelProcessor.CommonSource;
-using ModelProcessorControls.Views;
 using System.Windows;
 using System.Windows.Controls;
 

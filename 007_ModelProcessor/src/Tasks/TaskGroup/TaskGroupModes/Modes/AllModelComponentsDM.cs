@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using ModelProcessor.CommonSource;
 using GTViewModelPalette;
 using CyraRel.Attributes;
-using ModelProcessorControls.Views;
 
 namespace ModelProcessor.Tasks.TaskGroup.TaskGroupModes.Modes;
 

@@ -1,6 +1,5 @@
 using CommunityToolkit.Mvvm.Input;
 using ModelProcessorControls.DataClasses;
-using ModelProcessorControls.ViewModels.Tasks;
 
 namespace ModelProcessor.Tasks.TaskGroup.TaskGroupModes.Modes;
 
@@ -15,6 +14,10 @@ public sealed class AllModelDependenciesInSessionVM : AbsTaskGroupModeVM {
 	/// its own.
 	/// </summary>
 	private AllModelDependenciesInSessionDM tm;
+
+	public AllModelDependenciesInSessionVM(AllModelDependenciesInSessionDM dm) : base(dm) {
+		tm = dm;
+	}
 
 	#region Properties
 

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using ModelProcessor.CommonSource;
-using ModelProcessorControls.Views;
 
 namespace ModelProcessor.Tasks.TaskGroup.TaskGroupModes.Modes;
 

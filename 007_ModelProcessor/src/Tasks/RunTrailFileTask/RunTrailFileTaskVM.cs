@@ -1,0 +1,23 @@
+using ModelProcessor.Tasks.Attributes;
+
+namespace ModelProcessor.Tasks.RunTrailFileTask;
+
+/// <summary>
+/// View model for <see cref="RunTrailFileTaskDM"/>.
+/// </summary>
+[SettingsView(typeof(RunTrailFileTaskView))]
+public sealed class RunTrailFileTaskVM : AbsTaskVM
+{
+  private readonly RunTrailFileTaskDM _dm;
+
+  public RunTrailFileTaskVM(RunTrailFileTaskDM dm) : base(dm)
+  {
+    _dm = dm;
+  }
+
+  public string TrailFile
+  {
+    get => _dm.TrailFile;
+    set => SetDmProperty(val => _dm.TrailFile = val, TrailFile, value);
+  }
+}
