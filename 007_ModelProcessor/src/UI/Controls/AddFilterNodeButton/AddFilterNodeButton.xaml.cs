@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using GTTreeView.ViewModel;
+using ModelProcessor.Filters;
 
 namespace ModelProcessor.UI.Controls.AddFilterNodeButton;
 
@@ -128,5 +129,17 @@ public partial class AddFilterNodeButton : Button
             // Marking the click handled keeps it from reaching ancestor Click handlers.
             e.Handled = true;
         }
+    }
+
+    /// <summary>
+    /// A filter picked from the menu is added at this button; picking a category only opens it.
+    /// </summary>
+    private void AddNodeMenu_OnClick(object sender, RoutedEventArgs e)
+    {
+        if (e.OriginalSource is not MenuItem { DataContext: FilterPrototype prototype })
+            return;
+        var args = new GTTreeView.Commands.AddNodeCommandArgs((AbsGTTreeVM)DataContext, prototype);
+        if (GTTreeView.Commands.AddNodeCommand.CanExecute(args, this))
+            GTTreeView.Commands.AddNodeCommand.Execute(args, this);
     }
 }

@@ -5,6 +5,7 @@ using ModelProcessor.Filters.EmptyFilter;
 using ModelProcessorControls.Controls;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 
 namespace ModelProcessor.UI.Controls.FeatureFilterEditor
 {
@@ -18,6 +19,7 @@ namespace ModelProcessor.UI.Controls.FeatureFilterEditor
         static FeatureFilterEditor()
         {
             DefaultStyleKeyProperty.OverrideMetadata(typeof(FeatureFilterEditor), new FrameworkPropertyMetadata(typeof(FeatureFilterEditor)));
+            CommandManager.RegisterClassCommandBinding(typeof(FeatureFilterEditor), ComplexFilterEditor.ComplexFilterEditor.AddNodeCommandBinding());
         }
 
         public IFeatureFilterManager FilterManager
