@@ -13,7 +13,7 @@ using ModelProcessor.ViewModels;
 using NLog;
 using ReportUtil;
 
-namespace BraleNia;
+namespace BraleNia.Converter;
 
 public class BraleNia(Logger logger) : IMPZReader
 {
@@ -40,7 +40,7 @@ public class BraleNia(Logger logger) : IMPZReader
         
         this.log.Debug("Extracting MPZ file {file} to temp path {path}", mpz.FullName, OldManager.CurrentTempPath);
         new Archivist(this.log).UnzipDirectory(this.OldManager.CurrentTempPath, mpz.FullName);
-        this.NewVm = new MainViewModel(new DispatcherWrapperFake(), silent: true, this.NewManager)
+        this.NewVm = new MainViewModel(new DispatcherWrapperFake(), viewless: true, this.NewManager)
         {
             ErrorHandler = new ErrorHandlerHeadless()
         };

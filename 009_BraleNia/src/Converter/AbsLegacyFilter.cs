@@ -1,5 +1,6 @@
 using System.Xml;
 using ModelProcessor.CommonSource;
+using ModelProcessor.CommonSource.ObservableCollectionExtensions;
 using ModelProcessor.Filters;
 
 namespace BraleNia.Converter;

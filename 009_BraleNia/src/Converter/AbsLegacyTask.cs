@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using ModelProcessor.CommonSource;
 using ModelProcessor.CommonSource.Diagnostics;
+using ModelProcessor.CommonSource.ObservableCollectionExtensions;
 using ModelProcessor.CommonSource.MPZDataModels;
 using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessor.Filters;
@@ -53,13 +54,13 @@ public abstract class AbsLegacyTask : AbsLegacyNode, ILegacyTask
                         break;
                     default:
                         throw new ArgumentOutOfRangeException();
-                    case CreoModelKind.Documents:
+                    case CreoModelKind.Frame:
                         break;
-                    case CreoModelKind.ASMBOM:
+                    case CreoModelKind.Notebook:
                         break;
-                    case CreoModelKind.ExportPackage:
+                    case CreoModelKind.Manufacturing:
                         break;
-                    case CreoModelKind.ExportReference:
+                    case CreoModelKind.Sketch:
                         break;
                 }
             }

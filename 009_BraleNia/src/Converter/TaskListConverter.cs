@@ -32,7 +32,8 @@ namespace BraleNia.Converter
         {
             HEAD,
             BODY,
-            FOOT
+            FOOT,
+            TaskResources
         }
 
         public void Convert(FileInfo oldFile, FileInfo oldMetadataFile)

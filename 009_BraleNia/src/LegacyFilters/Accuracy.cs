@@ -2,7 +2,6 @@ using System.Xml;
 using ModelProcessor.CommonSource.Enums;
 using ModelProcessor.Filters;
 using ModelProcessor.Filters.SolidAccuracyFilter;
-using ModelProcessor.Filters.SolidFilter;
 using ModelProcessorControls.DataClasses;
 using BraleNia.Converter;
 
@@ -17,14 +16,14 @@ internal sealed class Accuracy: AbsLegacyFilter {
     public override AbsFilterVM? ConvertFilter(XmlElement filterNode)
         => new SolidAccuracyFilterVM(new SolidAccuracyFilterDM {
             AccuracyKind = ConsumeStringAttribute(filterNode, "valtype") == "rel"
-                ? AccuracyKind.RelativeToAbsoluteMax
+                ? AccuracyKind.Relative
                 : AccuracyKind.Absolute,
             Accuracy = ConsumeRegexValueAttribute(filterNode, "value") ?? new RegexValue(),
             Operator = ConsumeIntAttribute(filterNode, "eq") switch {
-                0 => ModelProcessor.CommonSource.Operator.GreaterThan,
-                1 => ModelProcessor.CommonSource.Operator.Equals,
-                2 => ModelProcessor.CommonSource.Operator.SmallerThan,
-                _ => ModelProcessor.CommonSource.Operator.Equals,
+                0 => ModelProcessor.CommonSource.Operator.Greater,
+                1 => ModelProcessor.CommonSource.Operator.Equal,
+                2 => ModelProcessor.CommonSource.Operator.Less,
+                _ => ModelProcessor.CommonSource.Operator.Equal,
             }
         });
 }

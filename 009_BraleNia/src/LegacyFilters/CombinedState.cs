@@ -1,7 +1,6 @@
 using System.Xml;
 using ModelProcessor.Filters;
 using ModelProcessor.Filters.CombinedStateExistsFilter;
-using ModelProcessor.Filters.CommonDrawingFilter;
 using ModelProcessorControls.DataClasses;
 using BraleNia.Converter;
 

@@ -10,11 +10,11 @@ sealed class FormatsOnSheets : AbsLegacyFilter
 {
     public override AbsFilterVM ConvertFilter(XmlElement filterNode)
     {
-        // Only "frm" equal to 0 maps to one; any other integer maps to all, while a missing
-        // attribute is treated as 0, giving one.
+        // Only "frm" equal to 0 maps to AtLeastOne; any other integer maps to All, while a
+        // missing attribute is treated as 0, giving AtLeastOne.
         return new FormatsOnSheetsFilterVM(new()
         {
-            Quantity = ((ConsumeIntAttribute(filterNode, "frm") ?? 0) == 0) ? OneOrAll.one : OneOrAll.all
+            Quantity = ((ConsumeIntAttribute(filterNode, "frm") ?? 0) == 0) ? OneOrAll.AtLeastOne : OneOrAll.All
         });
     }
 }

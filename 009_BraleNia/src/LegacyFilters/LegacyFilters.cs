@@ -123,8 +123,8 @@ internal sealed class Layer : AbsLegacyFilter
                 Operator = AbsLegacyNode.ConsumeStringAttribute(filterNode, "aomisign") switch
                 {
                     "=" => ModelProcessor.CommonSource.Operator.Equal,
-                    "<" => ModelProcessor.CommonSource.Operator.LessThan,
-                    ">" => ModelProcessor.CommonSource.Operator.MoreThan,
+                    "<" => ModelProcessor.CommonSource.Operator.Less,
+                    ">" => ModelProcessor.CommonSource.Operator.Greater,
                     _ => ModelProcessor.CommonSource.Operator.Equal,
                 },
                 Value = AbsLegacyNode.ConsumeStringAttribute(filterNode, "aomitf") ?? "",
@@ -195,38 +195,38 @@ internal sealed class Modelsubtype : AbsLegacyFilter
             Subtype =
                 AbsLegacyNode.ConsumeIntAttribute(filterNode, "subtype") switch
                 {
-                    0 => ModelSubtype.Default,
-                    1 => ModelSubtype.Assembly,
-                    2 => ModelSubtype.Part,
-                    3 => ModelSubtype.Drawing,
-                    4 => ModelSubtype.Model3D,
-                    5 => ModelSubtype.DAW,
-                    6 => ModelSubtype.Diagram,
-                    7 => ModelSubtype.FBW,
-                    8 => ModelSubtype.Filter,
-                    9 => ModelSubtype.Harness,
-                    10 => ModelSubtype.IVW,
-                    11 => ModelSubtype.Panel,
-                    12 => ModelSubtype.PCB_Component,
-                    13 => ModelSubtype.PCB_Board,
-                    14 => ModelSubtype.PCB_Assembly,
-                    15 => ModelSubtype.PCB_Via,
-                    16 => ModelSubtype.PCB_Pad,
-                    17 => ModelSubtype.PCB_Line,
-                    18 => ModelSubtype.PCB_Test_Point,
-                    19 => ModelSubtype.PCB_Fabrication_Data,
-                    20 => ModelSubtype.PCB_Area,
-                    21 => ModelSubtype.PCB_Region,
-                    22 => ModelSubtype.PCB_Fill,
-                    23 => ModelSubtype.Diagram_Symbol,
-                    24 => ModelSubtype.Physical_Component2,
-                    25 => ModelSubtype.Physical_Specification,
-                    26 => ModelSubtype.Connector,
-                    27 => ModelSubtype.OEM,
-                    28 => ModelSubtype.PCBA,
-                    29 => ModelSubtype.Portfolio,
-                    30 => ModelSubtype.Embedded_Software,
-                    _ => ModelSubtype.Default,
+                    0 => ModelSubtype.None,
+                    1 => ModelSubtype.BulkItem,
+                    2 => ModelSubtype.SolidPart,
+                    3 => ModelSubtype.CompositePart,
+                    4 => ModelSubtype.SheetmetalPart,
+                    5 => ModelSubtype.ConceptModel,
+                    6 => ModelSubtype.DesignAssembly,
+                    7 => ModelSubtype.InterchangeAssembly,
+                    8 => ModelSubtype.SubstitutionInterchange,
+                    9 => ModelSubtype.FunctionalInterchange,
+                    10 => ModelSubtype.CAV,
+                    11 => ModelSubtype.Verify,
+                    12 => ModelSubtype.AssemblyManufacturingPlan,
+                    13 => ModelSubtype.NCModel,
+                    14 => ModelSubtype.CAVScanSetPart,
+                    15 => ModelSubtype.ExternalSimplifiedRepresentation,
+                    16 => ModelSubtype.FigureAssembly,
+                    17 => ModelSubtype.ManufacturingAssembly,
+                    18 => ModelSubtype.PartManufacturing,
+                    19 => ModelSubtype.ExpertMachinist,
+                    20 => ModelSubtype.CMMManufacturing,
+                    21 => ModelSubtype.MFGSheetmetal,
+                    22 => ModelSubtype.Cast,
+                    23 => ModelSubtype.MoldDesign,
+                    24 => ModelSubtype.Diaface,
+                    25 => ModelSubtype.HarnessManufacturing,
+                    26 => ModelSubtype.ManufacturingProcess,
+                    27 => ModelSubtype.RegenerationBackup,
+                    28 => ModelSubtype.RegularManufacturing,
+                    29 => ModelSubtype.TopLevelManikinAssembly,
+                    30 => ModelSubtype.SubAssemblyManikin,
+                    _ => ModelSubtype.None,
                 },
         };
 
@@ -246,11 +246,11 @@ internal sealed class Parameter : AbsLegacyFilter
             Epsilon = AbsLegacyNode.ConsumeStringAttribute(filterNode, "epsilon") ?? "",
             Operator = AbsLegacyNode.ConsumeIntAttribute(filterNode, "ncomp") switch
             {
-                1 => ModelProcessor.CommonSource.Operator.LessThan,
-                2 => ModelProcessor.CommonSource.Operator.Epsilon,
+                1 => ModelProcessor.CommonSource.Operator.Less,
+                2 => ModelProcessor.CommonSource.Operator.Equal,
                 3 => ModelProcessor.CommonSource.Operator.Equal,
                 4 => ModelProcessor.CommonSource.Operator.NotEqual,
-                5 => ModelProcessor.CommonSource.Operator.MoreThan,
+                5 => ModelProcessor.CommonSource.Operator.Greater,
                 _ => ModelProcessor.CommonSource.Operator.Equal,
             },
         };
@@ -269,11 +269,11 @@ internal sealed class Parametertype : AbsLegacyFilter
             MatchName = AbsLegacyNode.ConsumeRegexValueAttribute(filterNode, "param") ?? new(""),
             ParameterType = AbsLegacyNode.ConsumeIntAttribute(filterNode, "ptype") switch
             {
-                0 => ParameterType.Text,
-                1 => ParameterType.YesNo,
-                2 => ParameterType.Numeric,
-                3 => ParameterType.Expression,
-                _ => ParameterType.Text,
+                0 => ParameterType.StringType,
+                1 => ParameterType.BooleanType,
+                2 => ParameterType.DoubleType,
+                3 => ParameterType.IntegerType,
+                _ => ParameterType.StringType,
             },
         };
 
@@ -333,14 +333,14 @@ internal sealed class Relation : AbsLegacyFilter
             AbsLegacyNode.ConsumeBoolAttribute(filterNode, "posrel") ?? false;
 
         SolidRelationExistsFilterSearchIn searchIn =
-            SolidRelationExistsFilterSearchIn.All;
+            SolidRelationExistsFilterSearchIn.RelationsAndPostRegenRelations;
 
-        // The two flags pick the search scope. Only "rel" gives ConstructionHistory, only "posrel"
-        // gives Body, and both or neither keep All.
+        // The two flags pick the search scope. Only "rel" gives Relations, only "posrel" gives
+        // PostRegenRelations, and both or neither keep RelationsAndPostRegenRelations.
         if (relation && !positionalRelation)
-            searchIn = SolidRelationExistsFilterSearchIn.ConstructionHistory;
+            searchIn = SolidRelationExistsFilterSearchIn.Relations;
         if (positionalRelation && !relation)
-            searchIn = SolidRelationExistsFilterSearchIn.Body;
+            searchIn = SolidRelationExistsFilterSearchIn.PostRegenRelations;
 
         SolidRelationExistsFilterDM filter = new()
         {
@@ -387,8 +387,8 @@ internal sealed class Sheetsize : AbsLegacyFilter
             return new CurrentSheetSizeFilterVM(
                 new CurrentSheetSizeFilterDM
                 {
-                    HeightOperator = ModelProcessor.CommonSource.Operator.MoreThan,
-                    WidthOperator = ModelProcessor.CommonSource.Operator.MoreThan,
+                    HeightOperator = ModelProcessor.CommonSource.Operator.Greater,
+                    WidthOperator = ModelProcessor.CommonSource.Operator.Greater,
                     HeightValue = heightBigger,
                     WidthValue = widthBigger,
                 }
@@ -399,8 +399,8 @@ internal sealed class Sheetsize : AbsLegacyFilter
             return new CurrentSheetSizeFilterVM(
                 new CurrentSheetSizeFilterDM
                 {
-                    HeightOperator = ModelProcessor.CommonSource.Operator.LessThan,
-                    WidthOperator = ModelProcessor.CommonSource.Operator.LessThan,
+                    HeightOperator = ModelProcessor.CommonSource.Operator.Less,
+                    WidthOperator = ModelProcessor.CommonSource.Operator.Less,
                     HeightValue = heightSmaller,
                     WidthValue = widthSmaller,
                 }

@@ -8,12 +8,12 @@ internal sealed class UnitSystem : AbsLegacyFilter {
     public override ModelProcessor.Filters.AbsFilterVM ConvertFilter(System.Xml.XmlElement filterNode) {
         string legacyUnitsystem = ConsumeStringAttribute(filterNode, "us") ?? "";
         // Only these exact legacy names map to a known system, with case and spacing as written.
-        Unitsystem us = Unitsystem.Other;
+        Unitsystem us = Unitsystem.UserDefined;
         switch(legacyUnitsystem) {
             case "Meter Kilogram Second (MKS)":
                 us = Unitsystem.MKS;
                 // Known systems clear the name so no name pattern is applied; unknown names are
-                // kept as a regex match under Other.
+                // kept as a regex match under UserDefined.
                 legacyUnitsystem = "";
                 break;
             case "Centimeter Gram Second(CGS)":
@@ -21,7 +21,7 @@ internal sealed class UnitSystem : AbsLegacyFilter {
                 legacyUnitsystem = "";
                 break;
             case "millimeter Newton Second (mmNs)":
-                us = Unitsystem.MMS;
+                us = Unitsystem.mmNs;
                 legacyUnitsystem = "";
                 break;
             case "Foot Pound Second (FPS)":
@@ -33,16 +33,16 @@ internal sealed class UnitSystem : AbsLegacyFilter {
                 legacyUnitsystem = "";
                 break;
             case "Inch lbm Second (Pro/E Default)":
-                us = Unitsystem.IBMS;
+                us = Unitsystem.CreoStandard;
                 legacyUnitsystem = "";
                 break;
             case "millimeter Kilogram Sec (mmKs)":
-                us = Unitsystem.MMKS;
+                us = Unitsystem.mmKs;
                 legacyUnitsystem = "";
                 break;
-            // An empty or absent "us" also lands here, yielding Other with an empty pattern.
+            // An empty or absent "us" also lands here, yielding UserDefined with an empty pattern.
             default:
-                us = Unitsystem.Other;
+                us = Unitsystem.UserDefined;
                 break;
         }
 

@@ -5,9 +5,6 @@ using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.TaskGroup;
 using ModelProcessor.Tasks.AddAssociativeParameterToFlexibleDimensionTask;
 using ModelProcessor.Filters;
-using BraleNia.LegacyTasks.FilterTasks;
-using ModelProcessor.ModelSource;
-using ModelProcessorControls.Parameters;
 using ModelProcessor.FeatureFilters;
 
 

@@ -4,7 +4,6 @@ using ModelProcessor.CommonSource;
 using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.AddCombinedViewTask;
-using ModelProcessorControls.Parameters;
 
 namespace BraleNia.LegacyTasks
 {
@@ -38,10 +37,10 @@ namespace BraleNia.LegacyTasks
 					combinedViewDM.CrossSectionVisibility = CombStateCrossSectionVisibility.None;
 					break;
 				case 1:
-					combinedViewDM.CrossSectionVisibility = CombStateCrossSectionVisibility.Annotations;
+					combinedViewDM.CrossSectionVisibility = CombStateCrossSectionVisibility.BackView;
 					break;
 				case 2:
-					combinedViewDM.CrossSectionVisibility = CombStateCrossSectionVisibility.Geometry;
+					combinedViewDM.CrossSectionVisibility = CombStateCrossSectionVisibility.FrontView;
 					break;
 			}
 			// The appearance name is consumed so it counts as handled, but its value is dropped.

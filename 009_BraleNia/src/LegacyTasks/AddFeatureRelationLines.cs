@@ -6,7 +6,6 @@ using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.TaskGroup;
 using ModelProcessor.Tasks.AddFeatureRelationsTask;
 using ModelProcessor.Filters;
-using BraleNia.LegacyTasks.FilterTasks;
 
 namespace BraleNia.LegacyTasks
 {
@@ -34,7 +33,7 @@ namespace BraleNia.LegacyTasks
 			featureFilter.AddChild(new ModelProcessor.FeatureFilters.NameFeatureFilter.NameFeatureFilterDM() { MatchName = ConsumeRegexValueAttribute(taskNode, "featname") ?? new() });
 			return new AddFeatureRelationsTaskVM(new()
 			{
-				AddAt = ConsumeBoolAttribute(taskNode, "onEnd") ?? true ? ModelProcessor.Tasks.AddModelRelationsTask.RelationAppendTo.layersBeforePropertiesBeforeGeometries : ModelProcessor.Tasks.AddModelRelationsTask.RelationAppendTo.propertiesOnly,
+				AddAt = ConsumeBoolAttribute(taskNode, "onEnd") ?? true ? ModelProcessor.Tasks.AddModelRelationsTask.RelationAppendTo.End : ModelProcessor.Tasks.AddModelRelationsTask.RelationAppendTo.Beginning,
 				DisableFailureCheck = ConsumeBoolAttribute(taskNode, "ignoreFailure") ?? false,
 				Relations = keywords,
 				FeatureFilter = featureFilter

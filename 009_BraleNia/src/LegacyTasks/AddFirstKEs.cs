@@ -12,7 +12,6 @@ using CommunityToolkit.Mvvm.Messaging.Messages;
 using MTE;
 using ModelProcessor;
 using ModelProcessor.CommonSource;
-using ModelProcessor.CommonSource.FromPeltenexApi;
 using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessorControls.DataClasses;
 using System.Runtime.CompilerServices;

@@ -1,6 +1,5 @@
 using System.Xml;
 using ModelProcessor.CommonSource;
-using ModelProcessor.CommonSource.FromPeltenexApi;
 using ModelProcessor.Filters;
 using ModelProcessor.FeatureFilters;
 using ModelProcessor.FeatureFilters.ComplexFeatureFilters;
@@ -79,11 +78,11 @@ internal sealed class AddKEParameter : AbsLegacyTask {
             param.Value = ConsumeStringAttribute(taskNode, $"value_{i}") ?? "";
             // Unknown or missing type strings fall back to String.
             param.Type = ConsumeStringAttribute(taskNode, $"type_{i}") switch {
-                "String" => ParameterType.String,
-                "Double" => ParameterType.Double,
-                "Integer" => ParameterType.Integer,
-                "Boolean" => ParameterType.Boolean,
-                _ => ParameterType.String,
+                "String" => ParameterType.StringType,
+                "Double" => ParameterType.DoubleType,
+                "Integer" => ParameterType.IntegerType,
+                "Boolean" => ParameterType.BooleanType,
+                _ => ParameterType.StringType,
             };
             param.Description = ConsumeStringAttribute(taskNode, $"description_{i}") ?? "";
             param.IsDesignated = ConsumeBoolAttribute(taskNode, $"designated_{i}") ?? false;

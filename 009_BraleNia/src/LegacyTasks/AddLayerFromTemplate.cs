@@ -45,12 +45,12 @@ internal sealed class AddLayerFromTemplate : AbsLegacyTask {
         // only produces a warning, and the rest of the conversion continues.
         if (assoc is true) {
             PushDiagnostics(new TranslatedWarning
-                {TranslationKey = TranslatedWarning.Kinds.CreateLayerAssocNotImplemented});
+                {TranslationKey = TranslatedWarning.Kinds.AssociativeLayerModelNotSupported});
         }
 
         if (indep is true) {
             PushDiagnostics(new TranslatedWarning
-                {TranslationKey = TranslatedWarning.Kinds.CreateLayerIndepNotImplemented});
+                {TranslationKey = TranslatedWarning.Kinds.IndependentLayerModelNotSupported});
         }
 
         return new AddLayerTaskVM(dm);

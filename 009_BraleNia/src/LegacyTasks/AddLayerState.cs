@@ -6,7 +6,6 @@ using ModelProcessor.Tasks.AddLayerStateTask;
 using ModelProcessor.Tasks.SetLayerStatusTask;
 using ModelProcessor.Tasks.TaskGroup;
 using ModelProcessor.UI.Controls.DataGridPresets;
-using ModelProcessorControls.UserControls.DataGridTables.ColumnTypes;
 using BraleNia.Converter;
 using System.Diagnostics.CodeAnalysis;
 using System.Xml;

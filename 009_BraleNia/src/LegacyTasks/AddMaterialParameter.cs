@@ -42,11 +42,11 @@ internal sealed class AddMaterialParameter : AbsLegacyTask {
             param.Value = ConsumeStringAttribute(taskNode, $"value_{i}") ?? "";
             // Unknown or missing type strings fall back to String.
             param.Type = ConsumeStringAttribute(taskNode, $"type_{i}") switch {
-                "String" => ParameterType.String,
-                "Double" => ParameterType.Double,
-                "Integer" => ParameterType.Integer,
-                "Boolean" => ParameterType.Boolean,
-                _ => ParameterType.String,
+                "String" => ParameterType.StringType,
+                "Double" => ParameterType.DoubleType,
+                "Integer" => ParameterType.IntegerType,
+                "Boolean" => ParameterType.BooleanType,
+                _ => ParameterType.StringType,
             };
             param.Description = ConsumeStringAttribute(taskNode, $"description_{i}") ?? "";
             param.IsDesignated = ConsumeBoolAttribute(taskNode, $"designated_{i}") ?? false;

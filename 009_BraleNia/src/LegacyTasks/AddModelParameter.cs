@@ -59,11 +59,11 @@ namespace BraleNia.LegacyTasks
                 // back to String.
                 switch (type_i)
                 {
-                    case "String": param.Type = ModelProcessor.Tasks.AddParameterTask.ParameterType.String; break;
-                    case "Double": param.Type = ModelProcessor.Tasks.AddParameterTask.ParameterType.Double; break;
-                    case "Integer": param.Type = ModelProcessor.Tasks.AddParameterTask.ParameterType.Integer; break;
-                    case "Boolean": param.Type = ModelProcessor.Tasks.AddParameterTask.ParameterType.Boolean; break;
-                    default: param.Type = ModelProcessor.Tasks.AddParameterTask.ParameterType.String; break;
+                    case "String": param.Type = ModelProcessor.Tasks.AddParameterTask.ParameterType.StringType; break;
+                    case "Double": param.Type = ModelProcessor.Tasks.AddParameterTask.ParameterType.DoubleType; break;
+                    case "Integer": param.Type = ModelProcessor.Tasks.AddParameterTask.ParameterType.IntegerType; break;
+                    case "Boolean": param.Type = ModelProcessor.Tasks.AddParameterTask.ParameterType.BooleanType; break;
+                    default: param.Type = ModelProcessor.Tasks.AddParameterTask.ParameterType.StringType; break;
                 }
 
                 // @description_{i} — string

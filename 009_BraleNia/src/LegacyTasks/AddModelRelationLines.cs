@@ -46,9 +46,9 @@ namespace BraleNia.LegacyTasks
             return new ModelProcessor.Tasks.AddModelRelationsTask.AddModelRelationsTaskVM(
                 new ModelProcessor.Tasks.AddModelRelationsTask.AddModelRelationsTaskDM()
                 {
-                    // @onEnd — AddAt: false = RelationAppendTo.Exact, true = RelationAppendTo.End
+                    // @onEnd — AddAt: false = RelationAppendTo.Beginning, true = RelationAppendTo.End
                     AddAt = ConsumeBoolAttribute(taskNode, "onEnd") ?? true
-                        ? ModelProcessor.Tasks.AddModelRelationsTask.RelationAppendTo.End : ModelProcessor.Tasks.AddModelRelationsTask.RelationAppendTo.Exact,
+                        ? ModelProcessor.Tasks.AddModelRelationsTask.RelationAppendTo.End : ModelProcessor.Tasks.AddModelRelationsTask.RelationAppendTo.Beginning,
                     // @ignoreFailure — DisableFailureCheck
                     DisableFailureCheck = ConsumeBoolAttribute(taskNode, "ignoreFailure") ?? false,
                     Relations = relations,

@@ -4,7 +4,7 @@ using ModelProcessor.Tasks.TaskGroup;
 using ModelProcessor.UI.Controls.DataGridPresets;
 using ModelProcessorControls.DataClasses;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using System.Xml;
 
 namespace BraleNia.LegacyTasks;

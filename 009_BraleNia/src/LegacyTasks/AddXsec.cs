@@ -27,7 +27,7 @@ namespace BraleNia.LegacyTasks
                     NewName = ConsumeStringAttribute(taskNode, "name") ?? "",
                     NewType = (ConsumeStringAttribute(taskNode, "xsectype") ?? "parallel") == "parallel"
                         ? ModelProcessor.Tasks.AddCrossSectionTask.NewCrossSectionType.Parallel
-                        : ModelProcessor.Tasks.AddCrossSectionTask.NewCrossSectionType.Offset,
+                        : ModelProcessor.Tasks.AddCrossSectionTask.NewCrossSectionType.Planar,
                     PlaneName = ConsumeRegexValueAttribute(taskNode, "planename") ?? new RegexValue(""),
                     Distance = ConsumeStringAttribute(taskNode, "distance") ?? ""
                 }

@@ -23,10 +23,10 @@ namespace BraleNia.LegacyTasks
         {
             ChangeAllDesignationFlagsTaskDM dm = new()
             {
-                // @statename — true = Designated (SetDesignationFlagTo.Designated), false = Undesignated
+                // @statename — true = Designated (SetDesignationFlagTo.SetAllDesignated), false = Undesignated
                 SetTo = (ConsumeBoolAttribute(taskNode, "statename") ?? false)
-                    ? ModelProcessor.Tasks.ChangeAllDesignationFlagsTask.SetDesignationFlagTo.Designated
-                    : ModelProcessor.Tasks.ChangeAllDesignationFlagsTask.SetDesignationFlagTo.Undesignated,
+                    ? ModelProcessor.Tasks.ChangeAllDesignationFlagsTask.SetDesignationFlagTo.SetAllDesignated
+                    : ModelProcessor.Tasks.ChangeAllDesignationFlagsTask.SetDesignationFlagTo.RemoveAllDesignation,
                 // @forInstances — ChangeGeneric bool
                 ChangeGeneric = ConsumeBoolAttribute(taskNode, "forInstances") ?? false,
             };

@@ -27,8 +27,8 @@ namespace BraleNia.LegacyTasks
             // An absent or non-zero instance_level gives FamilyInstances; only an explicit 0
             // restricts the checkout to the own model.
             dm.InstanceLevel = (instanceLevel.HasValue && instanceLevel.Value == 0)
-                ? CheckoutModelInstanceLevel.OwnModelOnly
-                : CheckoutModelInstanceLevel.FamilyInstances;
+                ? CheckoutModelInstanceLevel.None
+                : CheckoutModelInstanceLevel.All;
             return new CheckoutModelTaskVM(dm);
         }
     }

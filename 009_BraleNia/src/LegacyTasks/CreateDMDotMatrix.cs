@@ -2,7 +2,7 @@ using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.CreateDmDotMatrixTask;
 using ModelProcessor.Tasks.TaskGroup;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using System.Collections.Generic;
 using System.Xml;
 

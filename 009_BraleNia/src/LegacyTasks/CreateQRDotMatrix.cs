@@ -3,7 +3,7 @@ using ModelProcessor.Tasks.CreateQrDotMatrixTask;
 using ModelProcessor.Tasks.SetQRCodeTask;
 using ModelProcessor.Tasks.TaskGroup;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -25,7 +25,7 @@ sealed class CreateQRDotMatrix : AbsLegacyTask
             {
                 0 => QRCodeErrorCorrectionLevel.Low,
                 1 => QRCodeErrorCorrectionLevel.Medium,
-                2 => QRCodeErrorCorrectionLevel.Quality,
+                2 => QRCodeErrorCorrectionLevel.Quartile,
                 3 => QRCodeErrorCorrectionLevel.High,
                 _ => QRCodeErrorCorrectionLevel.Low
             },
@@ -36,11 +36,11 @@ sealed class CreateQRDotMatrix : AbsLegacyTask
             {
                 0 => QRCodeEncoding.Numeric,
                 1 => QRCodeEncoding.Alphanumeric,
-                2 => QRCodeEncoding.Byte,
+                2 => QRCodeEncoding.EightBit,
                 3 => QRCodeEncoding.Kanji,
-                4 => QRCodeEncoding.Multibyte,
-                5 => QRCodeEncoding.ECI,
-                _ => QRCodeEncoding.Byte
+                4 => QRCodeEncoding.Eci,
+                5 => QRCodeEncoding.Fnc1FirstPosition,
+                _ => QRCodeEncoding.EightBit
             },
             CoordinateSystemName = ConsumeStringAttribute(taskNode, "csn") ?? "CS_DM",
             StartMapkeysAfterCreation = ConsumeBoolAttribute(taskNode, "runmapkeys") ?? false,

@@ -25,22 +25,22 @@ namespace BraleNia.LegacyTasks
                 // @view — Name
                 Name = ConsumeStringAttribute(taskNode, "view") ?? "",
             };
-            // @type2 — SimpRepType enum; values 7 and 8 map crosswise.
+            // @type2 — SimpRepType enum.
             int type2 = ConsumeIntAttribute(taskNode, "type2") ?? 7;
             // The legacy integers map onto the enum by position; an absent type2 defaults to 7
-            // (GeometryIncluded), while any value outside 0 to 8 gives Exclusion.
+            // (DefaultEnvelope), while any value outside 0 to 8 gives Reverse.
             dm.Type = type2 switch
             {
-                0 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.Exclusion,
-                1 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.Inclusion,
-                2 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.OneLevel,
-                3 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.ExclusionOneLevel,
-                4 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.Cutoff,
-                5 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.MassCenter,
-                6 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.WithoutSkeletons,
-                7 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.GeometryIncluded,
-                8 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.GeometryExcluded,
-                _ => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.Exclusion
+                0 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.Reverse,
+                1 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.Include,
+                2 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.Exclude,
+                3 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.Substitute,
+                4 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.Geometric,
+                5 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.Graphics,
+                6 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.Symbolic,
+                7 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.DefaultEnvelope,
+                8 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.None,
+                _ => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.Reverse
             };
             return new ModelProcessor.Tasks.CreateSimpRepTask.CreateSimpRepTaskVM(dm);
         }

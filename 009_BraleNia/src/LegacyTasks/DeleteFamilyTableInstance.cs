@@ -1,7 +1,7 @@
 using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.DeleteFamilyTableInstanceTask;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 
 namespace BraleNia.LegacyTasks;
 

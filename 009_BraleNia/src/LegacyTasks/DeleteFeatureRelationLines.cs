@@ -3,7 +3,7 @@ using ModelProcessor.FeatureFilters.NameFeatureFilter;
 using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.DeleteFeatureRelationsTask;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using ModelProcessorControls.DataClasses;
 
 namespace BraleNia.LegacyTasks;

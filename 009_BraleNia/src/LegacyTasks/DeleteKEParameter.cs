@@ -4,7 +4,7 @@ using ModelProcessor.Tasks.DeleteFeatureParameterTask;
 using ModelProcessor.Tasks.EditParameterTask;
 using ModelProcessor.Tasks.ReportParameterTask;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 
 namespace BraleNia.LegacyTasks;
 
@@ -38,11 +38,9 @@ internal sealed class DeleteKEParameter : AbsLegacyTask
 
         // legacy: forInstances
         dm.DeleteFromGeneric = AbsLegacyNode.ConsumeBoolAttribute(taskNode, "forInstances") ?? false;
-        // legacy: searchin (1 = parameters, otherwise relations)
-        int searchIn = AbsLegacyNode.ConsumeIntAttribute(taskNode, "searchin") ?? 1;
-        // Only the value 1 selects parameters; a missing searchin also counts as 1, while 0, 2 or
-        // any other number selects relations.
-        dm.SearchIn = searchIn == 1 ? SearchIn.Parameters : SearchIn.Relations;
+        // legacy: searchin (1 = parameters, otherwise relations) has no counterpart: it stays on
+        // the node and is reported as unmatched. The names are matched as parameter names.
+        dm.SearchIn = SearchIn.Name;
 
         return new DeleteFeatureParameterTaskVM(dm);
     }

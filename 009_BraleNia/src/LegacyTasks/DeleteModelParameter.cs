@@ -4,7 +4,7 @@ using ModelProcessor.Tasks.DeleteParameterTask;
 using ModelProcessor.Tasks.EditParameterTask;
 using ModelProcessor.Tasks.ReportParameterTask;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 
 namespace BraleNia.LegacyTasks;
 
@@ -40,10 +40,9 @@ internal sealed class DeleteModelParameter : AbsLegacyTask
         dm.DeleteFromGeneric = AbsLegacyNode.ConsumeBoolAttribute(taskNode, "forInstances") ?? false;
         // legacy: oiFamtab (delete only in family table)
         dm.DeleteOnlyInFamilyTable = AbsLegacyNode.ConsumeBoolAttribute(taskNode, "oiFamtab") ?? false;
-        // legacy: searchin (1 = parameters, otherwise relations)
-        int searchIn = AbsLegacyNode.ConsumeIntAttribute(taskNode, "searchin") ?? 1;
-        // Only 1 or a missing searchin selects parameters; every other value selects relations.
-        dm.SearchIn = searchIn == 1 ? SearchIn.Parameters : SearchIn.Relations;
+        // legacy: searchin (1 = parameters, otherwise relations) has no counterpart: it stays on
+        // the node and is reported as unmatched. The names are matched as parameter names.
+        dm.SearchIn = SearchIn.Name;
 
         return new DeleteParameterTaskVM(dm);
     }

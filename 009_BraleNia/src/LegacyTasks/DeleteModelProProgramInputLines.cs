@@ -1,7 +1,7 @@
 using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.DeleteProProgramLinesTask;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using ModelProcessorControls.DataClasses;
 
 namespace BraleNia.LegacyTasks;

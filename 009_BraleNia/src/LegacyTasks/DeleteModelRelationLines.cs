@@ -2,7 +2,7 @@ using ModelProcessor.Filters.SolidRelationExistsFilter;
 using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.DeleteModelRelationsTask;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using ModelProcessorControls.DataClasses;
 
 namespace BraleNia.LegacyTasks;
@@ -38,7 +38,7 @@ internal sealed class DeleteModelRelationLines : AbsLegacyTask
             // legacy: only rel = relations, only postrel = post relations, both or neither = both
             SearchIn = rel && !postrel
                 ? SolidRelationExistsFilterSearchIn.Relations
-                : (!rel && postrel ? SolidRelationExistsFilterSearchIn.PostRelations : SolidRelationExistsFilterSearchIn.Both),
+                : (!rel && postrel ? SolidRelationExistsFilterSearchIn.PostRegenRelations : SolidRelationExistsFilterSearchIn.RelationsAndPostRegenRelations),
             // legacy: ignoreFailure
             DisableFailureCheck = AbsLegacyNode.ConsumeBoolAttribute(taskNode, "ignoreFailure") ?? false
         };

@@ -2,7 +2,7 @@ using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.DeleteSimpRepTask;
 using ModelProcessorControls.DataClasses;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 
 namespace BraleNia.LegacyTasks;
 

@@ -3,7 +3,7 @@ using ModelProcessor.Tasks.DeleteTableTask;
 using ModelProcessor.UI.Controls.DataGridPresets;
 using ModelProcessorControls.DataClasses;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 
 namespace BraleNia.LegacyTasks;
 

@@ -30,11 +30,11 @@ sealed class EditDrawingParameterFromModel : AbsLegacyTask
             SelectedModelParameter = ConsumeStringAttribute(taskNode, "mdlNameParameter") ?? "",
             ModelMode = AbsLegacyNode.ConsumeIntAttribute(taskNode, "multiModelSelection") switch
             {
-                1 => EditDrawingParameterModelSelectionMode.AssemblyAndPart,
-                3 => EditDrawingParameterModelSelectionMode.OnlyTopMost,
-                2 => EditDrawingParameterModelSelectionMode.OnlyParts,
-                4 => EditDrawingParameterModelSelectionMode.OnlyAssemblies,
-                _ => EditDrawingParameterModelSelectionMode.AssemblyAndPart,
+                1 => EditDrawingParameterModelSelectionMode.Active,
+                3 => EditDrawingParameterModelSelectionMode.Error,
+                2 => EditDrawingParameterModelSelectionMode.Selected,
+                4 => EditDrawingParameterModelSelectionMode.Nothing,
+                _ => EditDrawingParameterModelSelectionMode.Active,
             },
         };
 

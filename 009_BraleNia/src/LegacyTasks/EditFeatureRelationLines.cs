@@ -42,8 +42,8 @@ namespace BraleNia.LegacyTasks
             // A missing location defaults to 1, which means top of model. Any value other than 1
             // means end of model.
             taskDM.AddRelationsLocation = (ConsumeIntAttribute(taskNode, "location") ?? 1) == 1
-                ? AddRelationLocation.TopOfModel
-                : AddRelationLocation.EndOfModel;
+                ? AddRelationLocation.Above
+                : AddRelationLocation.Below;
             taskDM.AddLineMatch = ConsumeRegexValueAttribute(taskNode, "locline") ?? new RegexValue();
             string addStr = "";
             // A missing addTextc gives 0, so nothing is added and AddRelations stays "".

@@ -1,7 +1,6 @@
 using BraleNia.Converter;
 using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.EditDimensionFromFileTask;
-using ModelProcessor.UI.Controls.ImportFormatControl;
 using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessor.Tasks.TaskGroup;
 using ModelProcessor.CommonSource.AbsFileFormats.ImportFormats;
@@ -33,9 +32,9 @@ sealed class EditModelDimensionFromFile : AbsLegacyTask
             {
                 SeparatorChar = ConsumeStringAttribute(taskNode, "sep") switch
                 {
-                    "com" => SeparatorChar.Komma,
-                    "sem" => SeparatorChar.Semikolon,
-                    _ => SeparatorChar.Semikolon,
+                    "com" => SeparatorChar.Comma,
+                    "sem" => SeparatorChar.Semicolon,
+                    _ => SeparatorChar.Semicolon,
                 },
             },
         };

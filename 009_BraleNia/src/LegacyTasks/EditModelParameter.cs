@@ -23,34 +23,33 @@ namespace BraleNia.LegacyTasks
             MPZTaskListRootVM newTaskList, TaskListConverter.Scope scope, TaskParams taskParameters,
             IChildrenConverter childrenConverter)
         {
-            // A missing searchin counts as 1, which means everything. Any other value means
-            // generic parameters only.
+            // searchin (everything or generic parameters only) has no counterpart in the new task:
+            // it stays on the node and is reported as unmatched. The name is matched against
+            // parameter names.
             var taskDM = new EditParameterTaskDM
             {
-                SearchIn = (ConsumeIntAttribute(taskNode, "searchin") ?? 1) == 1
-                    ? SearchIn.Everything
-                    : SearchIn.GenericParameters,
+                SearchIn = SearchIn.Name,
                 SearchBy = ConsumeRegexValueAttribute(taskNode, "name") ?? new RegexValue(""),
             };
 
-            // totype codes 0 to 3 map to String, Double, Integer and Vector. A missing or unknown
+            // totype codes 0 to 3 map to String, Double, Integer and Boolean. A missing or unknown
             // code falls back to String.
             switch (ConsumeIntAttribute(taskNode, "totype") ?? 0)
             {
                 case 0:
-                    taskDM.NewType = ParameterType.String;
+                    taskDM.NewType = ParameterType.StringType;
                     break;
                 case 1:
-                    taskDM.NewType = ParameterType.Double;
+                    taskDM.NewType = ParameterType.DoubleType;
                     break;
                 case 2:
-                    taskDM.NewType = ParameterType.Integer;
+                    taskDM.NewType = ParameterType.IntegerType;
                     break;
                 case 3:
-                    taskDM.NewType = ParameterType.Vector;
+                    taskDM.NewType = ParameterType.BooleanType;
                     break;
                 default:
-                    taskDM.NewType = ParameterType.String;
+                    taskDM.NewType = ParameterType.StringType;
                     break;
             }
 

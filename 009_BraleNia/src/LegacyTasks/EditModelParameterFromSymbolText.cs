@@ -29,8 +29,8 @@ sealed class EditModelParameterFromSymbolText : AbsLegacyTask
         {
             WriteTo =
                 AbsLegacyNode.ConsumeIntAttribute(taskNode, "mdltorework") == 1
-                    ? WriteSymbolTextTo.Symbol
-                    : WriteSymbolTextTo.Model,
+                    ? WriteSymbolTextTo.Drawing
+                    : WriteSymbolTextTo.CurrentDrawingModel,
         };
 
         // The row count is consumed but ignored; all 200 indices are scanned instead.

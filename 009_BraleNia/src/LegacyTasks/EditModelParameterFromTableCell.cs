@@ -28,7 +28,7 @@ sealed class EditModelParameterFromTableCell : AbsLegacyTask
             WriteTo =
                 AbsLegacyNode.ConsumeIntAttribute(taskNode, "mdltorework") switch
                 {
-                    1 => WriteParameterTo.Model,
+                    1 => WriteParameterTo.CurrentDrawingModel,
                     2 => WriteParameterTo.Drawing,
                     _ => WriteParameterTo.Drawing,
                 },

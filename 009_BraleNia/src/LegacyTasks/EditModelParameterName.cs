@@ -27,9 +27,9 @@ namespace BraleNia.LegacyTasks
 
             var op = new ParameterRenameOpDM
             {
-                SearchIn = (ConsumeIntAttribute(taskNode, "searchin") ?? 1) == 1
-                    ? SearchIn.Everything
-                    : SearchIn.GenericParameters,
+                // searchin (everything or generic parameters only) has no counterpart: it stays on
+                // the node and is reported as unmatched.
+                SearchIn = SearchIn.Name,
                 Name = ConsumeRegexValueAttribute(taskNode, "name") ?? new RegexValue(""),
                 NewName = ConsumeStringAttribute(taskNode, "value") ?? "",
             };

@@ -28,13 +28,13 @@ namespace BraleNia.LegacyTasks
             {
                 DisableFailureCheck = ConsumeBoolAttribute(taskNode, "ignoreFailure") ?? false,
                 EditIn = ConsumeBoolAttribute(taskNode, "rel") == false
-                    ? SolidRelationExistsFilterSearchIn.PostIntegration
+                    ? SolidRelationExistsFilterSearchIn.PostRegenRelations
                     : ConsumeBoolAttribute(taskNode, "postrel") != false
-                      ? SolidRelationExistsFilterSearchIn.Both
-                      : SolidRelationExistsFilterSearchIn.Modeling,
+                      ? SolidRelationExistsFilterSearchIn.RelationsAndPostRegenRelations
+                      : SolidRelationExistsFilterSearchIn.Relations,
                 AddRelationsLocation = (ConsumeIntAttribute(taskNode, "location") ?? 1) == 1
-                    ? AddRelationLocation.TopOfModel
-                    : AddRelationLocation.EndOfModel,
+                    ? AddRelationLocation.Above
+                    : AddRelationLocation.Below,
                 AddLineMatch = ConsumeRegexValueAttribute(taskNode, "locline") ?? new RegexValue()
             };
             string addStr = "";

@@ -24,7 +24,7 @@ namespace BraleNia.LegacyTasks
             MPZTaskListRootVM newTaskList, TaskListConverter.Scope scope, TaskParams taskParameters,
             IChildrenConverter childrenConverter)
         {
-            // A missing sel counts as 0, which gives ANSI1252 and a semicolon separator.
+            // A missing sel counts as 0, which gives ISO-8859-1 and a semicolon separator.
             int type = ConsumeIntAttribute(taskNode, "sel") ?? 0;
 
             var legacyTaskDM = new EditParameterFromDictionaryTaskDM
@@ -35,38 +35,39 @@ namespace BraleNia.LegacyTasks
                 TranslatePartsOfValue = ConsumeBoolAttribute(taskNode, "translate_parts") ?? false,
                 ActionIfTranslationNotFound = (ConsumeIntAttribute(taskNode, "no_translation") ?? 0) switch
                 {
-                    0 => TranslationNotFoundAction.UseValueAsSourceValue,
-                    1 => TranslationNotFoundAction.UseValueAsTargetValue,
-                    2 => TranslationNotFoundAction.UseFallbackValueAsTargetValue,
-                    _ => TranslationNotFoundAction.UseValueAsSourceValue,
+                    0 => TranslationNotFoundAction.CopySourceValue,
+                    1 => TranslationNotFoundAction.DoNothing,
+                    2 => TranslationNotFoundAction.UseFallbackValue,
+                    _ => TranslationNotFoundAction.CopySourceValue,
                 },
                 FallbackValue = ConsumeStringAttribute(taskNode, "no_translation_key") ?? "",
                 Format = new CSVDictionaryInputFormatDM
                 {
                     CharSet = type switch
                     {
-                        > 2 and <= 5 => CharSet.UnicodeUTF8,
-                        >= 0 and <= 2 => CharSet.ANSI1252,
-                        _ => CharSet.UnicodeUTF8,
+                        > 2 and <= 5 => CharSet.UTF8,
+                        >= 0 and <= 2 => CharSet.Iso88591,
+                        _ => CharSet.UTF8,
                     },
                     SeparatorChar = type switch
                     {
                         0 or 3 => SeparatorChar.Semicolon,
-                        1 or 4 => SeparatorChar.Colon,
+                        1 or 4 => SeparatorChar.Comma,
                         2 or 5 => SeparatorChar.Semicolon,
-                        _ => SeparatorChar.Colon,
+                        _ => SeparatorChar.Comma,
                     },
                 }
             };
             var legacyTask = new EditParameterFromDictionaryTaskVM(legacyTaskDM);
 
-            // sel 7 has no equivalent in the new task, so a warning is pushed and the CSV defaults
-            // above are kept.
+            // sel 7 has no equivalent in the new task, so a diagnostic naming it is pushed and the
+            // CSV defaults above are kept.
             if (type == 7)
             {
-                PushDiagnostics(new TranslatedWarning
+                PushDiagnostics(new UnmatchedXmlAttribute
                 {
-                    TranslationKey = TranslatedWarning.Kinds.EditParameterTranslateModelpropertiesRemoved,
+                    AttributeName = "sel",
+                    AttributeValue = "7",
                 });
             }
 

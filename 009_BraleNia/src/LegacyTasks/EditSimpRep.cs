@@ -31,16 +31,16 @@ namespace BraleNia.LegacyTasks
                 SimpRepName = ConsumeRegexValueAttribute(taskNode, "nameOne") ?? new RegexValue(),
                 SetToMode = (ConsumeIntAttribute(taskNode, "jc") ?? 0) switch
                 {
-                    0 => SimplifiedRepresentationFeatureMode.Meshable,
-                    1 => SimplifiedRepresentationFeatureMode.Nonmeshable,
-                    2 => SimplifiedRepresentationFeatureMode.FullySuppressed,
-                    3 => SimplifiedRepresentationFeatureMode.PartiallySuppressed,
-                    4 => SimplifiedRepresentationFeatureMode.Unsuppressed,
-                    5 => SimplifiedRepresentationFeatureMode.Suppressed,
-                    6 => SimplifiedRepresentationFeatureMode.Stiffer,
-                    7 => SimplifiedRepresentationFeatureMode.DefiningRegion,
-                    8 => SimplifiedRepresentationFeatureMode.ScaleFactor,
-                    _ => SimplifiedRepresentationFeatureMode.Suppressed,
+                    0 => SimplifiedRepresentationFeatureMode.Derived,
+                    1 => SimplifiedRepresentationFeatureMode.Exclude,
+                    2 => SimplifiedRepresentationFeatureMode.Geometry,
+                    3 => SimplifiedRepresentationFeatureMode.Graphics,
+                    4 => SimplifiedRepresentationFeatureMode.Include,
+                    5 => SimplifiedRepresentationFeatureMode.None,
+                    6 => SimplifiedRepresentationFeatureMode.Symbolic,
+                    7 => SimplifiedRepresentationFeatureMode.UserDefined,
+                    8 => SimplifiedRepresentationFeatureMode.DefaultEnvelope,
+                    _ => SimplifiedRepresentationFeatureMode.None,
                 },
                 UserDefSimpRep = ConsumeRegexValueAttribute(taskNode, "nameTwo") ?? new RegexValue(),
                 FeatureFilter = new AllFeatureFilterDM(),
@@ -58,13 +58,14 @@ namespace BraleNia.LegacyTasks
             else { ConsumeStringAttribute(taskNode, "filter_name_text"); }
 
             // The type selection is consumed on both branches for the same reason. A missing type
-            // when enabled matches all types.
+            // when enabled adds no type filter, so all types match.
             if (ConsumeBoolAttribute(taskNode, "filter_type") == true)
             {
-                taskDM.FeatureFilter.Children.Add(new TypeFeatureFilterDM()
-                {
-                    FilterType = ConsumeFeatureTypeAttribute(taskNode, "filter_type_sel") ?? FeatureType.All,
-                });
+                if (ConsumeFeatureTypeAttribute(taskNode, "filter_type_sel") is { } filterType)
+                    taskDM.FeatureFilter.Children.Add(new TypeFeatureFilterDM()
+                    {
+                        FilterType = filterType,
+                    });
             }
             else { ConsumeFeatureTypeAttribute(taskNode, "filter_type_sel"); }
 

@@ -1,11 +1,9 @@
 using System.Xml;
-using ModelProcessor.Specifications;
 using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.ExportDWGTask;
 using ModelProcessor.Tasks.TaskGroup;
 using ModelProcessor.CommonSource.MPZViewModels;
 using BraleNia.Converter;
-using BraleNia.Converter.WorkflowConverter;
 
 namespace BraleNia.LegacyTasks
 {
@@ -41,13 +39,13 @@ namespace BraleNia.LegacyTasks
             switch (sheetOption)
             {
                 case 0: // Model object
-                    newTaskMock.ExportConfig = DWGExportConfig.ModelObject;
+                    newTaskMock.ExportConfig = DWGExportConfig.All;
                     break;
                 case 1: // Active sheet
-                    newTaskMock.ExportConfig = DWGExportConfig.ActiveSheet;
+                    newTaskMock.ExportConfig = DWGExportConfig.Selected;
                     break;
                 case 2: // All sheets
-                    newTaskMock.ExportConfig = DWGExportConfig.AllSheets;
+                    newTaskMock.ExportConfig = DWGExportConfig.AllAsSingleFiles;
                     break;
             }
 

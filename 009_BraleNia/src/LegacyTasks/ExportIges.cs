@@ -5,7 +5,6 @@ using ModelProcessor.Tasks.TaskGroup;
 using ModelProcessor.Tasks.ExportIGESTask;
 using ModelProcessor.CommonSource.MPZViewModels;
 using BraleNia.Converter;
-using BraleNia.Converter.WorkflowConverter;
 
 namespace BraleNia.LegacyTasks
 {

@@ -4,7 +4,6 @@ using ModelProcessor.Tasks.ExportJPGTask;
 using ModelProcessor.Tasks.TaskGroup;
 using ModelProcessor.CommonSource.MPZViewModels;
 using BraleNia.Converter;
-using BraleNia.Converter.WorkflowConverter;
 
 namespace BraleNia.LegacyTasks
 {

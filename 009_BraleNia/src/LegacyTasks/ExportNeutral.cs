@@ -1,11 +1,9 @@
 using System.Xml;
-using ModelProcessor.Specifications;
 using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.ExportNeutralTask;
 using ModelProcessor.Tasks.TaskGroup;
 using ModelProcessor.CommonSource.MPZViewModels;
 using BraleNia.Converter;
-using BraleNia.Converter.WorkflowConverter;
 
 namespace BraleNia.LegacyTasks
 {

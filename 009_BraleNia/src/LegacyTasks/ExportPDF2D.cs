@@ -4,7 +4,6 @@ using ModelProcessor.Tasks.Export2DPDFTask;
 using ModelProcessor.Tasks.TaskGroup;
 using ModelProcessor.CommonSource.MPZViewModels;
 using BraleNia.Converter;
-using BraleNia.Converter.WorkflowConverter;
 
 namespace BraleNia.LegacyTasks
 {
@@ -33,7 +32,7 @@ namespace BraleNia.LegacyTasks
                 ExportFileName = AbsLegacyNode.ConsumeStringAttribute(taskNode, "file") ?? "",
                 IsOverwriteActive = AbsLegacyNode.ConsumeBoolAttribute(taskNode, "overwriteExisting") ?? false,
                 IsExportToModelDirectoryActive = AbsLegacyNode.ConsumeBoolAttribute(taskNode, "folderFromModel") ?? false,
-                PDFExportOption = (AbsLegacyNode.ConsumeBoolAttribute(taskNode, "archive") ?? false) ? PDFExportFormat.PDF_A : PDFExportFormat.Normal,
+                PDFExportOption = (AbsLegacyNode.ConsumeBoolAttribute(taskNode, "archive") ?? false) ? PDFExportFormat.A1 : PDFExportFormat.Normal,
                 ExportProfile = AbsLegacyNode.ConsumeStringAttribute(taskNode, "profile") ?? "",
             };
             // "dpi"
@@ -41,12 +40,12 @@ namespace BraleNia.LegacyTasks
             {
                 // dpi is compared as text and defaults to "100". A value such as "150" matches no
                 // case and leaves DPI at the DM default.
-                case "100": newTaskMock.DPI = DPI._100; break;
-                case "200": newTaskMock.DPI = DPI._200; break;
-                case "300": newTaskMock.DPI = DPI._300; break;
-                case "400": newTaskMock.DPI = DPI._400; break;
-                case "500": newTaskMock.DPI = DPI._500; break;
-                case "600": newTaskMock.DPI = DPI._600; break;
+                case "100": newTaskMock.DPI = DPI.DPI_100; break;
+                case "200": newTaskMock.DPI = DPI.DPI_200; break;
+                case "300": newTaskMock.DPI = DPI.DPI_300; break;
+                case "400": newTaskMock.DPI = DPI.DPI_400; break;
+                case "500": newTaskMock.DPI = DPI.DPI_500; break;
+                case "600": newTaskMock.DPI = DPI.DPI_600; break;
             }
 
             // "font"
@@ -54,9 +53,9 @@ namespace BraleNia.LegacyTasks
             {
                 // The font, color, layer, linecap and linejoin attributes all default to 0 when
                 // missing. Codes outside 0 to 2 leave the DM default in place.
-                case 0: newTaskMock.FontStrokeMode = FontStrokeMode.Never; break;
-                case 1: newTaskMock.FontStrokeMode = FontStrokeMode.Hairline; break;
-                case 2: newTaskMock.FontStrokeMode = FontStrokeMode.Always; break;
+                case 0: newTaskMock.FontStrokeMode = FontStrokeMode.UseTypeFont; break;
+                case 1: newTaskMock.FontStrokeMode = FontStrokeMode.NonTTFFont; break;
+                case 2: newTaskMock.FontStrokeMode = FontStrokeMode.AllFonts; break;
             }
 
             // "color"
@@ -64,9 +63,9 @@ namespace BraleNia.LegacyTasks
             {
                 // With color="0" the result is 24-bit colour, color="1" gives gray and color="2"
                 // gives black and white.
-                case 0: newTaskMock.ColorDepth = PDFColorDepth.Color24; break;
+                case 0: newTaskMock.ColorDepth = PDFColorDepth.Color; break;
                 case 1: newTaskMock.ColorDepth = PDFColorDepth.Gray; break;
-                case 2: newTaskMock.ColorDepth = PDFColorDepth.Bw; break;
+                case 2: newTaskMock.ColorDepth = PDFColorDepth.Mono; break;
             }
 
             // "layer"
@@ -74,9 +73,9 @@ namespace BraleNia.LegacyTasks
             {
                 // Code 0 means all layers, so in the sample, where layer="1", the current layer is
                 // chosen.
-                case 0: newTaskMock.Layer = Layer.AllLayers; break;
-                case 1: newTaskMock.Layer = Layer.CurrentLayer; break;
-                case 2: newTaskMock.Layer = Layer.NoLayers; break;
+                case 0: newTaskMock.Layer = Layer.All; break;
+                case 1: newTaskMock.Layer = Layer.Visible; break;
+                case 2: newTaskMock.Layer = Layer.None; break;
             }
 
             // "linecap"
@@ -84,7 +83,7 @@ namespace BraleNia.LegacyTasks
             {
                 // The code order for line caps is square, round, then butt, so do not assume 0
                 // means butt.
-                case 0: newTaskMock.LineCap = LineCap.Square; break;
+                case 0: newTaskMock.LineCap = LineCap.ProjectingSquare; break;
                 case 1: newTaskMock.LineCap = LineCap.Round; break;
                 case 2: newTaskMock.LineCap = LineCap.Butt; break;
             }
@@ -94,7 +93,7 @@ namespace BraleNia.LegacyTasks
             switch (AbsLegacyNode.ConsumeIntAttribute(taskNode, "linejoin") ?? 0)
             {
                 // The code order for line joins is miter, round, then bevel.
-                case 0: newTaskMock.LineJoin = LineJoin.Miter; break;
+                case 0: newTaskMock.LineJoin = LineJoin.Mitter; break;
                 case 1: newTaskMock.LineJoin = LineJoin.Round; break;
                 case 2: newTaskMock.LineJoin = LineJoin.Bevel; break;
             }

@@ -4,7 +4,6 @@ using ModelProcessor.Tasks.ExportCreoViewTask;
 using ModelProcessor.Tasks.TaskGroup;
 using ModelProcessor.CommonSource.MPZViewModels;
 using BraleNia.Converter;
-using BraleNia.Converter.WorkflowConverter;
 
 namespace BraleNia.LegacyTasks
 {
@@ -33,12 +32,12 @@ namespace BraleNia.LegacyTasks
             var exportAs = ConsumeStringAttribute(taskNode, "exportas");
             switch (exportAs)
             {
-                case ".ed": newTaskMock.CreoViewFileKind = CreoViewKind.Ed; break;
-                case ".edz": newTaskMock.CreoViewFileKind = CreoViewKind.Edz; break;
-                case ".pvs": newTaskMock.CreoViewFileKind = CreoViewKind.Pvs; break;
-                case ".pvz": newTaskMock.CreoViewFileKind = CreoViewKind.Pvz; break;
+                case ".ed": newTaskMock.CreoViewFileKind = CreoViewKind.ED; break;
+                case ".edz": newTaskMock.CreoViewFileKind = CreoViewKind.EDZ; break;
+                case ".pvs": newTaskMock.CreoViewFileKind = CreoViewKind.PVS; break;
+                case ".pvz": newTaskMock.CreoViewFileKind = CreoViewKind.PVZ; break;
                 // A missing or unknown extension becomes .edz, so CreoViewFileKind is always set.
-                default: newTaskMock.CreoViewFileKind = CreoViewKind.Edz; break; // Default fallback
+                default: newTaskMock.CreoViewFileKind = CreoViewKind.EDZ; break; // Default fallback
             }
 
             // The legacy "config" attribute in the sample is not read for this task.

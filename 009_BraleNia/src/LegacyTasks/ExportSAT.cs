@@ -1,12 +1,10 @@
 using System;
 using System.Xml;
-using ModelProcessor.Specifications;
 using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.TaskGroup;
 using ModelProcessor.Tasks.ExportSATTask;
 using ModelProcessor.CommonSource.MPZViewModels;
 using BraleNia.Converter;
-using BraleNia.Converter.WorkflowConverter;
 
 namespace BraleNia.LegacyTasks
 {

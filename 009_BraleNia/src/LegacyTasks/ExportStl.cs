@@ -1,11 +1,9 @@
 using System.Xml;
-using ModelProcessor.Specifications;
 using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.ExportSTLTask;
 using ModelProcessor.Tasks.TaskGroup;
 using ModelProcessor.CommonSource.MPZViewModels;
 using BraleNia.Converter;
-using BraleNia.Converter.WorkflowConverter;
 
 namespace BraleNia.LegacyTasks
 {
@@ -30,7 +28,7 @@ namespace BraleNia.LegacyTasks
                 IsExportToModelDirectoryActive = ConsumeBoolAttribute(taskNode, "folderFromModel") ?? false,
                 ExportProfile = ConsumeStringAttribute(taskNode, "config") ?? "",
                 OutputMode = (ConsumeIntAttribute(taskNode, "ascii") ?? 1) == 1
-                    ? ModelProcessor.Tasks.ExportSTLTask.STLOutputMode.BINARY
+                    ? ModelProcessor.Tasks.ExportSTLTask.STLOutputMode.Binary
                     : ModelProcessor.Tasks.ExportSTLTask.STLOutputMode.ASCII,
             };
             // With the sample value ascii="0", the converted task is written as ASCII.

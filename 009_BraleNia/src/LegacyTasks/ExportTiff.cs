@@ -32,13 +32,13 @@ internal sealed class Exporttiff : AbsLegacyTask {
 		// data model's default rather than failing.
 		switch (AbsLegacyNode.ConsumeIntAttribute(taskNode, "printmode") ?? 0) {
 			case 0:
-				result.SheetOptions = TIFFSheetOptions.CurrentSheetOnly;
+				result.SheetOptions = TIFFSheetOptions.CurrentWithoutSheetNo;
 				break;
 			case 1:
-				result.SheetOptions = TIFFSheetOptions.AllSheets;
+				result.SheetOptions = TIFFSheetOptions.AllSheetsMultipleFiles;
 				break;
 			case 2:
-				result.SheetOptions = TIFFSheetOptions.SelectedSheets;
+				result.SheetOptions = TIFFSheetOptions.CurrentWithSheetNo;
 				break;
 		}
 

@@ -36,17 +36,17 @@ internal sealed class GroupActions : AbsLegacyTask {
 			"PRT" => ModelProcessor.CommonSource.CreoModelKind.Part,
 			"ASM" => ModelProcessor.CommonSource.CreoModelKind.Assembly,
 			"DRW" => ModelProcessor.CommonSource.CreoModelKind.Drawing,
-			"FRM" => ModelProcessor.CommonSource.CreoModelKind.Format,
+			"FRM" => ModelProcessor.CommonSource.CreoModelKind.Frame,
 			"MFG" => ModelProcessor.CommonSource.CreoModelKind.Manufacturing,
-			"LAY" => ModelProcessor.CommonSource.CreoModelKind.CoordinateLayout,
-			"SEC" => ModelProcessor.CommonSource.CreoModelKind.Section,
+			"LAY" => ModelProcessor.CommonSource.CreoModelKind.Notebook,
+			"SEC" => ModelProcessor.CommonSource.CreoModelKind.Sketch,
 			var unknown => throw new FormatException($"Unknown Other Model Format: {unknown}")
 		};
 		var otherFilename = AbsLegacyNode.ConsumeStringAttribute(taskNode, "mdlname") ?? "";
 		var removeAfterGroupMode = (AbsLegacyNode.ConsumeIntAttribute(taskNode, "removeFromSession") ?? 0) switch {
-			0 => RemoveAfterGroupMode.Never,
-			1 => RemoveAfterGroupMode.Always,
-			2 => RemoveAfterGroupMode.IfNotInSessionBefore,
+			0 => RemoveAfterGroupMode.None,
+			1 => RemoveAfterGroupMode.AllDependencies,
+			2 => RemoveAfterGroupMode.OnlyLoaded,
 			var unknownMode => throw new FormatException($"Unknown Remove After Group Mode: {unknownMode}")
 		};
 		var framelessSheets = AbsLegacyNode.ConsumeBoolAttribute(taskNode, "framelessSheets") ?? false;
@@ -92,9 +92,9 @@ internal sealed class GroupActions : AbsLegacyTask {
 		AbsLegacyNode.ConsumeBoolAttribute(taskNode, "grpmde");
 
 		// Auto-update groups have no counterpart in the new model; the flag is dropped and only a
-		// warning diagnostic is recorded.
+		// diagnostic naming the dropped attribute is recorded.
 		if(AbsLegacyNode.ConsumeBoolAttribute(taskNode, "autoupdate") == true) {
-			PushDiagnostics(new TranslatedWarning() { TranslationKey = TranslatedWarning.Kinds.ConverterRemovedAutoUpdateGroup });
+			PushDiagnostics(new UnmatchedXmlAttribute() { AttributeName = "autoupdate", AttributeValue = "true" });
 		}
 
 		return task;

@@ -23,8 +23,8 @@ internal sealed class OpenCSVReport : AbsLegacyTask {
 		// <task type="openCSVReport" file="C:\_Data\test\TestCMDLine.csv" name="TestCMDLine" changecomma="False" overwrite="True" applyToCurfile="False" fnfirst="False" sep="sem" newRowAtNewModel="False" winUnix="True" addcol="False"/>
 
 		var parsedCSV = new CSVFileFormatDM() {
-			LineBreak = (AbsLegacyNode.ConsumeBoolAttribute(taskNode, "winUnix") ?? false) ? LineBreak.NewLine_Posix : LineBreak.NewLine_Windows,
-			CharSet = (AbsLegacyNode.ConsumeBoolAttribute(taskNode, "charsetUTF") ?? false) ? CharSet.UTF8 : CharSet.ANSI,
+			LineBreak = (AbsLegacyNode.ConsumeBoolAttribute(taskNode, "winUnix") ?? false) ? LineBreak.Linux : LineBreak.Windows,
+			CharSet = (AbsLegacyNode.ConsumeBoolAttribute(taskNode, "charsetUTF") ?? false) ? CharSet.UTF8 : CharSet.Iso88591,
 			SeparatorChar = (AbsLegacyNode.ConsumeStringAttribute(taskNode, "sep") ?? "sem") switch {
 				"sem" => SeparatorChar.Semicolon,
 				"com" => SeparatorChar.Comma,
@@ -37,7 +37,7 @@ internal sealed class OpenCSVReport : AbsLegacyTask {
 			ReportFileName = AbsLegacyNode.ConsumeStringAttribute(taskNode, "file") ?? "",
 			FileFormat = parsedCSV,
 			ReportName = AbsLegacyNode.ConsumeStringAttribute(taskNode, "name") ?? "",
-			SaveReportTo = SaveTo.UnderProject,
+			SaveReportTo = SaveTo.Client,
 			IncludeFileNameInReport = AbsLegacyNode.ConsumeBoolAttribute(taskNode, "fnfirst") ?? false,
 			OpenReportAfterExecute = AbsLegacyNode.ConsumeBoolAttribute(taskNode, "openAfterCreation") ?? false,
 			Append = !(AbsLegacyNode.ConsumeBoolAttribute(taskNode, "overwrite") ?? true)

@@ -1,7 +1,7 @@
 namespace BraleNia.LegacyTasks;
 
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using ModelProcessor.CommonSource;
 using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessor.Tasks;
@@ -20,7 +20,7 @@ internal sealed class RemoveSymbolPaths : AbsLegacyTask
 	{
 		// A missing "filter" attribute becomes a default regex value rather than null, so the task
 		// always has a value.
-		RemoveSymbolPathTaskDM dm = new() { Value = taskNode.ConsumeRegexValueAttribute("filter") ?? new() };
+		RemoveSymbolPathTaskDM dm = new() { Value = ConsumeRegexValueAttribute(taskNode, "filter") ?? new() };
 		return new RemoveSymbolPathTaskVM(dm);
 	}
 

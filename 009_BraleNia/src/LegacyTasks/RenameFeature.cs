@@ -1,7 +1,7 @@
 namespace BraleNia.LegacyTasks;
 
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using ModelProcessor.CommonSource;
 using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessor.Tasks;
@@ -25,8 +25,8 @@ internal sealed class RenameFeature : AbsLegacyTask
 		{
 			DataGridPresets.RegexValueTuple row = new()
 			{
-				First = taskNode.ConsumeRegexValueAttribute($"name_{i}") ?? new(),
-				Second = taskNode.ConsumeRegexValueAttribute($"newname_{i}") ?? new(),
+				First = ConsumeRegexValueAttribute(taskNode, $"name_{i}") ?? new(),
+				Second = ConsumeRegexValueAttribute(taskNode, $"newname_{i}") ?? new(),
 			};
 			// Rows with an empty source name are dropped, so gaps in the numbering leave no blank
 			// rows.

@@ -1,7 +1,7 @@
 namespace BraleNia.LegacyTasks;
 
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using ModelProcessor.CommonSource;
 using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessor.Tasks;
@@ -25,8 +25,8 @@ internal sealed class RenameLayer : AbsLegacyTask
 		{
 			DataGridPresets.RegexValueTuple row = new()
 			{
-				First = taskNode.ConsumeRegexValueAttribute($"namef_{i}") ?? new(),
-				Second = taskNode.ConsumeRegexValueAttribute($"namet_{i}") ?? new(),
+				First = ConsumeRegexValueAttribute(taskNode, $"namef_{i}") ?? new(),
+				Second = ConsumeRegexValueAttribute(taskNode, $"namet_{i}") ?? new(),
 			};
 			// Only rows with a non-empty source name are kept.
 			if (!row.First.IsEmpty())
@@ -35,7 +35,7 @@ internal sealed class RenameLayer : AbsLegacyTask
 			}
 		}
 		// Read after the rows; defaults to false when the attribute is absent.
-		dm.CopyElements = taskNode.ConsumeBoolAttribute("ifLayExists") ?? false;
+		dm.CopyElements = ConsumeBoolAttribute(taskNode, "ifLayExists") ?? false;
 		return new RenameLayerTaskVM(dm);
 	}
 

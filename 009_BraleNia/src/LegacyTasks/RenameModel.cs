@@ -1,7 +1,7 @@
 namespace BraleNia.LegacyTasks;
 
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using ModelProcessor.CommonSource;
 using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessor.Tasks;
@@ -21,17 +21,17 @@ internal sealed class RenameModel : AbsLegacyTask
 	{
 		RenameModelTaskDM dm = new()
 		{
-			OnlyInSession = taskNode.ConsumeBoolAttribute("onlyInSession") ?? false,
+			OnlyInSession = ConsumeBoolAttribute(taskNode, "onlyInSession") ?? false,
 		};
 		// The row count comes from "namec", falling back to 100 when absent; pairs at or past that
 		// count are not read.
-		int namec = taskNode.ConsumeIntAttribute("namec") ?? 100;
+		int namec = ConsumeIntAttribute(taskNode, "namec") ?? 100;
 		for (int i = 0; i < namec; i++)
 		{
 			DataGridPresets.RegexValueTuple row = new()
 			{
-				First = taskNode.ConsumeRegexValueAttribute($"name_{i}") ?? new(),
-				Second = taskNode.ConsumeRegexValueAttribute($"newname_{i}") ?? new(),
+				First = ConsumeRegexValueAttribute(taskNode, $"name_{i}") ?? new(),
+				Second = ConsumeRegexValueAttribute(taskNode, $"newname_{i}") ?? new(),
 			};
 			// Skips rows whose source name is empty, so sparse indices produce no blank rows.
 			if (!row.First.IsEmpty())

@@ -1,7 +1,7 @@
 namespace BraleNia.LegacyTasks;
 
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using ModelProcessor.CommonSource;
 using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessor.Tasks;
@@ -25,8 +25,8 @@ internal sealed class RenameSimpRep : AbsLegacyTask
 		{
 			DataGridPresets.RegexValueTuple row = new()
 			{
-				First = taskNode.ConsumeRegexValueAttribute($"name_{i}") ?? new(),
-				Second = taskNode.ConsumeRegexValueAttribute($"newname_{i}") ?? new(),
+				First = ConsumeRegexValueAttribute(taskNode, $"name_{i}") ?? new(),
+				Second = ConsumeRegexValueAttribute(taskNode, $"newname_{i}") ?? new(),
 			};
 			// An empty source name means the slot is unused and the row is skipped.
 			if (!row.First.IsEmpty())

@@ -1,7 +1,7 @@
 namespace BraleNia.LegacyTasks;
 
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using ModelProcessor.CommonSource;
 using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessor.Tasks;
@@ -21,8 +21,8 @@ internal sealed class RenameView : AbsLegacyTask
 		// Missing attributes become an empty pattern and an empty new name, not null.
 		ViewRenamerTaskDM dm = new()
 		{
-			Name = taskNode.ConsumeRegexValueAttribute("view") ?? new(""),
-			NewName = taskNode.ConsumeStringAttribute("new_name") ?? ""
+			Name = ConsumeRegexValueAttribute(taskNode, "view") ?? new(""),
+			NewName = ConsumeStringAttribute(taskNode, "new_name") ?? ""
 		};
 		return new ViewRenamerTaskVM(dm);
 	}

@@ -1,7 +1,7 @@
 namespace BraleNia.LegacyTasks;
 
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using ModelProcessor.CommonSource;
 using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessor.Tasks;
@@ -22,27 +22,27 @@ internal sealed class ReplaceFormat : AbsLegacyTask
 	{
 		ReplaceFormatTaskDM dm = new()
 		{
-			FrameFolder = taskNode.ConsumeStringAttribute("path") ?? ""
+			FrameFolder = ConsumeStringAttribute(taskNode, "path") ?? ""
 		};
 		// A missing attribute counts as "1" and gives single selection; any other value gives
 		// multi selection.
-		if ((taskNode.ConsumeStringAttribute("multiModelsSel") ?? "1") == "1")
+		if ((ConsumeStringAttribute(taskNode, "multiModelsSel") ?? "1") == "1")
 		{
-			dm.MultiModelSelection = ReplaceFormatMultiModelSelection.SingleSelection;
+			dm.MultiModelSelection = ReplaceFormatMultiModelSelection.ActiveModel;
 		}
 		else
 		{
-			dm.MultiModelSelection = ReplaceFormatMultiModelSelection.MultiSelection;
+			dm.MultiModelSelection = ReplaceFormatMultiModelSelection.SelectedByFrame;
 		}
-		dm.OnlyOnCurrentSheet = taskNode.ConsumeBoolAttribute("onlyCurrentSheet") ?? false;
+		dm.OnlyOnCurrentSheet = ConsumeBoolAttribute(taskNode, "onlyCurrentSheet") ?? false;
 		// Reads triples namef_/namet_/tab_ for indices 0 to 199.
 		for (int i = 0; i < 200; i++)
 		{
 			DataGridPresets.RegexValueTriple row = new()
 			{
-				First = taskNode.ConsumeRegexValueAttribute($"namef_{i}") ?? new(),
-				Second = taskNode.ConsumeRegexValueAttribute($"namet_{i}") ?? new(),
-				Third = taskNode.ConsumeRegexValueAttribute($"tab_{i}") ?? new()
+				First = ConsumeRegexValueAttribute(taskNode, $"namef_{i}") ?? new(),
+				Second = ConsumeRegexValueAttribute(taskNode, $"namet_{i}") ?? new(),
+				Third = ConsumeRegexValueAttribute(taskNode, $"tab_{i}") ?? new()
 			};
 			// A triple is kept only when its first value is non-empty, whatever the other two
 			// hold.

@@ -1,7 +1,7 @@
 namespace BraleNia.LegacyTasks;
 
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using ModelProcessor.CommonSource;
 using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessor.Tasks;
@@ -21,13 +21,13 @@ internal sealed class ReplaceMaterial : AbsLegacyTask
 	{
 		ReplaceMaterialTaskDM dm = new();
 		// "rowcount" bounds the scan and defaults to 100; rows at or past it are ignored.
-		int rowCount = taskNode.ConsumeIntAttribute("rowcount") ?? 100;
+		int rowCount = ConsumeIntAttribute(taskNode, "rowcount") ?? 100;
 		for (int i = 0; i < rowCount; i++)
 		{
 			DataGridPresets.RegexValueTuple row = new()
 			{
-				First = taskNode.ConsumeRegexValueAttribute($"namef_{i}") ?? new(),
-				Second = taskNode.ConsumeRegexValueAttribute($"namet_{i}") ?? new(),
+				First = ConsumeRegexValueAttribute(taskNode, $"namef_{i}") ?? new(),
+				Second = ConsumeRegexValueAttribute(taskNode, $"namet_{i}") ?? new(),
 			};
 			// Rows with an empty source material are skipped.
 			if (!row.First.IsEmpty())
@@ -36,7 +36,7 @@ internal sealed class ReplaceMaterial : AbsLegacyTask
 			}
 		}
 
-		dm.MaterialPath = taskNode.ConsumeStringAttribute("path") ?? "";
+		dm.MaterialPath = ConsumeStringAttribute(taskNode, "path") ?? "";
 		return new ReplaceMaterialTaskVM(dm);
 	}
 

@@ -1,7 +1,7 @@
 namespace BraleNia.LegacyTasks;
 
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using ModelProcessor.CommonSource;
 using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessor.Tasks;
@@ -20,14 +20,14 @@ internal sealed class ReplaceModel : AbsLegacyTask
 	protected override AbsTaskNodeVM ConvertTask(XmlElement taskNode, AbsTaskGroupVM newParent, MPZTaskListRootVM newTaskList, Scope scope, AbsLegacyTask.TaskParams taskParameters, IChildrenConverter childrenConverter)
 	{
 		ReplaceModelTaskDM dm = new();
-		dm.RetrieveModelsWithSameName = taskNode.ConsumeBoolAttribute("rsnsmtfni") ?? false;
+		dm.RetrieveModelsWithSameName = ConsumeBoolAttribute(taskNode, "rsnsmtfni") ?? false;
 		// Scans name_/newname_ pairs at indices 0 to 199.
 		for (int i = 0; i < 200; i++)
 		{
 			DataGridPresets.RegexValueTuple row = new()
 			{
-				First = taskNode.ConsumeRegexValueAttribute($"name_{i}") ?? new(),
-				Second = taskNode.ConsumeRegexValueAttribute($"newname_{i}") ?? new(),
+				First = ConsumeRegexValueAttribute(taskNode, $"name_{i}") ?? new(),
+				Second = ConsumeRegexValueAttribute(taskNode, $"newname_{i}") ?? new(),
 			};
 			// Only rows with a non-empty source name are added.
 			if (!row.First.IsEmpty())

@@ -1,7 +1,7 @@
 namespace BraleNia.LegacyTasks;
 
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using ModelProcessor.CommonSource;
 using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessor.FeatureFilters.ComplexFeatureFilters;
@@ -28,13 +28,13 @@ internal sealed class ReportDependencies : AbsLegacyTask
 	protected override AbsTaskNodeVM? ConvertTask(XmlElement taskNode, AbsTaskGroupVM newParent, MPZTaskListRootVM newTaskList, Scope scope, AbsLegacyTask.TaskParams taskParameters, IChildrenConverter childrenConverter)
 	{
 		// All tasks created here share this report name, empty when the attribute is absent.
-		string reporterName = taskNode.ConsumeStringAttribute("reporter") ?? "";
+		string reporterName = ConsumeStringAttribute(taskNode, "reporter") ?? "";
 
-		bool all = taskNode.ConsumeBoolAttribute("all") ?? false;
-		bool allwithpath = taskNode.ConsumeBoolAttribute("allwithpath") ?? false;
-		bool allpath = taskNode.ConsumeBoolAttribute("allpath") ?? false;
-		bool layouts = taskNode.ConsumeBoolAttribute("layouts") ?? false;
-		bool missing = taskNode.ConsumeBoolAttribute("missing") ?? false;
+		bool all = ConsumeBoolAttribute(taskNode, "all") ?? false;
+		bool allwithpath = ConsumeBoolAttribute(taskNode, "allwithpath") ?? false;
+		bool allpath = ConsumeBoolAttribute(taskNode, "allpath") ?? false;
+		bool layouts = ConsumeBoolAttribute(taskNode, "layouts") ?? false;
+		bool missing = ConsumeBoolAttribute(taskNode, "missing") ?? false;
 		// A dependency task is created only if at least one of the five flags is set; otherwise
 		// none is added.
 		if (all || allwithpath || layouts || missing || allpath)
@@ -53,7 +53,7 @@ internal sealed class ReportDependencies : AbsLegacyTask
 		}
 		// Each feature flag adds its own task, so setting all three yields three tasks, in the
 		// order suppressed, inactive, unregenerated.
-		if (taskNode.ConsumeBoolAttribute("supfeat") ?? false) //"Report all suppressed features and IDs"
+		if (ConsumeBoolAttribute(taskNode, "supfeat") ?? false) //"Report all suppressed features and IDs"
 		{
 			ReportFeaturesTaskDM dm = new()
 			{
@@ -69,7 +69,7 @@ internal sealed class ReportDependencies : AbsLegacyTask
 			ReportFeaturesTaskVM supFetTask = new(dm);
 			newParent.AddAndLinkChild(supFetTask);
 		}
-		if (taskNode.ConsumeBoolAttribute("inafeat") ?? false) //"Report all inactive features and IDs"
+		if (ConsumeBoolAttribute(taskNode, "inafeat") ?? false) //"Report all inactive features and IDs"
 		{
 			ReportFeaturesTaskDM dm = new()
 			{
@@ -83,7 +83,7 @@ internal sealed class ReportDependencies : AbsLegacyTask
 			ReportFeaturesTaskVM supFetTask = new(dm);
 			newParent.AddAndLinkChild(supFetTask);
 		}
-		if (taskNode.ConsumeBoolAttribute("unrfeat") ?? false) //"Report all unregenerated features and IDs"
+		if (ConsumeBoolAttribute(taskNode, "unrfeat") ?? false) //"Report all unregenerated features and IDs"
 		{
 			ReportFeaturesTaskDM dm = new()
 			{

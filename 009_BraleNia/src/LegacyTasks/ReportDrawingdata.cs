@@ -1,8 +1,9 @@
 using ModelProcessor.CommonSource.MPZViewModels;
+using ModelProcessor.CommonSource.ObservableCollectionExtensions;
 using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.TaskGroup;
 using ModelProcessor.Tasks.ReportFileData;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using System.Linq;
 using System.Xml;
 using ModelProcessor.Tasks.ReportDrawingDataTask;
@@ -70,15 +71,15 @@ namespace BraleNia.LegacyTasks
                 ReportViewLineDisplayStyleFilter = ConsumeIntAttribute(taskNode, "ldsfilterno") is { } ldsFilter ?
                     (ldsFilter switch
                     {
-                        0 => ViewLineDisplayStyleFilter.WithoutFilter,
-                        1 => ViewLineDisplayStyleFilter.SilhouteEdges,
-                        2 => ViewLineDisplayStyleFilter.HiddenLines,
-                        3 => ViewLineDisplayStyleFilter.ConstructionLines,
-                        4 => ViewLineDisplayStyleFilter.CenterLines,
-                        5 => ViewLineDisplayStyleFilter.TangentLines,
-                        6 => ViewLineDisplayStyleFilter.TilledHiddenLines,
-                        _ => ViewLineDisplayStyleFilter.WithoutFilter
-                    }) : ViewLineDisplayStyleFilter.WithoutFilter,
+                        0 => ViewLineDisplayStyleFilter.Default,
+                        1 => ViewLineDisplayStyleFilter.FollowEnvironment,
+                        2 => ViewLineDisplayStyleFilter.HiddenLine,
+                        3 => ViewLineDisplayStyleFilter.NoHidden,
+                        4 => ViewLineDisplayStyleFilter.Shaded,
+                        5 => ViewLineDisplayStyleFilter.Wireframe,
+                        6 => ViewLineDisplayStyleFilter.ShadedWithEdges,
+                        _ => ViewLineDisplayStyleFilter.Default
+                    }) : ViewLineDisplayStyleFilter.Default,
                 ReportViewOutsideSheet = ConsumeBoolAttribute(taskNode, "viewsOutside") ?? false,
                 ReportDimensionOutsideSheet = ConsumeBoolAttribute(taskNode, "notesOutside") ?? false,
                 ReportUsedSymbols = ConsumeBoolAttribute(taskNode, "symbs") ?? false,

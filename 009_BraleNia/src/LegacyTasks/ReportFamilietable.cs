@@ -1,4 +1,4 @@
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using System.Xml;
 using BraleNia.Converter;
 using ModelProcessor.CommonSource.MPZViewModels;

@@ -1,4 +1,4 @@
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using System.Xml;
 using BraleNia.Converter;
 using ModelProcessor.CommonSource.MPZViewModels;
@@ -31,7 +31,7 @@ namespace BraleNia.LegacyTasks
                     FilterLayerName = ConsumeRegexValueAttribute(taskNode, "layerFilter") ?? new(),
                     ReportNames = ConsumeBoolAttribute(taskNode, "name") ?? false,
 
-                    ReportMode = ReportLayersReportMode.WorkflowEnd,
+                    ReportMode = ReportLayersReportMode.All,
                 });
     }
 }

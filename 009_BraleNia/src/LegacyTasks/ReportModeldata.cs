@@ -1,8 +1,9 @@
 using ModelProcessor.CommonSource.MPZViewModels;
+using ModelProcessor.CommonSource.ObservableCollectionExtensions;
 using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.TaskGroup;
 using ModelProcessor.Tasks.ReportFileData;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using System.Linq;
 using System.Xml;
 using BraleNia.Converter;

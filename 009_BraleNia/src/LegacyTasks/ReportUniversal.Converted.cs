@@ -39,9 +39,9 @@ internal sealed class ReportUniversal:AbsLegacyTask {
 			// of flags the node set.
 			result.ReportConditionModelScope =
 			[
-				new(CreoModelKind.PART) { IsEnabled = forPrtFlag },
-				new(CreoModelKind.ASSEMBLY) { IsEnabled = forAsmFlag },
-				new(CreoModelKind.DRAWING) { IsEnabled = forDrwFlag },
+				new(CreoModelKind.Part) { IsEnabled = forPrtFlag },
+				new(CreoModelKind.Assembly) { IsEnabled = forAsmFlag },
+				new(CreoModelKind.Drawing) { IsEnabled = forDrwFlag },
 			];
 			FilterConverter filterConverter = new FilterConverter(childrenConverter.Logger);
 			// A "reportFilter" element without a nested "filter" keeps the kind flags but leaves

@@ -19,26 +19,26 @@ internal sealed class RunMapkey:AbsLegacyTask {
 		TaskListConverter.Scope scope, TaskParams taskParameters, IChildrenConverter childrenConverter) {
 
 		RunMapkeyFor runFor;
-		// Legacy codes 0 to 4 map to the run targets; a missing or unknown code falls back to
-		// PARTS, the same as 0.
+		// Legacy codes 0 to 4 map to the run targets by position; a missing or unknown code falls
+		// back to OnlyOnce, the same as 0.
 		switch (ConsumeIntAttribute(taskNode,"rfe")??0) {
 			case 0:
-				runFor = RunMapkeyFor.PARTS;
+				runFor = RunMapkeyFor.OnlyOnce;
 				break;
 			case 1:
-				runFor = RunMapkeyFor.ASSEMBLIES;
+				runFor = RunMapkeyFor.Sheet;
 				break;
 			case 2:
-				runFor = RunMapkeyFor.DRAWINGS;
+				runFor = RunMapkeyFor.Instance;
 				break;
 			case 3:
-				runFor = RunMapkeyFor.FROMFILE_SETTING;
+				runFor = RunMapkeyFor.View;
 				break;
 			case 4:
-				runFor = RunMapkeyFor.ALL;
+				runFor = RunMapkeyFor.Selection;
 				break; 
 			default:
-				runFor=RunMapkeyFor.PARTS;
+				runFor=RunMapkeyFor.OnlyOnce;
 				break;
 		}
 		

@@ -44,7 +44,7 @@ internal sealed class RunMsdosCommand:AbsLegacyTask {
 		if (runBeforeB0) {
 			// A clone of the data model is stored, so the pre-open script does not share its model
 			// with the unused result.
-			childrenConverter.Root.PreOpenScript = new StartMsdosCommandTaskVM(result.DataModel.Clone());
+			childrenConverter.Root.DataModel.PreOpenScript = result.DataModel.Clone();
 			return null;
 		}
 

@@ -24,10 +24,10 @@ internal sealed class SetAccuracy:AbsLegacyTask {
 		string absolute = ConsumeStringAttribute(taskNode,"absolute")??"";
 		string relative=ConsumeStringAttribute(taskNode,"relative")??"";
 		if (absolute.Length > 0) {
-			result.AccuracyKind = ModelProcessor.CommonSource.Enums.AccuracyKind.ABSOLUTE;
+			result.AccuracyKind = ModelProcessor.CommonSource.Enums.AccuracyKind.Absolute;
 			result.Value = absolute;
 		} else {
-			result.AccuracyKind = ModelProcessor.CommonSource.Enums.AccuracyKind.RELATIVE_TO_SIZE;
+			result.AccuracyKind = ModelProcessor.CommonSource.Enums.AccuracyKind.Relative;
 			result.Value = relative;
 		}
 		

@@ -18,14 +18,14 @@ internal sealed class SetAllDimensionBounds:AbsLegacyTask {
 		TaskListConverter.Scope scope, TaskParams taskParameters, IChildrenConverter childrenConverter) {
 
 		SetAllDimensionBoundsTaskDM result = new SetAllDimensionBoundsTaskDM();
-		// Legacy codes 20, 21, 22 and 24 map to display modes; missing, 23 and any unknown code
-		// fall back to SHOW_3D.
+		// Legacy codes 20, 21, 22 and 24 map to the bounds in order; missing, 23 and any unknown
+		// code fall back to Nominal.
 		switch (ConsumeIntAttribute(taskNode, "bound") ?? 20) {
-			case 20:result.SetTo = SetAllDimensionBoundsTo.SHOW_3D;break;
-			case 21:result.SetTo = SetAllDimensionBoundsTo.SHOW_3D_DETAILED;break;
-			case 22:result.SetTo = SetAllDimensionBoundsTo.SHOW_3D_TEXT;break;
-			case 24:result.SetTo = SetAllDimensionBoundsTo.SHOW_3D_AXIS;break;
-			default:result.SetTo = SetAllDimensionBoundsTo.SHOW_3D;break;
+			case 20:result.SetTo = SetAllDimensionBoundsTo.Nominal;break;
+			case 21:result.SetTo = SetAllDimensionBoundsTo.Upper;break;
+			case 22:result.SetTo = SetAllDimensionBoundsTo.Middle;break;
+			case 24:result.SetTo = SetAllDimensionBoundsTo.Lower;break;
+			default:result.SetTo = SetAllDimensionBoundsTo.Nominal;break;
 		}
 		
 		return new SetAllDimensionBoundsTaskVM(result);

@@ -72,12 +72,12 @@ public sealed class SetAppearance : AbsLegacyTask {
 		SetAppearanceFromRGBTaskVM newTask = new(new SetAppearanceFromRGBTaskDM() {
 			FeatureFilter = anyFeatureFilterDM,
 			InScope = appearanceMode switch {
-				SetAppearanceSelectionMode.CompleteModel => SetAppearanceScope.COMPLETE_MODEL,
-				SetAppearanceSelectionMode.FeatureByName => SetAppearanceScope.FILTERED_FEATURES,
-				SetAppearanceSelectionMode.FeatureByType => SetAppearanceScope.FILTERED_FEATURES,
+				SetAppearanceSelectionMode.CompleteModel => SetAppearanceScope.CompleteModel,
+				SetAppearanceSelectionMode.FeatureByName => SetAppearanceScope.AllFeatureSurfaces,
+				SetAppearanceSelectionMode.FeatureByType => SetAppearanceScope.AllFeatureSurfaces,
 				_ => throw new ArgumentOutOfRangeException()
 			},
-			OverwriteColoredSurfaces = SetAppearanceOverwriteColoredSurfaces.DO_NOT_OVERWRITE,
+			OverwriteColoredSurfaces = SetAppearanceOverwriteColoredSurfaces.DoNotOverwrite,
 			AppearanceLabels = ConsumeStringAttribute(taskNode, "named") ?? "",
 		});
 		return newTask;

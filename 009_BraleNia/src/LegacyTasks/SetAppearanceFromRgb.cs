@@ -14,7 +14,7 @@ using ModelProcessor.Tasks.ClearAppearanceTask;
 using ModelProcessor.Tasks.SetAppearanceFromRGBTask;
 using ModelProcessorControls.DataClasses;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 
 namespace BraleNia.LegacyTasks;
 
@@ -30,9 +30,9 @@ public sealed class SetAppearanceFromRgb : AbsLegacyTask
         double transparency = (min - ConsumeDoubleAttribute(taskNode, "col_a") ?? min) * max;
         // Channels arrive as 0..1 fractions and are floored onto 0..255, so 0.5 gives 127. Values
         // outside 0..1 are not clamped before the later byte casts.
-        int color_r = Convert.ToInt32( Math.Floor((ConsumeDoubleAttribute(taskNode, "col_r") ?? 0) * 255));
-        int color_g = Convert.ToInt32( Math.Floor((ConsumeDoubleAttribute(taskNode, "col_g") ?? 0) * 255));
-        int color_b = Convert.ToInt32( Math.Floor((ConsumeDoubleAttribute(taskNode, "col_b") ?? 0) * 255));
+        int color_r = System.Convert.ToInt32( Math.Floor((ConsumeDoubleAttribute(taskNode, "col_r") ?? 0) * 255));
+        int color_g = System.Convert.ToInt32( Math.Floor((ConsumeDoubleAttribute(taskNode, "col_g") ?? 0) * 255));
+        int color_b = System.Convert.ToInt32( Math.Floor((ConsumeDoubleAttribute(taskNode, "col_b") ?? 0) * 255));
         // col_remove is required; a missing or unknown code fails the whole conversion rather than
         // guessing a mode.
         SetAppearanceRemoveMode removeMode = (ConsumeIntAttribute(taskNode, "col_remove")) switch
@@ -134,7 +134,7 @@ public sealed class SetAppearanceFromRgb : AbsLegacyTask
         {
             featureFilter.AddChild(new SmallestDimensionIntervalFeatureFilterDM()
             {
-                FilterDimType = DimensionType.DimensionTypeSurface,
+                FilterDimType = DimensionType.LINEAR,
                 DimensionValueLeq = smallestDimFilterLeq,
                 DimensionValueGeq = smallestDimFilterGeq
             });
@@ -146,22 +146,22 @@ public sealed class SetAppearanceFromRgb : AbsLegacyTask
         {
             SetAppearanceFromRGBTaskDM taskDM = new SetAppearanceFromRGBTaskDM();
             taskDM.FeatureFilter = featureFilter;
-            // AllFeaturesWithType maps onto AllFeaturesWithName here; the type restriction is
-            // carried by the type filter added above.
+            // Both feature modes map onto AllFeatureSurfaces here; the name or type restriction
+            // is carried by the filter added above.
             taskDM.InScope = scopeMode switch
             {
                 SetAppearanceModelScopeMode.CompleteModel => SetAppearanceScope.CompleteModel,
-                SetAppearanceModelScopeMode.AllBodySurfaces => SetAppearanceScope.AllBodySurfaces,
+                SetAppearanceModelScopeMode.AllBodySurfaces => SetAppearanceScope.AllBodies,
                 SetAppearanceModelScopeMode.AllModelSurfaces => SetAppearanceScope.AllModelSurfaces,
-                SetAppearanceModelScopeMode.AllFeaturesWithName => SetAppearanceScope.AllFeaturesWithName,
-                SetAppearanceModelScopeMode.AllFeaturesWithType => SetAppearanceScope.AllFeaturesWithName,
+                SetAppearanceModelScopeMode.AllFeaturesWithName => SetAppearanceScope.AllFeatureSurfaces,
+                SetAppearanceModelScopeMode.AllFeaturesWithType => SetAppearanceScope.AllFeatureSurfaces,
                 _ => throw new ArgumentOutOfRangeException()
             };
             taskDM.OverwriteColoredSurfaces = chosenColorMode switch
             {
-                SetAppearanceChosenColorMode.ForAllSurfaces => SetAppearanceOverwriteColoredSurfaces.OverwriteAll,
-                SetAppearanceChosenColorMode.ForAllColoredSurfaces => SetAppearanceOverwriteColoredSurfaces.OverwriteOnlyColored,
-                SetAppearanceChosenColorMode.ForAllUncoloredSurfaces => SetAppearanceOverwriteColoredSurfaces.OverwriteOnlyUnColored,
+                SetAppearanceChosenColorMode.ForAllSurfaces => SetAppearanceOverwriteColoredSurfaces.Always,
+                SetAppearanceChosenColorMode.ForAllColoredSurfaces => SetAppearanceOverwriteColoredSurfaces.OverwriteIfAlreadyColored,
+                SetAppearanceChosenColorMode.ForAllUncoloredSurfaces => SetAppearanceOverwriteColoredSurfaces.DoNotOverwrite,
                 _ => throw new ArgumentOutOfRangeException()
             };
             // The surface parameter filter is passed only to the colouring task; in the clear
@@ -171,7 +171,7 @@ public sealed class SetAppearanceFromRgb : AbsLegacyTask
             taskDM.SurfaceParameterFilterValue = surfParamFilterValue;
 
             taskDM.RecurseComponents = true;
-            taskDM.SetComponentAppearanceTo = SetAppearanceTo.CompleteFeature;
+            taskDM.SetComponentAppearanceTo = SetAppearanceTo.Model;
             
             return new SetAppearanceFromRGBTaskVM(taskDM)
             {
@@ -190,21 +190,21 @@ public sealed class SetAppearanceFromRgb : AbsLegacyTask
             clearAppearanceTaskDM.InScope = scopeMode switch
             {
                 SetAppearanceModelScopeMode.CompleteModel => SetAppearanceScope.CompleteModel,
-                SetAppearanceModelScopeMode.AllBodySurfaces => SetAppearanceScope.AllBodySurfaces,
+                SetAppearanceModelScopeMode.AllBodySurfaces => SetAppearanceScope.AllBodies,
                 SetAppearanceModelScopeMode.AllModelSurfaces => SetAppearanceScope.AllModelSurfaces,
-                SetAppearanceModelScopeMode.AllFeaturesWithName => SetAppearanceScope.AllFeaturesWithName,
-                SetAppearanceModelScopeMode.AllFeaturesWithType => SetAppearanceScope.AllFeaturesWithName,
+                SetAppearanceModelScopeMode.AllFeaturesWithName => SetAppearanceScope.AllFeatureSurfaces,
+                SetAppearanceModelScopeMode.AllFeaturesWithType => SetAppearanceScope.AllFeatureSurfaces,
                 _ => throw new ArgumentOutOfRangeException()
             };
             // SetColor cannot reach this switch, so only the two remove modes are mapped.
             clearAppearanceTaskDM.ClearScope = removeMode switch
             {
-                SetAppearanceRemoveMode.RemoveAllColors => ClearAppearanceScope.ClearCompleteModel,
-                SetAppearanceRemoveMode.RemoveChosenColor => ClearAppearanceScope.ClearColoredSurfaces,
+                SetAppearanceRemoveMode.RemoveAllColors => ClearAppearanceScope.Everything,
+                SetAppearanceRemoveMode.RemoveChosenColor => ClearAppearanceScope.OnlySelectedColor,
                 _ => throw new ArgumentOutOfRangeException()
             };
             clearAppearanceTaskDM.RecurseComponents = true;
-            clearAppearanceTaskDM.SetComponentAppearanceTo = SetAppearanceTo.CompleteFeature;
+            clearAppearanceTaskDM.SetComponentAppearanceTo = SetAppearanceTo.Model;
             return new ClearAppearanceTaskVM(clearAppearanceTaskDM)
             {
                 ColorToClear = Color.FromRgb((byte)color_r, (byte)color_g, (byte)color_b),

@@ -3,7 +3,7 @@ using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.SetStyleTask;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 
 namespace BraleNia.LegacyTasks;
 

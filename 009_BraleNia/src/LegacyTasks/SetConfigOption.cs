@@ -4,7 +4,7 @@ using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.LoadConfigFromUservariablesTask;
 using ModelProcessor.Tasks.SetConfigOptionsTask;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 
 namespace BraleNia.LegacyTasks;
 

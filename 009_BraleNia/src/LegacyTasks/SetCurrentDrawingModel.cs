@@ -4,7 +4,7 @@ using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.SetCurrentDrawingModel;
 using ModelProcessorControls.DataClasses;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 
 namespace BraleNia.LegacyTasks;
 

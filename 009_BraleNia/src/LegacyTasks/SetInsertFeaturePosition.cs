@@ -9,7 +9,7 @@ using ModelProcessor.Filters;
 using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.SetFeatureInsertPositionTask;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 
 namespace BraleNia.LegacyTasks;
 

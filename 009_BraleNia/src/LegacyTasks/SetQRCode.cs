@@ -24,57 +24,57 @@ namespace BraleNia.LegacyTasks
         protected override ModelProcessor.Tasks.AbsTaskNodeVM ConvertTask(System.Xml.XmlElement taskNode, AbsTaskGroupVM? newParent, MPZTaskListRootVM newTaskList, TaskListConverter.Scope scope, TaskParams taskParameters, IChildrenConverter childrenConverter)
         {
             SetQRCodeTaskDM setQRCodeTaskDM = new SetQRCodeTaskDM();
-            string? colorName = base.ConsumeStringAttribute(taskNode, "color");
+            string? colorName = ConsumeStringAttribute(taskNode, "color");
             BarcodeColor barcodeColor;
             // The match is exact on the whole legacy string, numeric prefix included. "2
             // PRO_COLOR_DRAWING" matches, but "PRO_COLOR_DRAWING" alone does not.
             switch (colorName)
             {
-                case "2 PRO_COLOR_DRAWING": barcodeColor = BarcodeColor.PRO_COLOR_DRAWING; break;
-                case "0 PRO_COLOR_LETTER": barcodeColor = BarcodeColor.PRO_COLOR_LETTER; break;
-                case "1 PRO_COLOR_HIGHLITE": barcodeColor = BarcodeColor.PRO_COLOR_HIGHLITE; break;
-                case "3 PRO_COLOR_BACKGROUND": barcodeColor = BarcodeColor.PRO_COLOR_BACKGROUND; break;
-                case "4 PRO_COLOR_HALF_TONE": barcodeColor = BarcodeColor.PRO_COLOR_HALF_TONE; break;
-                case "5 PRO_COLOR_EDGE_HIGHLIGHT": barcodeColor = BarcodeColor.PRO_COLOR_EDGE_HIGHLIGHT; break;
-                case "6 PRO_COLOR_DIMMED": barcodeColor = BarcodeColor.PRO_COLOR_DIMMED; break;
-                case "8 PRO_COLOR_ERROR": barcodeColor = BarcodeColor.PRO_COLOR_ERROR; break;
-                case "9 PRO_COLOR_WARNING": barcodeColor = BarcodeColor.PRO_COLOR_WARNING; break;
-                case "10 PRO_COLOR_SHEETMETAL": barcodeColor = BarcodeColor.PRO_COLOR_SHEETMETAL; break;
-                case "12 PRO_COLOR_CURVE": barcodeColor = BarcodeColor.PRO_COLOR_CURVE; break;
-                case "18 PRO_COLOR_PRESEL_HIGHLIGHT": barcodeColor = BarcodeColor.PRO_COLOR_PRESEL_HIGHLIGHT; break;
-                case "19 PRO_COLOR_SELECTED": barcodeColor = BarcodeColor.PRO_COLOR_SELECTED; break;
-                case "20 PRO_COLOR_SECONDARY_SELECTED": barcodeColor = BarcodeColor.PRO_COLOR_SECONDARY_SELECTED; break;
-                case "21 PRO_COLOR_PREVIEW_GEOM": barcodeColor = BarcodeColor.PRO_COLOR_PREVIEW_GEOM; break;
-                case "22 PRO_COLOR_SECONDARY_PREVIEW": barcodeColor = BarcodeColor.PRO_COLOR_SECONDARY_PREVIEW; break;
-                case "23 PRO_COLOR_DATUM": barcodeColor = BarcodeColor.PRO_COLOR_DATUM; break;
-                case "24 PRO_COLOR_QUILT": barcodeColor = BarcodeColor.PRO_COLOR_QUILT; break;
-                case "25 PRO_COLOR_LWW": barcodeColor = BarcodeColor.PRO_COLOR_LWW; break;
-                case "28 PRO_COLOR_SHADED_EDGE": barcodeColor = BarcodeColor.PRO_COLOR_SHADED_EDGE; break;
-                case "29 PRO_COLOR_SS_HAS_FROZEN_FEAT": barcodeColor = BarcodeColor.PRO_COLOR_SS_HAS_FROZEN_FEAT; break;
-                case "30 PRO_COLOR_SS_FROZEN_COMPONENT": barcodeColor = BarcodeColor.PRO_COLOR_SS_FROZEN_COMPONENT; break;
-                case "31 PRO_COLOR_SS_FAILED_ITEMS": barcodeColor = BarcodeColor.PRO_COLOR_SS_FAILED_ITEMS; break;
-                case "32 PRO_COLOR_SS_PACKAGED": barcodeColor = BarcodeColor.PRO_COLOR_SS_PACKAGED; break;
-                case "33 PRO_COLOR_SS_RECENT_SEARCH": barcodeColor = BarcodeColor.PRO_COLOR_SS_RECENT_SEARCH; break;
-                case "34 PRO_COLOR_SS_INTCH_GROUP_MEMBERS": barcodeColor = BarcodeColor.PRO_COLOR_SS_INTCH_GROUP_MEMBERS; break;
-                case "35 PRO_COLOR_SS_REPLACED_COMPS": barcodeColor = BarcodeColor.PRO_COLOR_SS_REPLACED_COMPS; break;
-                case "36 PRO_COLOR_SS_FT_INSTANCES": barcodeColor = BarcodeColor.PRO_COLOR_SS_FT_INSTANCES; break;
-                case "37 PRO_COLOR_SS_FT_GENERICS": barcodeColor = BarcodeColor.PRO_COLOR_SS_FT_GENERICS; break;
-                case "38 PRO_COLOR_SS_HAS_PROPROGRAM": barcodeColor = BarcodeColor.PRO_COLOR_SS_HAS_PROPROGRAM; break;
-                case "39 PRO_COLOR_SS_HAS_PROPROGRAM_INPUT": barcodeColor = BarcodeColor.PRO_COLOR_SS_HAS_PROPROGRAM_INPUT; break;
-                case "40 PRO_COLOR_SS_DRIVEN_BY_PROPROGRAM": barcodeColor = BarcodeColor.PRO_COLOR_SS_DRIVEN_BY_PROPROGRAM; break;
-                case "41 PRO_COLOR_SS_MODULE_NODES": barcodeColor = BarcodeColor.PRO_COLOR_SS_MODULE_NODES; break;
-                case "42 PRO_COLOR_SS_CURRENT_DESIGN_SOL": barcodeColor = BarcodeColor.PRO_COLOR_SS_CURRENT_DESIGN_SOL; break;
-                case "43 PRO_COLOR_SS_NONCURRENT_DESIGN_SOL": barcodeColor = BarcodeColor.PRO_COLOR_SS_NONCURRENT_DESIGN_SOL; break;
-                case "44 PRO_COLOR_SS_REPRESENTATIVE_DESIGN_SOL": barcodeColor = BarcodeColor.PRO_COLOR_SS_REPRESENTATIVE_DESIGN_SOL; break;
-                case "45 PRO_COLOR_SS_CONF_ASM_NODES": barcodeColor = BarcodeColor.PRO_COLOR_SS_CONF_ASM_NODES; break;
-                case "46 PRO_COLOR_SS_CHILD_OF_MODIFIED_IN_DMA": barcodeColor = BarcodeColor.PRO_COLOR_SS_CHILD_OF_MODIFIED_IN_DMA; break;
-                case "47 PRO_COLOR_MODCHK_HIGHLIGHT": barcodeColor = BarcodeColor.PRO_COLOR_MODCHK_HIGHLIGHT; break;
-                case "48 PRO_COLOR_MODCHK_PARENT_HIGHLIGHT": barcodeColor = BarcodeColor.PRO_COLOR_MODCHK_PARENT_HIGHLIGHT; break;
-                case "49 PRO_COLOR_SS_UPD_CONTROL_GROUP": barcodeColor = BarcodeColor.PRO_COLOR_SS_UPD_CONTROL_GROUP; break;
-                case "50 PRO_COLOR_SS_CONTAINS_MATHCAD_WORKSHEET": barcodeColor = BarcodeColor.PRO_COLOR_SS_CONTAINS_MATHCAD_WORKSHEET; break;
+                case "2 PRO_COLOR_DRAWING": barcodeColor = BarcodeColor.Drawing; break;
+                case "0 PRO_COLOR_LETTER": barcodeColor = BarcodeColor.Letter; break;
+                case "1 PRO_COLOR_HIGHLITE": barcodeColor = BarcodeColor.Highlight; break;
+                case "3 PRO_COLOR_BACKGROUND": barcodeColor = BarcodeColor.Background; break;
+                case "4 PRO_COLOR_HALF_TONE": barcodeColor = BarcodeColor.HalfTone; break;
+                case "5 PRO_COLOR_EDGE_HIGHLIGHT": barcodeColor = BarcodeColor.EdgeHighlight; break;
+                case "6 PRO_COLOR_DIMMED": barcodeColor = BarcodeColor.Dimmed; break;
+                case "8 PRO_COLOR_ERROR": barcodeColor = BarcodeColor.Error; break;
+                case "9 PRO_COLOR_WARNING": barcodeColor = BarcodeColor.Warning; break;
+                case "10 PRO_COLOR_SHEETMETAL": barcodeColor = BarcodeColor.SheetMetal; break;
+                case "12 PRO_COLOR_CURVE": barcodeColor = BarcodeColor.Curve; break;
+                case "18 PRO_COLOR_PRESEL_HIGHLIGHT": barcodeColor = BarcodeColor.PreselectionHighlight; break;
+                case "19 PRO_COLOR_SELECTED": barcodeColor = BarcodeColor.Selected; break;
+                case "20 PRO_COLOR_SECONDARY_SELECTED": barcodeColor = BarcodeColor.SecondarySelected; break;
+                case "21 PRO_COLOR_PREVIEW_GEOM": barcodeColor = BarcodeColor.PreviewGeometry; break;
+                case "22 PRO_COLOR_SECONDARY_PREVIEW": barcodeColor = BarcodeColor.SecondaryPreview; break;
+                case "23 PRO_COLOR_DATUM": barcodeColor = BarcodeColor.Datum; break;
+                case "24 PRO_COLOR_QUILT": barcodeColor = BarcodeColor.Quilt; break;
+                case "25 PRO_COLOR_LWW": barcodeColor = BarcodeColor.LineWidth; break;
+                case "28 PRO_COLOR_SHADED_EDGE": barcodeColor = BarcodeColor.ShadedEdge; break;
+                case "29 PRO_COLOR_SS_HAS_FROZEN_FEAT": barcodeColor = BarcodeColor.FrozenFeature; break;
+                case "30 PRO_COLOR_SS_FROZEN_COMPONENT": barcodeColor = BarcodeColor.FrozenComponent; break;
+                case "31 PRO_COLOR_SS_FAILED_ITEMS": barcodeColor = BarcodeColor.FailedItems; break;
+                case "32 PRO_COLOR_SS_PACKAGED": barcodeColor = BarcodeColor.Packaged; break;
+                case "33 PRO_COLOR_SS_RECENT_SEARCH": barcodeColor = BarcodeColor.RecentSearch; break;
+                case "34 PRO_COLOR_SS_INTCH_GROUP_MEMBERS": barcodeColor = BarcodeColor.InterchangeGroupMembers; break;
+                case "35 PRO_COLOR_SS_REPLACED_COMPS": barcodeColor = BarcodeColor.ReplacedComponents; break;
+                case "36 PRO_COLOR_SS_FT_INSTANCES": barcodeColor = BarcodeColor.FamilyTableInstances; break;
+                case "37 PRO_COLOR_SS_FT_GENERICS": barcodeColor = BarcodeColor.FamilyTableGenerics; break;
+                case "38 PRO_COLOR_SS_HAS_PROPROGRAM": barcodeColor = BarcodeColor.HasProProgram; break;
+                case "39 PRO_COLOR_SS_HAS_PROPROGRAM_INPUT": barcodeColor = BarcodeColor.HasProProgramInput; break;
+                case "40 PRO_COLOR_SS_DRIVEN_BY_PROPROGRAM": barcodeColor = BarcodeColor.DrivenByProProgram; break;
+                case "41 PRO_COLOR_SS_MODULE_NODES": barcodeColor = BarcodeColor.ModuleNodes; break;
+                case "42 PRO_COLOR_SS_CURRENT_DESIGN_SOL": barcodeColor = BarcodeColor.CurrentDesignSolution; break;
+                case "43 PRO_COLOR_SS_NONCURRENT_DESIGN_SOL": barcodeColor = BarcodeColor.NoncurrentDesignSolution; break;
+                case "44 PRO_COLOR_SS_REPRESENTATIVE_DESIGN_SOL": barcodeColor = BarcodeColor.RepresentativeDesignSolution; break;
+                case "45 PRO_COLOR_SS_CONF_ASM_NODES": barcodeColor = BarcodeColor.ConfigurableAssemblyNodes; break;
+                case "46 PRO_COLOR_SS_CHILD_OF_MODIFIED_IN_DMA": barcodeColor = BarcodeColor.ChildOfModifiedComponent; break;
+                case "47 PRO_COLOR_MODCHK_HIGHLIGHT": barcodeColor = BarcodeColor.ModelCheckHighlight; break;
+                case "48 PRO_COLOR_MODCHK_PARENT_HIGHLIGHT": barcodeColor = BarcodeColor.ModelCheckParentHighlight; break;
+                case "49 PRO_COLOR_SS_UPD_CONTROL_GROUP": barcodeColor = BarcodeColor.UpdateControlGroup; break;
+                case "50 PRO_COLOR_SS_CONTAINS_MATHCAD_WORKSHEET": barcodeColor = BarcodeColor.ContainsMathcadWorksheet; break;
                 // A missing attribute (null) or any text not listed here becomes
                 // PRO_COLOR_DRAWING, the same as case "2".
-                default: barcodeColor = BarcodeColor.PRO_COLOR_DRAWING; break;
+                default: barcodeColor = BarcodeColor.Drawing; break;
             }
             setQRCodeTaskDM.Color = barcodeColor;
             // setQRCodeTaskDM2, setQRCodeTaskDM3 and setQRCodeTaskDM4 all refer to the same object
@@ -83,12 +83,12 @@ namespace BraleNia.LegacyTasks
             int? num = AbsLegacyNode.ConsumeIntAttribute(taskNode, "eclevel");
             QRCodeErrorCorrectionLevel errorCorrectionLevel;
             // The legacy numbers are not in order of strength. 0 maps to Medium, 1 to Low, 2 to
-            // MediumHigh and 3 to High.
+            // Quartile and 3 to High.
             switch (num)
             {
                 case 0: errorCorrectionLevel = QRCodeErrorCorrectionLevel.Medium; break;
                 case 1: errorCorrectionLevel = QRCodeErrorCorrectionLevel.Low; break;
-                case 2: errorCorrectionLevel = QRCodeErrorCorrectionLevel.MediumHigh; break;
+                case 2: errorCorrectionLevel = QRCodeErrorCorrectionLevel.Quartile; break;
                 case 3: errorCorrectionLevel = QRCodeErrorCorrectionLevel.High; break;
                 // A missing attribute or a value outside 0..3 gives Medium, the same result as 0.
                 default: errorCorrectionLevel = QRCodeErrorCorrectionLevel.Medium; break;
@@ -96,8 +96,8 @@ namespace BraleNia.LegacyTasks
             setQRCodeTaskDM2.ErrorCorrectionLevel = errorCorrectionLevel;
             // The pixel size stays a string and is not parsed here. Any text, numeric or not, is
             // passed through unchanged.
-            setQRCodeTaskDM.PixelSize = (base.ConsumeStringAttribute(taskNode, "pixelsize") ?? "1.0");
-            setQRCodeTaskDM.SymbolName = (base.ConsumeStringAttribute(taskNode, "symname") ?? "BarCodeSymbol");
+            setQRCodeTaskDM.PixelSize = (ConsumeStringAttribute(taskNode, "pixelsize") ?? "1.0");
+            setQRCodeTaskDM.SymbolName = (ConsumeStringAttribute(taskNode, "symname") ?? "BarCodeSymbol");
             // The default is true, so a missing flag makes the task case sensitive.
             setQRCodeTaskDM.CaseSensitive = (AbsLegacyNode.ConsumeBoolAttribute(taskNode, "casesensitive") ?? true);
             SetQRCodeTaskDM setQRCodeTaskDM3 = setQRCodeTaskDM;
@@ -105,15 +105,15 @@ namespace BraleNia.LegacyTasks
             QRCodeEncoding encoding;
             switch (num)
             {
-                case 0: encoding = QRCodeEncoding.ANY; break;
-                case 1: encoding = QRCodeEncoding.UTF8; break;
-                case 2: encoding = QRCodeEncoding.Unicode; break;
-                case 3: encoding = QRCodeEncoding.LATIN1; break;
-                case 4: encoding = QRCodeEncoding.ECI_LOCAL; break;
-                case 5: encoding = QRCodeEncoding.MIXED; break;
-                // A missing or unknown encoding gives Unicode, not ANY. Only an explicit 0 yields
-                // ANY.
-                default: encoding = QRCodeEncoding.Unicode; break;
+                case 0: encoding = QRCodeEncoding.Numeric; break;
+                case 1: encoding = QRCodeEncoding.Alphanumeric; break;
+                case 2: encoding = QRCodeEncoding.EightBit; break;
+                case 3: encoding = QRCodeEncoding.Kanji; break;
+                case 4: encoding = QRCodeEncoding.Eci; break;
+                case 5: encoding = QRCodeEncoding.Fnc1FirstPosition; break;
+                // A missing or unknown encoding gives EightBit, not Numeric. Only an explicit 0
+                // yields Numeric.
+                default: encoding = QRCodeEncoding.EightBit; break;
             }
             setQRCodeTaskDM3.Encoding = encoding;
             SetQRCodeTaskDM setQRCodeTaskDM4 = setQRCodeTaskDM;
@@ -141,7 +141,7 @@ namespace BraleNia.LegacyTasks
                 }
                 // Slots are read in index order, value0 up to value{valueCount-1}. Attributes
                 // beyond the count are never read.
-                string? text = base.ConsumeStringAttribute(taskNode, $"value{index}");
+                string? text = ConsumeStringAttribute(taskNode, $"value{index}");
                 // A missing slot is skipped rather than stored as an empty line, so the gap does
                 // not appear in the joined value.
                 if (text != null)

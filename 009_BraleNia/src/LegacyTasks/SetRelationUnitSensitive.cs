@@ -21,8 +21,8 @@ sealed class SetRelationUnitSensitive: AbsLegacyTask
         dm.ApplyToPostRegenRelations = ConsumeBoolAttribute(taskNode, "postrel") ?? true;
         // Only an explicit false for "unitsensitive" yields Off; absent or true both give On.
         dm.SetTo = (ConsumeBoolAttribute(taskNode, "unitsensitive") ?? true)
-            ? SetRelationsUnitSensitiveTaskSetTo.On
-            : SetRelationsUnitSensitiveTaskSetTo.Off;
+            ? SetRelationsUnitSensitiveTaskSetTo.UnitSensitive
+            : SetRelationsUnitSensitiveTaskSetTo.NotUnitSensitive;
         
         return new SetRelationsUnitSensitiveTaskVM(dm);
     }

@@ -12,15 +12,15 @@ sealed class SetSimpRep: AbsLegacyTask
 {
     protected override AbsTaskNodeVM ConvertTask(XmlElement taskNode, AbsTaskGroupVM? newParent, MPZTaskListRootVM newTaskList, TaskListConverter.Scope scope, TaskParams taskParameters, IChildrenConverter childrenConverter)
     {
-        // Missing, 0 and any value outside 1 to 3 all fall back to Occurrence, so out-of-range
-        // codes never throw.
+        // The codes map onto the kinds by position. Missing, 0 and any value outside 1 to 3 all
+        // fall back to UserDefined, so out-of-range codes never throw.
         var setTo = ConsumeIntAttribute(taskNode, "simprepc") switch
         {
-            null or 0 => SetSimpRepKind.Occurrence,
-            1 => SetSimpRepKind.Representation,
-            2 => SetSimpRepKind.Display,
-            3 => SetSimpRepKind.Enabled,
-            _ => SetSimpRepKind.Occurrence,
+            null or 0 => SetSimpRepKind.UserDefined,
+            1 => SetSimpRepKind.Graphics,
+            2 => SetSimpRepKind.Geometric,
+            3 => SetSimpRepKind.Symbolic,
+            _ => SetSimpRepKind.UserDefined,
         };
 
         var dm = new SetSimplifiedRepresentationTaskDM

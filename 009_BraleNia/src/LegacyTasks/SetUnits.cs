@@ -20,78 +20,78 @@ sealed class SetUnits: AbsLegacyTask
         {
             System = ConsumeIntAttribute(taskNode, "art") switch
             {
-                1 => UnitSystemKind.ANSI,
-                2 => UnitSystemKind.ISO,
-                3 => UnitSystemKind.DIN,
-                4 => UnitSystemKind.BS,
-                5 => UnitSystemKind.JIS,
-                6 => UnitSystemKind.ANSI,
+                1 => UnitSystemKind.MillimeterKilogramSeconds,
+                2 => UnitSystemKind.CentimeterGramSecond,
+                3 => UnitSystemKind.MillimeterNewtonSeconds,
+                4 => UnitSystemKind.FootPoundSeconds,
+                5 => UnitSystemKind.InchPoundSeconds,
+                6 => UnitSystemKind.InchIbmSeconds,
                 7 => UnitSystemKind.Custom,
-                _ => UnitSystemKind.Keep,
+                _ => default,
             },
             CustomUnitSystemName = ConsumeStringAttribute(taskNode, "jcname") ?? "",
             CustomSystem = ConsumeIntAttribute(taskNode, "jc1") switch
             {
-                null or 0 => SystemKind.English,
-                _ => SystemKind.Metric
+                null or 0 => SystemKind.ForceLengthTime,
+                _ => SystemKind.MassLengthTime
             },
             CustomLength = (ConsumeIntAttribute(taskNode, "jc2"), ConsumeStringAttribute(taskNode, "jcn2") ?? "") switch
             {
-                (_, "cm") => LengthKind.Centimeter,
-                (_, "ft") => LengthKind.Foot,
-                (_, "in") => LengthKind.Inch,
-                (_, "m") => LengthKind.Meter,
-                (_, "micron") => LengthKind.Microns,
-                (_, "mil") => LengthKind.Mil,
-                (_, "mm") => LengthKind.Millimeter,
+                (_, "cm") => LengthKind.CM,
+                (_, "ft") => LengthKind.FT,
+                (_, "in") => LengthKind.IN,
+                (_, "m") => LengthKind.M,
+                (_, "micron") => LengthKind.MICRON,
+                (_, "mil") => LengthKind.MIL,
+                (_, "mm") => LengthKind.MM,
                 (_, var length) => throw new InvalidConvertedEnumValueException("jcn2", length, typeof(LengthKind)),
             },
             CustomMass = (ConsumeIntAttribute(taskNode, "jc3"), ConsumeStringAttribute(taskNode, "jcn3") ?? "") switch
             {
-                (_, "g") => MassKind.Gram,
-                (_, "kg") => MassKind.Kg,
-                (_, "lbm") => MassKind.Lbm,
-                (_, "mg") => MassKind.Mg,
-                (_, "ounce-m") => MassKind.Ounce,
-                (_, "slug") => MassKind.Slug,
-                (_, "ton-m") => MassKind.Ton,
-                (_, "tonne") => MassKind.Tonne,
+                (_, "g") => MassKind.G,
+                (_, "kg") => MassKind.KG,
+                (_, "lbm") => MassKind.LBM,
+                (_, "mg") => MassKind.MG,
+                (_, "ounce-m") => MassKind.OUNCEM,
+                (_, "slug") => MassKind.SLUG,
+                (_, "ton-m") => MassKind.TONM,
+                (_, "tonne") => MassKind.TONNE,
                 (_, var mass) => throw new InvalidConvertedEnumValueException("jcn3", mass, typeof(MassKind)),
             },
             CustomForce = (ConsumeIntAttribute(taskNode, "jc4"), ConsumeStringAttribute(taskNode, "jcn6") ?? "") switch
             {
-                (_, "dyne") => ForceKind.Dyne,
-                (_, "kg-f") => ForceKind.KgF,
-                (_, "kip") => ForceKind.Kip,
-                (_, "kN") => ForceKind.KiloNewton,
-                (_, "lbf") => ForceKind.Lbf,
-                (_, "N") => ForceKind.Newton,
-                (_, "ounce-f") => ForceKind.Ounce,
-                (_, "ton") => ForceKind.Ton,
+                (_, "dyne") => ForceKind.DYNE,
+                (_, "kg-f") => ForceKind.KGF,
+                (_, "kip") => ForceKind.KIP,
+                (_, "kN") => ForceKind.KN,
+                (_, "lbf") => ForceKind.LBF,
+                (_, "N") => ForceKind.N,
+                (_, "ounce-f") => ForceKind.OUNCEF,
+                (_, "ton") => ForceKind.TON,
                 (_, var force) => throw new InvalidConvertedEnumValueException("jcn6", force, typeof(ForceKind)),
             },
             CustomTime = (ConsumeIntAttribute(taskNode, "jc5"), ConsumeStringAttribute(taskNode, "jcn4") ?? "") switch
             {
-                (_, "day") => TimeKind.Day,
-                (_, "hr") => TimeKind.Hour,
-                (_, "micro-sec") => TimeKind.Microseconds,
-                (_, "min") => TimeKind.Minute,
-                (_, "msec") => TimeKind.Millisecond,
-                (_, "sec") => TimeKind.Second,
-                (_, "week") => TimeKind.Week,
+                (_, "day") => TimeKind.DAY,
+                (_, "hr") => TimeKind.HR,
+                (_, "micro-sec") => TimeKind.MICROSEC,
+                (_, "min") => TimeKind.MIN,
+                (_, "msec") => TimeKind.MSEC,
+                (_, "sec") => TimeKind.SEC,
+                (_, "week") => TimeKind.WEEK,
                 (_, var time) => throw new InvalidConvertedEnumValueException("jcn4", time, typeof(TimeKind)),
             },
             CustomTemp = (ConsumeIntAttribute(taskNode, "jc6"), ConsumeStringAttribute(taskNode, "jcn5") ?? "") switch
             {
-                (_, "C") => TempKind.Celcius,
-                (_, "F") => TempKind.Fahrenhiet,
-                (_, "K") => TempKind.Kelvin,
-                (_, "R") => TempKind.Rankine,
+                (_, "C") => TempKind.C,
+                (_, "F") => TempKind.F,
+                (_, "K") => TempKind.K,
+                (_, "R") => TempKind.R,
                 (_, var temp) => throw new InvalidConvertedEnumValueException("jcn5", temp, typeof(TempKind)),
             },
             Conversion = (ConsumeIntAttribute(taskNode, "conversion") ?? 1) == 1
-                ? ConversionKind.Convert
-                : ConversionKind.KeepNominal,
+                ? ConversionKind.ChangeValues
+                : ConversionKind.KeepValues,
         };
 
         return new SetUnitsTaskVM(dm);

@@ -15,7 +15,7 @@ using ModelProcessor.Tasks.GlobalUserVariableTask;
 using ModelProcessor.Tasks.TaskGroup;
 using ModelProcessor.UI.Controls.DataGridPresets;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using System.Linq;
 using System.Xml;
 
@@ -40,8 +40,8 @@ internal sealed class SetUserVariable : AbsLegacyTask
     {
         // Missing attributes fall back to empty strings and zero counts, so a bare node still
         // converts with an unnamed variable and an empty description.
-        var varName = taskNode.ConsumeStringAttribute("varName") ?? "";
-        var count = taskNode.ConsumeIntAttribute("varDescc") ?? 0;
+        var varName = ConsumeStringAttribute(taskNode, "varName") ?? "";
+        var count = ConsumeIntAttribute(taskNode, "varDescc") ?? 0;
         var description = "";
         // The description lines varDesc_0 to varDesc_{count-1} are joined with newlines; for
         // example, a count of 2 with "A" and "B" gives "A\nB". A count of zero or less leaves the
@@ -49,7 +49,7 @@ internal sealed class SetUserVariable : AbsLegacyTask
         for (var i = 0; i < count; i++)
         {
             if (description.Length > 0) description += "\n";
-            description += taskNode.ConsumeStringAttribute($"varDesc_{i}");
+            description += ConsumeStringAttribute(taskNode, $"varDesc_{i}");
         }
 
         // The description label is always added first, so it sits above whichever input element
@@ -59,19 +59,19 @@ internal sealed class SetUserVariable : AbsLegacyTask
             new UserInputDialogTwoColumnLabelDM { Heading = "Description", LabelContent = description }
         );
 
-        var extension = taskNode.ConsumeStringAttribute("extension") ?? "";
-        var varValue = taskNode.ConsumeStringAttribute("varValue") ?? "";
+        var extension = ConsumeStringAttribute(taskNode, "extension") ?? "";
+        var varValue = ConsumeStringAttribute(taskNode, "varValue") ?? "";
 
         var values = new System.Collections.ObjectModel.ObservableCollection<StringTuple>();
         {
-            var comboCount = taskNode.ConsumeIntAttribute("combo_c") ?? 0;
+            var comboCount = ConsumeIntAttribute(taskNode, "combo_c") ?? 0;
             // Combo entries with a null or empty name are dropped while their index is skipped, so
             // the kept values can have fewer entries than combo_c. A missing value becomes an
             // empty string.
             for (var i = 0; i < comboCount; i++)
             {
-                var name = taskNode.ConsumeStringAttribute($"combo_name_{i}");
-                var value = taskNode.ConsumeStringAttribute($"combo_value_{i}");
+                var name = ConsumeStringAttribute(taskNode, $"combo_name_{i}");
+                var value = ConsumeStringAttribute(taskNode, $"combo_value_{i}");
                 if (!string.IsNullOrEmpty(name))
                     values.Add(new StringTuple { First = name, Second = value ?? "" });
             }
@@ -79,11 +79,11 @@ internal sealed class SetUserVariable : AbsLegacyTask
 
         // All type-specific attributes are consumed whatever the type, so none of them is left
         // unconsumed on the node.
-        var checkDef = taskNode.ConsumeBoolAttribute("check_def") ?? false;
-        var checkTrue = taskNode.ConsumeStringAttribute("check_true") ?? "";
-        var checkFalse = taskNode.ConsumeStringAttribute("check_false") ?? "";
-        var comboAutoSel = taskNode.ConsumeIntAttribute("combo_autosel") ?? 0;
-        var varType = taskNode.ConsumeIntAttribute("varType") ?? 0;
+        var checkDef = ConsumeBoolAttribute(taskNode, "check_def") ?? false;
+        var checkTrue = ConsumeStringAttribute(taskNode, "check_true") ?? "";
+        var checkFalse = ConsumeStringAttribute(taskNode, "check_false") ?? "";
+        var comboAutoSel = ConsumeIntAttribute(taskNode, "combo_autosel") ?? 0;
+        var varType = ConsumeIntAttribute(taskNode, "varType") ?? 0;
 
         switch (varType)
         {
@@ -93,10 +93,11 @@ internal sealed class SetUserVariable : AbsLegacyTask
                 );
                 break;
             case 2:
-                // Any non-zero combo_autosel replaces the listed combo values with the
-                // simulation-name preset, and the collected values are then not used.
+                // Any non-zero combo_autosel replaces the listed combo values with a preset list (the
+                // first preset; the legacy simulation-name list has no counterpart), and the
+                // collected values are then not used.
                 dialogDM.Dialog.Children.Add(comboAutoSel != 0
-                    ? new UserInputDialogPresetComboBoxDM { UserVariableName = varName, Preset = ComboBoxPreset.SimulationNames }
+                    ? new UserInputDialogPresetComboBoxDM { UserVariableName = varName, Preset = ComboBoxPreset.AllDrawingModels }
                     : new UserInputDialogComboBoxDM { UserVariableName = varName, Values = values }
                 );
                 break;
@@ -166,10 +167,10 @@ internal sealed class SetUserVariable : AbsLegacyTask
                 Path = varValue,
                 Type = varType switch
                 {
-                    7 => FileChooserType.Import,
-                    5 => FileChooserType.Directory,
-                    6 => FileChooserType.File,
-                    _ => FileChooserType.Import,
+                    7 => FileChooserType.FileOpen,
+                    5 => FileChooserType.FolderOpen,
+                    6 => FileChooserType.FileSave,
+                    _ => FileChooserType.FileOpen,
                 },
             };
             var fileAndFolderChooserVM = new SetUserVariableFromFileChooserTaskVM(fileAndFolderChooserDM);

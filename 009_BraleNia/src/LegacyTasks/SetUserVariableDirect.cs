@@ -6,7 +6,7 @@ using ModelProcessor.Tasks.GlobalUserVariableTask;
 using ModelProcessor.Tasks.SetUserVariable;
 using ModelProcessor.Tasks.TaskGroup;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using System;
 using System.Linq;
 using System.Xml;
@@ -30,10 +30,10 @@ internal sealed class SetUserVariableDirect : AbsLegacyTask
         IChildrenConverter childrenConverter
     )
     {
-        var name = taskNode.ConsumeStringAttribute("name") ?? "";
-        var value = taskNode.ConsumeStringAttribute("value") ?? "";
-        var incNo = taskNode.ConsumeStringAttribute("incno") ?? "";
-        var inc = taskNode.ConsumeBoolAttribute("inc") ?? false;
+        var name = ConsumeStringAttribute(taskNode, "name") ?? "";
+        var value = ConsumeStringAttribute(taskNode, "value") ?? "";
+        var incNo = ConsumeStringAttribute(taskNode, "incno") ?? "";
+        var inc = ConsumeBoolAttribute(taskNode, "inc") ?? false;
         if (scope == Scope.TaskResources)
         {
             var globalVarDM = new GlobalUserVariableDM { Name = name, Value = value };

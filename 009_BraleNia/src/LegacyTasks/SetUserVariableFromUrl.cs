@@ -7,7 +7,7 @@ using ModelProcessor.Tasks.SetUserVariableFromUrlTask;
 using ModelProcessor.Tasks.TaskGroup;
 using ModelProcessor.Tasks.TransformXsltTask;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using System;
 using System.Linq;
 using System.Xml;
@@ -30,24 +30,24 @@ internal sealed class SetUserVariableFromUrl : AbsLegacyTask
         IChildrenConverter childrenConverter
     )
     {
-        var xslt = taskNode.ConsumeStringAttribute("xslt") ?? "";
+        var xslt = ConsumeStringAttribute(taskNode, "xslt") ?? "";
         // SSO and the REST accept type are not stored in the XML node, so they are fixed to off
         // and None.
         var dm = new SetUserVariableFromUrlTaskDM
         {
-            VariableName = taskNode.ConsumeStringAttribute("name") ?? "",
-            URL = taskNode.ConsumeStringAttribute("value") ?? "",
-            UseWtcCsrfToken = taskNode.ConsumeBoolAttribute("csrf") ?? false,
-            EnableProxyServer = taskNode.ConsumeBoolAttribute("proxy") ?? false,
-            UseUserNameAndPassword = taskNode.ConsumeBoolAttribute("usrcred") ?? false,
+            VariableName = ConsumeStringAttribute(taskNode, "name") ?? "",
+            URL = ConsumeStringAttribute(taskNode, "value") ?? "",
+            UseWtcCsrfToken = ConsumeBoolAttribute(taskNode, "csrf") ?? false,
+            EnableProxyServer = ConsumeBoolAttribute(taskNode, "proxy") ?? false,
+            UseUserNameAndPassword = ConsumeBoolAttribute(taskNode, "usrcred") ?? false,
             UseSSO = false,
-            Username = taskNode.ConsumeStringAttribute("usrname") ?? "",
-            Password = taskNode.ConsumeStringAttribute("usrpass") ?? "",
-            ProxyURL = taskNode.ConsumeStringAttribute("proxyurl") ?? "",
-            ProxyUserName = taskNode.ConsumeStringAttribute("proxyname") ?? "",
-            ProxyPassword = taskNode.ConsumeStringAttribute("proxypass") ?? "",
-            PostVariables = taskNode.ConsumeStringAttribute("post") ?? "",
-            RestAcceptMimeType = RestAcceptMimeType.None,
+            Username = ConsumeStringAttribute(taskNode, "usrname") ?? "",
+            Password = ConsumeStringAttribute(taskNode, "usrpass") ?? "",
+            ProxyURL = ConsumeStringAttribute(taskNode, "proxyurl") ?? "",
+            ProxyUserName = ConsumeStringAttribute(taskNode, "proxyname") ?? "",
+            ProxyPassword = ConsumeStringAttribute(taskNode, "proxypass") ?? "",
+            PostVariables = ConsumeStringAttribute(taskNode, "post") ?? "",
+            RestAcceptMimeType = RestAcceptMimeType.Custom,
         };
         var vm = new SetUserVariableFromUrlTaskVM(dm);
         // The global variable takes its name from the view model, after the name has passed

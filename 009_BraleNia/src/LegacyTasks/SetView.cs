@@ -3,7 +3,7 @@ using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.ModelViews.ViewSetter;
 using ModelProcessor.Tasks.TaskGroup;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using System.Xml;
 
 namespace BraleNia.LegacyTasks;
@@ -27,8 +27,8 @@ internal sealed class SetView : AbsLegacyTask
         // setStdView is set.
         return new ViewSetterTaskVM(new ViewSetterTaskDM
         {
-            Name = taskNode.ConsumeRegexValueAttribute("view") ?? new ModelProcessorControls.DataClasses.RegexValue(""),
-            IsStandardViewEnabled = taskNode.ConsumeBoolAttribute("setStdView") ?? false,
+            Name = ConsumeRegexValueAttribute(taskNode, "view") ?? new ModelProcessorControls.DataClasses.RegexValue(""),
+            IsStandardViewEnabled = ConsumeBoolAttribute(taskNode, "setStdView") ?? false,
         });
     }
 }

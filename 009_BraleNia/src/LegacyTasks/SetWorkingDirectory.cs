@@ -3,7 +3,7 @@ using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.SetWorkingDirectoryTask;
 using ModelProcessor.Tasks.TaskGroup;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using System.Xml;
 
 namespace BraleNia.LegacyTasks;
@@ -26,7 +26,7 @@ internal sealed class SetWorkingDirectory : AbsLegacyTask
     {
         return new SetWorkingDirectoryTaskVM(new SetWorkingDirectoryTaskDM
         {
-            WorkingDir = taskNode.ConsumeStringAttribute("path") ?? "",
+            WorkingDir = ConsumeStringAttribute(taskNode, "path") ?? "",
         });
     }
 }

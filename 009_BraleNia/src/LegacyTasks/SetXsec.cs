@@ -3,7 +3,7 @@ using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.SetCrossSectionTask;
 using ModelProcessor.Tasks.TaskGroup;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using System.Xml;
 
 namespace BraleNia.LegacyTasks;
@@ -27,7 +27,7 @@ internal sealed class SetXsec : AbsLegacyTask
         return new SetCrossSectionTaskVM(
             new SetCrossSectionTaskDM
             {
-                Name = taskNode.ConsumeRegexValueAttribute("statename") ?? new ModelProcessorControls.DataClasses.RegexValue(""),
+                Name = ConsumeRegexValueAttribute(taskNode, "statename") ?? new ModelProcessorControls.DataClasses.RegexValue(""),
             }
         );
     }

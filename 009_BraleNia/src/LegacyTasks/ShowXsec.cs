@@ -4,7 +4,7 @@ using ModelProcessor.Tasks.SetCrossSectionTask;
 using ModelProcessor.Tasks.TaskGroup;
 using ModelProcessor.Tasks.ToggleExplodeStateTask;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using System.Xml;
 
 namespace BraleNia.LegacyTasks;
@@ -26,11 +26,11 @@ internal sealed class ShowXsec : AbsLegacyTask
     {
         var dm = new SetCrossSectionTaskDM
         {
-            Name = taskNode.ConsumeRegexValueAttribute("statename") ?? new ModelProcessorControls.DataClasses.RegexValue(""),
+            Name = ConsumeRegexValueAttribute(taskNode, "statename") ?? new ModelProcessorControls.DataClasses.RegexValue(""),
         };
         // A missing show attribute defaults to true, so old nodes without the attribute still show
         // the cross section.
-        dm.Mode = (taskNode.ConsumeBoolAttribute("show") ?? true) ? ToggleMode.Show : ToggleMode.Hide;
+        dm.Mode = (ConsumeBoolAttribute(taskNode, "show") ?? true) ? ToggleMode.On : ToggleMode.Off;
         return new SetCrossSectionTaskVM(dm);
     }
 }

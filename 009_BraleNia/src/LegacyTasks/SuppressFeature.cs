@@ -1,18 +1,16 @@
 using System.Xml;
-using ModelProcessor.CommonSource.Extensions;
 using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessor.FeatureFilters;
 using ModelProcessor.FeatureFilters.ComplexFeatureFilters;
 using ModelProcessor.FeatureFilters.NameFeatureFilter;
 using ModelProcessor.Filters;
 using ModelProcessor.Filters.ComplexFilters;
-using ModelProcessor.Filters.NameFilter;
 using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.SuppressFeatureTask;
 using ModelProcessor.Tasks.TaskGroup;
 using ModelProcessorControls.DataClasses;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 
 namespace BraleNia.LegacyTasks;
 

@@ -4,6 +4,7 @@ using System.Linq;
 using ModelProcessor.CommonSource;
 using ModelProcessor.CommonSource.Diagnostics;
 using ModelProcessor.CommonSource.MPZViewModels;
+using ModelProcessor.CommonSource.ObservableCollectionExtensions;
 using ModelProcessor.Tasks;
 using ModelProcessor.Tasks.ReportDefinitionTask;
 using ModelProcessor.Tasks.ReportDefinitionTask.FileFormats;
@@ -16,13 +17,11 @@ using ModelProcessor.Tasks.ReportListDefinitionTask;
 using ModelProcessor.Tasks.ReportParameterTask;
 using ModelProcessor.Tasks.TaskGroup;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using System.Xml;
 using ModelProcessor.CommonSource.AbsFileFormats;
-using ModelProcessor.CommonSource.Extensions;
 using ModelProcessor.Tasks.WriteToFileTask;
 using ModelProcessorControls.DataClasses;
-using BraleNia.Commands;
 
 namespace BraleNia.LegacyTasks;
 
@@ -103,7 +102,7 @@ internal sealed class WriteListReport: AbsLegacyTask {
             17 /*SOLDIMS*/ => SolidDimensionsReport(bOnlyNamed),
             14 /*ANNOS*/ => throw new InvalidConvertedEnumValueException("Report Annotations is not supported yet!"),
             16 /*LAY*/ => new ReportLayersTaskVM(new ReportLayersTaskDM {
-                ReportMode = ReportLayersReportMode.AllReport,
+                ReportMode = ReportLayersReportMode.All,
                 ReportNames = true,
                 ReportNumElems = true,
                 ReportStatuses = true,
@@ -127,12 +126,12 @@ internal sealed class WriteListReport: AbsLegacyTask {
         string txt = ConsumeStringAttribute(taskNode, "file") ?? "";
         // Line endings and charset default to Windows and UTF-8 when their attributes are absent.
         bool bWinLinux = ConsumeBoolAttribute(taskNode, "winUnix") ?? true;
-        var lineEnd = bWinLinux ? LineBreak.Windows : LineBreak.Unix;
+        var lineEnd = bWinLinux ? LineBreak.Windows : LineBreak.Linux;
         // Only the exact value "com" selects comma; anything else, including absence, selects
         // semicolon.
         var sep = (ConsumeStringAttribute(taskNode, "sep") ?? "") == "com" ? SeparatorChar.Comma : SeparatorChar.Semicolon;
         bool bUtf8 = ConsumeBoolAttribute(taskNode, "charsetUTF") ?? true;
-        var charSet = bUtf8 ? CharSet.UTF8 : CharSet.Default;
+        var charSet = bUtf8 ? CharSet.UTF8 : CharSet.Iso88591;
 
         // Diagnostics are collected once and copied to both tasks created below.
         var diags = CollectDiagnostics(taskNode).ToArray();
@@ -163,7 +162,7 @@ internal sealed class WriteListReport: AbsLegacyTask {
 
         // The report task and the list definition share this name, which ties the CSV output to
         // the report.
-        string reportName = "List Report " + report.FullTaskId;
+        string reportName = "List Report " + report.GetFullTaskId();
         report.ReportName = reportName;
 
         var task2 = new ReportListDefinitionTaskVM(
@@ -177,7 +176,7 @@ internal sealed class WriteListReport: AbsLegacyTask {
                     ReplaceDecimalDotByComma = txtForm,
                 },
                 ReportName = reportName,
-                SaveReportTo = SaveTo.File,
+                SaveReportTo = SaveTo.Client,
                 IncludeFileNameInReport = false,
                 Append = !overwrite,
             });

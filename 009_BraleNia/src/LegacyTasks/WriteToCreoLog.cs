@@ -1,9 +1,9 @@
 using ModelProcessor.Tasks;
-using ModelProcessor.Tasks.WriteToCreoLogTask;
+using ModelProcessor.Tasks.WriteToModelProcessorLogTask;
 using ModelProcessor.Tasks.TaskGroup;
 using ModelProcessor.CommonSource.MPZViewModels;
 using BraleNia.Converter;
-using BraleNia.Converter.TaskListConverter;
+using static BraleNia.Converter.TaskListConverter;
 using System.Xml;
 
 namespace BraleNia.LegacyTasks;
@@ -15,5 +15,5 @@ namespace BraleNia.LegacyTasks;
 internal sealed class WriteToCreoLog : AbsLegacyTask {
     protected override AbsTaskNodeVM? ConvertTask(XmlElement taskNode, AbsTaskGroupVM? newParent,
         MPZTaskListRootVM newTaskList, Scope scope, TaskParams taskParameters, IChildrenConverter childrenConverter)
-        => new WriteToCreoLogTaskVM(new WriteToCreoLogTaskDM { Message = ConsumeStringAttribute(taskNode, "message") ?? "" });
+        => new WriteToModelProcessorLogTaskVM(new WriteToModelProcessorLogTaskDM { Message = ConsumeStringAttribute(taskNode, "message") ?? "" });
 }
