@@ -122,7 +122,7 @@ public abstract class AbsFilterManager<TViewModelAttribute, TSettingsViewAttribu
     /// icon "Filter_Group".
     /// </summary>
     protected override IPaletteContainerObject CreateNewCategoryPaletteObject(string key, IPaletteObject parent)
-        => new FilterCategoryPrototypes(PaletteI18NKey + "_" + key, PaletteI18NKey + "_" + key + "_Description", IconKeyPrefix + "_" + key, parent);
+        => new CategoryPrototypes<FilterPrototype>(PaletteI18NKey + "_" + key, PaletteI18NKey + "_" + key + "_Description", IconKeyPrefix + "_" + key, parent);
 
     /// <summary>
     /// A filter shows the icon of its category.

@@ -3,21 +3,20 @@ using System.Collections.Generic;
 using System.Linq;
 using CommunityToolkit.Mvvm.ComponentModel;
 using GTViewModelPalette;
-using ModelProcessor.Filters;
 
 namespace ModelProcessor.CommonSource.Palette;
 
 /// <summary>
-/// A category of the filter or feature filter palette, holding the prototypes of its filters.
-/// Added items show in Elements after UpdateCache.
+/// A category of a palette (tasks, filters, user input dialog elements), holding the prototypes of
+/// its items. Added items show in Elements after UpdateCache.
 /// </summary>
-public class FilterCategoryPrototypes : ObservableObject, IPaletteContainerObject
+public class CategoryPrototypes<TPrototype> : ObservableObject, IPaletteContainerObject where TPrototype : IPaletteObject
 {
     private readonly List<IPaletteObject> _children = [];
     private IReadOnlyCollection<IPaletteObject> _elements = [];
     private bool _isExpanded;
 
-    public FilterCategoryPrototypes(string titleKey, string descriptionKey, string iconKey, IPaletteObject parent)
+    public CategoryPrototypes(string titleKey, string descriptionKey, string iconKey, IPaletteObject parent)
     {
         DisplayTitleKey = titleKey;
         DisplayDescriptionKey = descriptionKey;
@@ -31,7 +30,7 @@ public class FilterCategoryPrototypes : ObservableObject, IPaletteContainerObjec
 
     public string IconKey { get; }
 
-    public Type ElementType => typeof(FilterPrototype);
+    public Type ElementType => typeof(TPrototype);
 
     public IReadOnlyCollection<IPaletteObject> Elements => _elements;
 
@@ -56,7 +55,7 @@ public class FilterCategoryPrototypes : ObservableObject, IPaletteContainerObjec
     }
 
     /// <summary>
-    /// The copy has the same keys and no filters, so a search can fill it with the matches only.
+    /// The copy has the same keys and no items, so a search can fill it with the matches only.
     /// </summary>
-    public object Clone() => new FilterCategoryPrototypes(DisplayTitleKey, DisplayDescriptionKey, IconKey, Parent);
+    public object Clone() => new CategoryPrototypes<TPrototype>(DisplayTitleKey, DisplayDescriptionKey, IconKey, Parent);
 }
