@@ -1,3 +1,4 @@
+using System.Collections.Specialized;
 using System.Linq;
 using ModelProcessor.CommonSource.Managers;
 using ModelProcessor.CommonSource.Palette;
@@ -7,7 +8,8 @@ namespace ModelProcessor.Tasks.TaskGroup;
 
 /// <summary>
 /// Base of the task list nodes that hold tasks (the sections of a task list and the task groups):
-/// the child view models are kept in step with the children of the data model.
+/// the children of the data model are kept in step with the child view models, however these are
+/// added, removed or moved.
 /// </summary>
 public abstract class AbsTaskGroupVM : AbsTaskNodeVM
 {
@@ -19,6 +21,8 @@ public abstract class AbsTaskGroupVM : AbsTaskNodeVM
             child.Parent = dm;
             base.AddAndLinkChild(manager.DataModelToViewModel(child));
         }
+
+        Children.CollectionChanged += OnChildrenCollectionChanged;
     }
 
     public override AbsTaskGroupDM DataModel => (AbsTaskGroupDM)base.DataModel;
@@ -26,24 +30,48 @@ public abstract class AbsTaskGroupVM : AbsTaskNodeVM
     public override bool IsActionFolder => true;
 
     /// <summary>
-    /// Puts the task or group at the index of this group (at the end for -1), in the view and in
-    /// the data model.
+    /// Puts the task or group at the index of this group (at the end for -1).
     /// </summary>
-    public override bool AddAndLinkChild(TreeViewItemVM child, int index = -1, bool resolveName = false)
+    public override bool AddAndLinkChild(TreeViewItemVM child, int index = -1, bool resolveName = false) =>
+        child is AbsTaskNodeVM && base.AddAndLinkChild(child, index, resolveName);
+
+    private void OnChildrenCollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
     {
-        if (child is not AbsTaskNodeVM task)
+        var children = DataModel.Children;
+        switch (e.Action)
         {
-            return false;
-        }
+            case NotifyCollectionChangedAction.Add:
+                for (var i = 0; i < e.NewItems!.Count; i++)
+                {
+                    var task = (AbsTaskNodeVM)e.NewItems[i]!;
+                    children.Insert(System.Math.Clamp(e.NewStartingIndex + i, 0, children.Count), task.DataModel);
+                    task.DataModel.Parent = DataModel;
+                }
 
-        if (index < 0 || index > Children.Count)
-        {
-            index = Children.Count;
-        }
+                break;
+            case NotifyCollectionChangedAction.Remove:
+                foreach (var task in e.OldItems!.OfType<AbsTaskNodeVM>())
+                {
+                    // By reference: data models of equal settings compare equal.
+                    var index = children.ToList().FindIndex(c => ReferenceEquals(c, task.DataModel));
+                    if (index >= 0)
+                    {
+                        children.RemoveAt(index);
+                    }
+                }
 
-        DataModel.Children.Insert(index, task.DataModel);
-        task.DataModel.Parent = DataModel;
-        return base.AddAndLinkChild(task, index, resolveName);
+                break;
+            default:
+                // Replace, Move and Reset: the data model takes the new order as a whole.
+                children.Clear();
+                foreach (var task in Children.OfType<AbsTaskNodeVM>())
+                {
+                    children.Add(task.DataModel);
+                    task.DataModel.Parent = DataModel;
+                }
+
+                break;
+        }
     }
 
     /// <summary>
