@@ -422,20 +422,6 @@ namespace ModelProcessor.ViewModels
 
                     if (DoesExistRunXmlFile(tempMpzFile, xmlFileName))
                     {
-                        if (Proxy == null)
-                        {
-                            Proxy = new MPXProxy(LogManager.GetLogger("MPXProxy"), _dispatcher, _pathManager)
-                            {
-                                Headless = Viewless,
-                                PathToCreo = new CreoRuntimeInfo()
-                                {
-                                    StartMode = Settings.ModelProcessorSettings.StartMode,
-                                    StartCommand = Settings.ModelProcessorSettings.CreoStartCommand,
-                                    PathToCreo = Settings.ModelProcessorSettings.CreoDir ?? ""
-                                }
-                            };
-                        }
-
                         _log.Debug("Checking license requirements to run task list {name} in mode {RunMode}",
                             vm.FileName, mode);
                         // The checks run in order: a null license, an unreachable license server
@@ -462,6 +448,20 @@ namespace ModelProcessor.ViewModels
                         _log.Debug(
                             "License check passed, running in license mode: {mode}. Running task list {name} from XML file {relativepath} in mode {RunMode}",
                             Settings.License.LicenseMode, vm.FileName, relativePath, mode);
+
+                        if (Proxy == null)
+                        {
+                            Proxy = new MPXProxy(LogManager.GetLogger("MPXProxy"), _dispatcher, _pathManager)
+                            {
+                                Headless = Viewless,
+                                PathToCreo = new CreoRuntimeInfo()
+                                {
+                                    StartMode = Settings.ModelProcessorSettings.StartMode,
+                                    StartCommand = Settings.ModelProcessorSettings.CreoStartCommand,
+                                    PathToCreo = Settings.ModelProcessorSettings.CreoDir ?? ""
+                                }
+                            };
+                        }
 
                         if (mode == RunMode.CURRENT)
                         {
@@ -531,10 +531,10 @@ namespace ModelProcessor.ViewModels
             finally
             {
                 // Proxy stays null whenever the run returns before the proxy is created (no task
-                // list root, empty temp file, missing XML entry) or throws before it, so IsRunning
-                // is reset here. Once a proxy exists, IsRunning is cleared only by
-                // ExecutionFinished with CompleteRun set, and the license and Creo path branches
-                // return after creating it.
+                // list root, empty temp file, missing XML entry, refused license) or throws before
+                // it, so IsRunning is reset here. Once a proxy exists, IsRunning is cleared only by
+                // ExecutionFinished with CompleteRun set, which the Creo path branch raises by hand
+                // since it returns after creating the proxy.
                 if (Proxy == null)
                     IsRunning = false;
             }

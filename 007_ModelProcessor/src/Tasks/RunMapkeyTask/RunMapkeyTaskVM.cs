@@ -27,5 +27,13 @@ namespace ModelProcessor.Tasks.RunMapkeyTask
             get => _dm.RunFor;
             set => SetDmProperty( val => _dm.RunFor = val, RunFor, value );
         }
+
+        /// <summary>
+        /// A mapkey needs the licence its data model names, so it counts under MapkeyTasks.
+        /// </summary>
+        public override void CountLicensedTasks( License.LicenseCheckCounter counter )
+        {
+            counter.MapkeyTasks.Add( GetFullTaskId() );
+        }
     }
 }

@@ -20,4 +20,12 @@ public sealed class RunTrailFileTaskVM : AbsTaskVM
     get => _dm.TrailFile;
     set => SetDmProperty(val => _dm.TrailFile = val, TrailFile, value);
   }
+
+  /// <summary>
+  /// A trail file needs the licence its data model names, so it counts under TrailFileTasks.
+  /// </summary>
+  public override void CountLicensedTasks(License.LicenseCheckCounter counter)
+  {
+    counter.TrailFileTasks.Add(GetFullTaskId());
+  }
 }
