@@ -52,11 +52,12 @@ public abstract class AbsTaskNodeVM : TreeViewItemVM
     public MPZFilterVM? Filter
     {
         get => _filter ??= DataModel.Filter is null ? null : new MPZFilterVM(DataModel.Filter);
-        set
+        set => SetDmProperty(val =>
         {
-            SetDmProperty(val => DataModel.Filter = val, DataModel.Filter, value?.DataModel);
-            _filter = value;
-        }
+            // The undo entry holds the view models, as this property takes them back.
+            DataModel.Filter = val?.DataModel;
+            _filter = val;
+        }, Filter, value);
     }
 
     /// <summary>

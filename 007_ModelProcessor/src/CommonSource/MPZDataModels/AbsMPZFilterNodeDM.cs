@@ -65,6 +65,7 @@ namespace ModelProcessor.CommonSource.MPZDataModels
             // The filter tree is cloned so the copy and the source do not share filter nodes; this
             // throws if the instance is of another type.
             _filterRoot = ((AbsMPZFilterNodeDM)instance)._filterRoot.Clone();
+            _description = ((AbsMPZFilterNodeDM)instance)._description;
         }
 
         #endregion Methods

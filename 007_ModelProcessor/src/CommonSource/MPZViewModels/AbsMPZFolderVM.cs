@@ -96,6 +96,7 @@ namespace ModelProcessor.CommonSource.MPZViewModels
             var oldIndex = oldParent.Children.IndexOf(node);
             var manager = PathManager;
             var oldPath = node.DataModel.RelativePath;
+            var oldName = node.DataModel.FileName;
             node.IsMoving = true;
             try
             {
@@ -111,6 +112,7 @@ namespace ModelProcessor.CommonSource.MPZViewModels
                 if (args.Cancel)
                 {
                     Children.Remove(node);
+                    node.DataModel.FileName = oldName;
                     oldParent.AddAndLinkChild(node, oldIndex);
                     return;
                 }

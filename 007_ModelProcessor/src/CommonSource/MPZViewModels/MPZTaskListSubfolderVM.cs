@@ -75,7 +75,7 @@ namespace ModelProcessor.CommonSource.MPZViewModels
                 MPZTaskListSubfolderDM dm = new(System.IO.Path.GetFileName(path));
                 dm.ReadMPX(path, reader);
                 MPZTaskListSubfolderVM folder = new(dm);
-                AddAndLinkChild(folder);
+                AddAndLinkChild(folder, -1, true);
             }
 
             string fileExtension = System.IO.Path.GetExtension(path);
@@ -90,7 +90,7 @@ namespace ModelProcessor.CommonSource.MPZViewModels
                 if (taskList != null)
                 {
                     TreeViewItemVM taskListVm = new MPZTaskListRootVM(taskList);
-                    AddAndLinkChild(taskListVm);
+                    AddAndLinkChild(taskListVm, -1, true);
                 }
             }
 
