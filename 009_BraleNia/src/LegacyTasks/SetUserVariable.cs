@@ -105,7 +105,7 @@ internal sealed class SetUserVariable : AbsLegacyTask
                 dialogDM.Dialog.Children.Add(new UserInputDialogCheckBoxDM
                 {
                     UserVariableName = varName,
-                    IsSelected = checkDef,
+                    DefaultValue = checkDef,
                     CheckedValue = checkTrue,
                     UncheckedValue = checkFalse,
                 });

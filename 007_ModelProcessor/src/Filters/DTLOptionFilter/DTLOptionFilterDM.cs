@@ -75,7 +75,7 @@ namespace ModelProcessor.Filters.DTLOptionFilter
         {
             // Sets the own field before the base state. The cast throws InvalidCastException if
             // instance is another type.
-            DTLValue = ((DTLOptionFilterDM)instance).DTLValue;
+            DTLValue = ((DTLOptionFilterDM)instance).DTLValue.Clone();
             base.CloneFrom(instance);
         }
 

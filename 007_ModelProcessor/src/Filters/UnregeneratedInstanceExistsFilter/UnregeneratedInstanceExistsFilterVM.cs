@@ -11,7 +11,7 @@ public sealed class UnregeneratedInstanceExistsFilterVM : AbsFilterVM
     }
 
     /// <summary>
-    /// The backing field is never assigned here, so this returns null unless set elsewhere.
+    /// The data model passed to the constructor.
     /// </summary>
     public override UnregeneratedInstanceExistsFilterDM DataModel => _dataModel;
 

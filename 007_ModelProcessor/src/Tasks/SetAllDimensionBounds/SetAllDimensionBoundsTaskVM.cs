@@ -6,7 +6,7 @@ namespace ModelProcessor.Tasks.SetAllDimensionBounds;
 public sealed class SetAllDimensionBoundsTaskVM : AbsTaskVM
 {
   /// <summary>
-  /// Assigned outside this class before use; reading SetTo while it is still null throws.
+  /// Assigned by the constructor; SetTo reads and writes it.
   /// </summary>
   private SetAllDimensionBoundsTaskDM _dm = null!;
 
