@@ -1,8 +1,11 @@
 using System.Collections.ObjectModel;
+using System.Reflection;
+using GTViewModelPalette;
 using ModelProcessor.CommonSource;
 using ModelProcessor.CommonSource.Diagnostics;
 using ModelProcessor.CommonSource.MPZViewModels;
 using ModelProcessor.License;
+using ModelProcessorControls.Translator;
 
 namespace ModelProcessor.Tasks;
 
@@ -26,6 +29,14 @@ public abstract class AbsTaskNodeVM : TreeViewItemVM
     public override bool CanBeDeleted => DataModel.CanBeDeleted;
 
     public override bool CanBeRenamed => false;
+
+    /// <summary>
+    /// The translated title of the node's type, from its data model's [TitleKey].
+    /// </summary>
+    public override string DisplayFileName =>
+        GTLangUtil.GetTranslation(DataModel.GetType().GetCustomAttribute<TitleKey>()?.Key ?? "");
+
+    public override string HelpKey => DataModel.HelpKey;
 
     public override bool CanBeCopied() => true;
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Xml;
 using CommunityToolkit.Mvvm.Input;
 using GTViewModelPalette;
@@ -13,6 +14,7 @@ using ModelProcessor.CommonSource.SerializerFactories;
 using ModelProcessor.Notification;
 using ModelProcessor.Settings;
 using ModelProcessor.Tasks;
+using ModelProcessor.Tasks.Attributes;
 using ModelProcessor.Tasks.TaskGroup;
 using ModelProcessor.UI.Controls.StatusBar;
 using ModelProcessorControls.Translator;
@@ -188,7 +190,7 @@ public class TaskPageVM : AbsPageVM
         StringCollection files = _clipboardService!.GetFiles();
         foreach (var path in files.OfType<string>().Where(p => p.EndsWith(".xml", StringComparison.OrdinalIgnoreCase)))
         {
-            if (_dataManager.ImportTaskNodeDM(reader, path) is not { } dm)
+            if (_dataManager.ImportTaskNodeDM(reader, path) is not { } dm || !FitsSection(dm, group))
             {
                 continue;
             }
@@ -204,6 +206,19 @@ public class TaskPageVM : AbsPageVM
         }
 
         group.IsExpanded = true;
+    }
+
+    /// <summary>
+    /// Whether a task of the data model's type may stand in the group's section of the task list,
+    /// by the TaskScope rule that AbsPageVM.CanAddAction applies to the palette's tasks.
+    /// </summary>
+    private static bool FitsSection(AbsTaskNodeDM dm, TreeViewItemVM group)
+    {
+        var scope = dm.GetType().GetCustomAttribute<TaskScope>()?.Scope ?? [];
+        return group.IsInTaskHeader ? scope.Contains(Scope.Header)
+            : group.IsInTaskBody ? scope.Contains(Scope.Body)
+            : group.IsInTaskFooter ? scope.Contains(Scope.Footer)
+            : group.IsInTaskResources && scope.Contains(Scope.Resources);
     }
 
     #endregion

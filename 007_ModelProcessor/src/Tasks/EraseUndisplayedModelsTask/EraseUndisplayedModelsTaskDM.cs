@@ -17,7 +17,7 @@ namespace ModelProcessor.Tasks.EraseUndisplayedModelsTask;
 [TaskViewModel(typeof(EraseUndisplayedModelsTaskVM))]
 [TitleKey("Tasks_EraseUndisplayedModelsTask_Title")]
 [DescriptionKey("Tasks_EraseUndisplayedModelsTask_Description")]
-[TaskScope(Scope.Header | Scope.Body | Scope.Footer)]
+[TaskScope(Scope.Header, Scope.Body, Scope.Footer)]
 [HelpKey("mp_Task_EraseUndisplayedModel")]
 [Since(2024, 4, 15)]
 public sealed class EraseUndisplayedModelsTaskDM : AbsTaskDM, IDeepCopyable<EraseUndisplayedModelsTaskDM>, IEquatable<EraseUndisplayedModelsTaskDM>

@@ -18,7 +18,7 @@ namespace ModelProcessor.Tasks.ErrorTask;
 [TaskViewModel(typeof(ErrorTaskVM))]
 [TitleKey("Tasks_ErrorTask_Title")]
 [DescriptionKey("Tasks_ErrorTask_Description")]
-[TaskScope(Scope.Header | Scope.Body | Scope.Footer | Scope.Resources)]
+[TaskScope(Scope.Header, Scope.Body, Scope.Footer, Scope.Resources)]
 [Since(2025, 7, 29)]
 [HideFromPalette("This is an internal marker task for converted legacy tasks that threw an error during conversion and should only be created by conversion tools.")]
 public sealed class ErrorTaskDM : AbsTaskDM, IDeepCopyable<ErrorTaskDM>, IEquatable<ErrorTaskDM>

@@ -1,11 +1,13 @@
 using System.Collections.ObjectModel;
+using ModelProcessor.Tasks.Attributes;
 using ModelProcessorControls.DataClasses;
 
 namespace ModelProcessor.Tasks.RenameParameterTask;
 
 /// <summary>
-/// View model for <see cref="RenameParameterTaskDM"/>. The task has no settings view.
+/// View model for <see cref="RenameParameterTaskDM"/>.
 /// </summary>
+[SettingsView(typeof(RenameParameterTaskView))]
 public sealed class RenameParameterTaskVM : AbsTaskVM
 {
 	public RenameParameterTaskVM(RenameParameterTaskDM dm) : base(dm)

@@ -1,11 +1,13 @@
+using ModelProcessor.Tasks.Attributes;
 using ModelProcessorControls.DataClasses;
 using System.Collections.ObjectModel;
 
 namespace ModelProcessor.Tasks.ReportParameterTask
 {
     /// <summary>
-    /// View model for <see cref="ReportParameterTaskDM"/>. The task has no settings view.
+    /// View model for <see cref="ReportParameterTaskDM"/>.
     /// </summary>
+    [SettingsView(typeof(ReportParameterTaskView))]
     public sealed class ReportParameterTaskVM : AbsReportTaskVM
     {
         private readonly ReportParameterTaskDM dataModel;

@@ -3,6 +3,7 @@ using System.Linq;
 using ModelProcessor.CommonSource.Managers;
 using ModelProcessor.CommonSource.Palette;
 using ModelProcessor.License;
+using ModelProcessorControls.UndoRedo;
 
 namespace ModelProcessor.Tasks.TaskGroup;
 
@@ -60,6 +61,8 @@ public abstract class AbsTaskGroupVM : AbsTaskNodeVM
                     }
                 }
 
+                // A removed task changes the project, as DeleteNode expects.
+                RaiseUndoRedoEntryCreated(new UndoRedoEntryCreatedEventArgs(new ItemAddedOrRemovedEntry("ItemAddedOrRemoved", string.Empty)));
                 break;
             default:
                 // Replace, Move and Reset: the data model takes the new order as a whole.
@@ -83,6 +86,7 @@ public abstract class AbsTaskGroupVM : AbsTaskNodeVM
         ITaskManager manager = TaskManager.GetInstance();
         var task = manager.DataModelToViewModel(manager.CreateNewDmInstance<AbsTaskNodeDM>(prototype.ElementType));
         AddAndLinkChild(task, insertAtIndex);
+        task.RaiseUndoRedoEntryCreated(new UndoRedoEntryCreatedEventArgs(new ItemAddedOrRemovedEntry("ItemAddedOrRemoved", string.Empty)));
         IsExpanded = true;
         if (activateAssignment)
         {
