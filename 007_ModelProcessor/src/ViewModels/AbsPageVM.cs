@@ -391,7 +391,7 @@ public abstract class AbsPageVM : ModelBase
             index++;
         }
 
-        var newRule = new BatchRuleVM(new BatchRuleDM { Kind = kind });
+        var newRule = new BatchRuleVM(new BatchRuleDM { Kind = kind, Description = GTLangUtil.GetTranslation(nameKey) });
         obj!.AddAndLinkChild(newRule, index);
         newRule.RaiseUndoRedoEntryCreated(new UndoRedoEntryCreatedEventArgs(new ItemAddedOrRemovedEntry("ItemAddedOrRemoved", string.Empty)));
     }

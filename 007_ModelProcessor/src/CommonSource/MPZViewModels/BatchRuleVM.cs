@@ -5,6 +5,7 @@ using System.Xml;
 using ModelProcessor.Collector;
 using ModelProcessor.CommonSource.Data;
 using ModelProcessor.CommonSource.MPZDataModels;
+using ModelProcessor.Settings.MPZSettingsPages;
 using ModelProcessor.Tasks;
 using ModelProcessorControls.DataClasses;
 
@@ -14,6 +15,7 @@ namespace ModelProcessor.CommonSource.MPZViewModels
     /// One rule of a rule set: the files of a directory it takes into a batch run or keeps out of
     /// it.
     /// </summary>
+    [MPZSettingsView(typeof(BatchRuleSettingsPage))]
     public sealed class BatchRuleVM : AbsMPZNodeVM
     {
         private readonly BatchRuleDM _dm;
@@ -28,14 +30,29 @@ namespace ModelProcessor.CommonSource.MPZViewModels
         public override string DefaultTitleKey => "Batch_Screen_BatchRule";
 
         /// <summary>
-        /// A rule has no name of its own.
+        /// A rule has no file name; its name is its Description, set on its settings page.
         /// </summary>
         public override bool CanBeRenamed => false;
 
         public override string Description
         {
             get => _dm.Description;
-            set => SetDmProperty(val => _dm.Description = val, _dm.Description, value);
+            set
+            {
+                if (SetDmProperty(val => _dm.Description = val, _dm.Description, value))
+                {
+                    OnPropertyChanged(nameof(DisplayFileName));
+                }
+            }
+        }
+
+        /// <summary>
+        /// The tree shows the rule's name.
+        /// </summary>
+        public override string DisplayFileName
+        {
+            get => Description;
+            set => Description = value;
         }
 
         public RegexValue Regex
@@ -92,7 +109,11 @@ namespace ModelProcessor.CommonSource.MPZViewModels
             set => SetDmProperty(val => _dm.LimitEndIndex = val, _dm.LimitEndIndex, value);
         }
 
-        public List<ImportFileTypes> ImportFileTypes => _dm.ImportFileTypes;
+        public List<ImportFileTypes> ImportFileTypes
+        {
+            get => _dm.ImportFileTypes;
+            set => SetDmProperty(val => _dm.ImportFileTypes = val, _dm.ImportFileTypes, value);
+        }
 
         /// <summary>
         /// The files the rule found at the last UpdatePreview.

@@ -2,6 +2,7 @@ using System.Xml;
 using ModelProcessor.Collector;
 using ModelProcessor.CommonSource.Data;
 using ModelProcessor.CommonSource.MPZDataModels;
+using ModelProcessor.Settings.MPZSettingsPages;
 using ModelProcessor.Tasks;
 
 namespace ModelProcessor.CommonSource.MPZViewModels
@@ -10,6 +11,7 @@ namespace ModelProcessor.CommonSource.MPZViewModels
     /// A list of model files of a batch run, stored as a .csv file; Files stays in step with the
     /// data model's list.
     /// </summary>
+    [MPZSettingsView(typeof(MPZBatchFileListSettingsPage))]
     public sealed class MPZBatchFileListVM : AbsMPZBatchItemVM
     {
         private readonly MPZBatchFileListDM _dm;

@@ -7,6 +7,7 @@ using System.Xml;
 using ModelProcessor.Collector;
 using ModelProcessor.CommonSource.Data;
 using ModelProcessor.CommonSource.MPZDataModels;
+using ModelProcessor.Settings.MPZSettingsPages;
 using ModelProcessor.Tasks;
 
 namespace ModelProcessor.CommonSource.MPZViewModels
@@ -15,6 +16,7 @@ namespace ModelProcessor.CommonSource.MPZViewModels
     /// A rule set: its rules collect the model files of a batch run. Files holds the files of the
     /// last CollectFiles without a target.
     /// </summary>
+    [MPZSettingsView(typeof(MPZBatchRulesSettingsPage))]
     public sealed class MPZBatchRulesVM : AbsMPZBatchItemVM
     {
         private readonly MPZBatchRulesDM _dm;
