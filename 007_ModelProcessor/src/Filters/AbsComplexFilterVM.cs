@@ -150,6 +150,19 @@ public abstract partial class AbsComplexFilterVM : AbsFilterNodeVM, AbsIntermedi
     /// </summary>
     public sealed override AbsComplexFilterDM DataModel => _dataModel;
 
+    /// <summary>
+    /// Takes the filter out of this one; ChildDeletedHandler removes its data model. An add button
+    /// stays.
+    /// </summary>
+    [RelayCommand]
+    private void RemoveChild(object? child)
+    {
+        if (child is AbsFilterNodeVM node)
+        {
+            Children.Remove(node);
+        }
+    }
+
     public void SetDatamodel(AbsComplexFilterDM dataModel)
     {
         _dataModel = dataModel;

@@ -64,6 +64,7 @@ namespace ModelProcessor.CommonSource.Managers
                     {
                         ((IPaletteContainerObject)foundContainer).Add(element);
                     }
+                    ((IPaletteContainerObject)foundContainer).UpdateCache();
                     searchResult.Add(foundContainer);
                     foundContainer.IsExpanded = true;
                 }
