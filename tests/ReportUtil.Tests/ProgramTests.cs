@@ -104,6 +104,28 @@ public class ProgramTests : IDisposable
 	}
 
 	[Fact]
+	public async Task CsvTakesAnnotationsDrawingFormatsDrawingTablesAndFeaturePositionsEntries()
+	{
+		string Entry(string rest) =>
+			$$"""{"Output": "{{Path.Combine(_dir, "r.csv")}}", "ReportName": "R", "ModelFile": "bracket.drw.1", "ID": "t1", "Timestamp": 1700000000000, {{rest}}}""";
+		var input = Path.Combine(_dir, "in.json");
+		File.WriteAllText(input, "[" + string.Join(",",
+			Entry(""" "Kind": "AnnotationsReport", "AnnotationValue": "SEE NOTE 3" """),
+			Entry(""" "Kind": "DrawingFormatsReport", "Format": "a3_format" """),
+			Entry(""" "Kind": "DrawingTablesReport", "TableCellContent": "BOLT M8" """),
+			Entry(""" "Kind": "FeaturePositionsReport", "FeatureName": "HOLE_1" """)) + "]");
+
+		Assert.Equal(0, await Run("-i", input, "CSV", "--line-break", "LF"));
+
+		Assert.Equal(
+			[
+				"\uFEFF\"Feature Name\",\"Table Cell Content\",\"Drawing Format\",\"Annotation Value\"",
+				"\"HOLE_1\",\"BOLT M8\",\"a3_format\",\"SEE NOTE 3\"",
+			],
+			Lines("r.csv"));
+	}
+
+	[Fact]
 	public async Task AMissingInputFileExitsMinusOneAndAnUnknownKindMinusTwo()
 	{
 		Assert.Equal(-1, await Run("-i", Path.Combine(_dir, "missing.json"), "CSV"));

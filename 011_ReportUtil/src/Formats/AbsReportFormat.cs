@@ -114,6 +114,18 @@ public abstract class AbsReportFormat {
                 case Kind.DimensionsReport:
                     AppendDimensionsReportEntry((DimensionsReportEntry) entry);
                     break;
+                case Kind.AnnotationsReport:
+                    AppendAnnotationsReportEntry((AnnotationsReportEntry) entry);
+                    break;
+                case Kind.DrawingFormatsReport:
+                    AppendDrawingFormatsReportEntry((DrawingFormatsReportEntry) entry);
+                    break;
+                case Kind.DrawingTablesReport:
+                    AppendDrawingTablesReportEntry((DrawingTablesReportEntry) entry);
+                    break;
+                case Kind.FeaturePositionsReport:
+                    AppendFeaturePositionsReportEntry((FeaturePositionsReportEntry) entry);
+                    break;
                 // A kind not listed here throws, so adding a new Kind needs a new case and a new
                 // abstract handler.
                 default:
@@ -154,6 +166,10 @@ public abstract class AbsReportFormat {
     protected abstract void AppendFamilyTableReportEntry(FamilyTableReportEntry              entry);
     protected abstract void AppendProProgramReportEntry(ProProgramReportEntry                entry);
     protected abstract void AppendDimensionsReportEntry(DimensionsReportEntry                entry);
+    protected abstract void AppendAnnotationsReportEntry(AnnotationsReportEntry              entry);
+    protected abstract void AppendDrawingFormatsReportEntry(DrawingFormatsReportEntry        entry);
+    protected abstract void AppendDrawingTablesReportEntry(DrawingTablesReportEntry          entry);
+    protected abstract void AppendFeaturePositionsReportEntry(FeaturePositionsReportEntry    entry);
 
     /// <summary>
     ///     Exception thrown when a report entry is tried to be appended to a format in which it can't be done.

@@ -918,5 +918,110 @@ public sealed class CSV : AbsCSVReportFormat, IMemoryReportFormat
         }
     }
 
+    protected override void AppendAnnotationsReportEntry(AnnotationsReportEntry entry)
+    {
+        var rowEntry = GetRowEntry(entry.ModelFile, null);
+        if (entry.AnnotationId is not null)
+        {
+            var hdr = GetHeader("Annotation Id", entry.ActionID);
+            rowEntry[hdr] = $"{entry.AnnotationId}";
+        }
+        if (entry.AnnotationName is not null)
+        {
+            var hdr = GetHeader("Annotation Name", entry.ActionID);
+            rowEntry[hdr] = entry.AnnotationName ?? "";
+        }
+        if (entry.AnnotationValue is not null)
+        {
+            var hdr = GetHeader("Annotation Value", entry.ActionID);
+            rowEntry[hdr] = entry.AnnotationValue ?? "";
+        }
+        if (entry.AnnotationType is not null)
+        {
+            var hdr = GetHeader("Annotation Type", entry.ActionID);
+            rowEntry[hdr] = entry.AnnotationType ?? "";
+        }
+    }
+
+    protected override void AppendDrawingFormatsReportEntry(DrawingFormatsReportEntry entry)
+    {
+        var rowEntry = GetRowEntry(entry.ModelFile, null);
+        if (entry.Format is not null)
+        {
+            var hdr = GetHeader("Drawing Format", entry.ActionID);
+            rowEntry[hdr] = entry.Format ?? "";
+        }
+        if (entry.SheetNumber is not null)
+        {
+            var hdr = GetHeader("Drawing Format Sheet Number", entry.ActionID);
+            rowEntry[hdr] = $"{entry.SheetNumber}";
+        }
+        if (entry.Size is not null)
+        {
+            var hdr = GetHeader("Drawing Format Size", entry.ActionID);
+            rowEntry[hdr] = entry.Size ?? "";
+        }
+    }
+
+    protected override void AppendDrawingTablesReportEntry(DrawingTablesReportEntry entry)
+    {
+        var rowEntry = GetRowEntry(entry.ModelFile, null);
+        if (entry.ColumnHeader is not null)
+        {
+            var hdr = GetHeader("Table Column Header", entry.ActionID);
+            rowEntry[hdr] = entry.ColumnHeader ?? "";
+        }
+        if (entry.TableCellContent is not null)
+        {
+            var hdr = GetHeader("Table Cell Content", entry.ActionID);
+            rowEntry[hdr] = entry.TableCellContent ?? "";
+        }
+        if (entry.TablePosition is not null)
+        {
+            var hdr = GetHeader("Table Position", entry.ActionID);
+            rowEntry[hdr] = FlattenStringList(entry.TablePosition.Select(d => d.ToString(System.Globalization.CultureInfo.InvariantCulture)).ToList()) ?? "";
+        }
+        if (entry.SheetNumber is not null)
+        {
+            var hdr = GetHeader("Table Sheet Number", entry.ActionID);
+            rowEntry[hdr] = $"{entry.SheetNumber}";
+        }
+        if (entry.TablePageCount is not null)
+        {
+            var hdr = GetHeader("Table Page Count", entry.ActionID);
+            rowEntry[hdr] = $"{entry.TablePageCount}";
+        }
+    }
+
+    protected override void AppendFeaturePositionsReportEntry(FeaturePositionsReportEntry entry)
+    {
+        var rowEntry = GetRowEntry(entry.ModelFile, null);
+        if (entry.ComponentPath is not null)
+        {
+            var hdr = GetHeader("Component Path", entry.ActionID);
+            rowEntry[hdr] = entry.ComponentPath ?? "";
+        }
+        if (entry.FeatureID is not null)
+        {
+            var hdr = GetHeader("Feature ID", entry.ActionID);
+            rowEntry[hdr] = $"{entry.FeatureID}";
+        }
+        if (entry.FeatureName is not null)
+        {
+            var hdr = GetHeader("Feature Name", entry.ActionID);
+            rowEntry[hdr] = entry.FeatureName ?? "";
+        }
+        if (entry.ReferenceType is not null)
+        {
+            var hdr = GetHeader("Reference Type", entry.ActionID);
+            rowEntry[hdr] = entry.ReferenceType ?? "";
+        }
+        if (entry.TransformationMatrix is not null)
+        {
+            var hdr = GetHeader("Transformation Matrix", entry.ActionID);
+            rowEntry[hdr] = FlattenMatrix(entry.TransformationMatrix) ?? "";
+        }
+    }
+
     #endregion
 }

@@ -315,5 +315,39 @@ public sealed class CSVList : AbsCSVReportFormat, IMemoryReportFormat
     }
 
     protected override void AppendProProgramReportEntry(ProProgramReportEntry entry) => Add(entry, "Pro/PROGRAM Lines", entry.ProProgramLines);
+
+    protected override void AppendAnnotationsReportEntry(AnnotationsReportEntry entry)
+    {
+        Add(entry, "Annotation Id", entry.AnnotationId);
+        Add(entry, "Annotation Name", entry.AnnotationName);
+        Add(entry, "Annotation Value", entry.AnnotationValue);
+        Add(entry, "Annotation Type", entry.AnnotationType);
+    }
+
+    protected override void AppendDrawingFormatsReportEntry(DrawingFormatsReportEntry entry)
+    {
+        Add(entry, "Drawing Format", entry.Format);
+        Add(entry, "Drawing Format Sheet Number", entry.SheetNumber);
+        Add(entry, "Drawing Format Size", entry.Size);
+    }
+
+    protected override void AppendDrawingTablesReportEntry(DrawingTablesReportEntry entry)
+    {
+        Add(entry, "Table Column Header", entry.ColumnHeader);
+        Add(entry, "Table Cell Content", entry.TableCellContent);
+        Add(entry, "Table Sheet Number", entry.SheetNumber);
+        Add(entry, "Table Page Count", entry.TablePageCount);
+        Add(entry, "Table Position", entry.TablePosition?.Select(d => d.ToString(CultureInfo.InvariantCulture)));
+    }
+
+    protected override void AppendFeaturePositionsReportEntry(FeaturePositionsReportEntry entry)
+    {
+        Add(entry, "Component Path", entry.ComponentPath);
+        Add(entry, "Feature ID", entry.FeatureID);
+        Add(entry, "Feature Name", entry.FeatureName);
+        Add(entry, "Reference Type", entry.ReferenceType);
+        // One matrix row per report row.
+        Add(entry, "Transformation Matrix", entry.TransformationMatrix?.Select(line => FlattenMatrix(line is null ? [] : [line])));
+    }
     #endregion
 }

@@ -416,4 +416,20 @@ public sealed class SQLite : AbsReportFormat, IDisposable
     protected override void AppendGeometryPropertiesReportEntry(GeometryPropertiesEntry entry)
     {
     }
+
+    protected override void AppendAnnotationsReportEntry(AnnotationsReportEntry entry)
+    {
+    }
+
+    protected override void AppendDrawingFormatsReportEntry(DrawingFormatsReportEntry entry)
+    {
+    }
+
+    protected override void AppendDrawingTablesReportEntry(DrawingTablesReportEntry entry)
+    {
+    }
+
+    protected override void AppendFeaturePositionsReportEntry(FeaturePositionsReportEntry entry)
+    {
+    }
 }

@@ -81,6 +81,10 @@ namespace ReportUtil.Reports
                     "BomBalloonsReport" => new ReportBomBalloonsEntry(element),
                     "ProProgramReport" => new ProProgramReportEntry(element),
                     "DimensionsReport" => new DimensionsReportEntry(element),
+                    "AnnotationsReport" => new AnnotationsReportEntry(element),
+                    "DrawingFormatsReport" => new DrawingFormatsReportEntry(element),
+                    "DrawingTablesReport" => new DrawingTablesReportEntry(element),
+                    "FeaturePositionsReport" => new FeaturePositionsReportEntry(element),
                     _ => throw new InvalidJsonException($"Unknown Report Kind: {elementKind.GetString()}"),
                 };
 
