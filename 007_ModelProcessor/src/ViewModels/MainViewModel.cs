@@ -700,6 +700,9 @@ public class MainViewModel : ModelBase, IDataManagerConnection,
             // The name is cleared so a later Save asks for a location instead of writing into the
             // examples folder.
             _dataManager.CurrentMpxFileName = null;
+            // As in Load, the view models and pages are rebuilt from the loaded data.
+            _mpzRoot = new MPZRootNodeVM(_dataManager.GetRoot());
+            RebuildMenuItems();
         }
         catch (Exception ex)
         {
