@@ -44,6 +44,23 @@ public partial class MainWindow : MetroWindow,
 		// soon as they are created.
 		DataContext = vm;
 
+		// The bindings apply the saved window settings; bounds that lie off the screens (a detached
+		// monitor) or a minimized state are not restored, the window opens at the defaults instead.
+		var window = vm.Settings.WindowSettings;
+		var bounds = new Rect(window.WindowX, window.WindowY, window.WindowWidth, window.WindowHeight);
+		var titleBar = bounds with { Height = SystemParameters.WindowCaptionHeight };
+		var screens = new Rect(SystemParameters.VirtualScreenLeft, SystemParameters.VirtualScreenTop,
+			SystemParameters.VirtualScreenWidth, SystemParameters.VirtualScreenHeight);
+		if (window.WindowState == WindowState.Minimized || !UI.WindowBoundsValidator.IsValid(bounds, titleBar, [screens]))
+		{
+			var defaults = new Settings.WindowSettingsDM();
+			window.WindowX = defaults.WindowX;
+			window.WindowY = defaults.WindowY;
+			window.WindowWidth = defaults.WindowWidth;
+			window.WindowHeight = defaults.WindowHeight;
+			window.WindowState = defaults.WindowState;
+		}
+
 		InitializeComponent();
 		vm.Settings.UpdateLanguageAndTheme();
 
