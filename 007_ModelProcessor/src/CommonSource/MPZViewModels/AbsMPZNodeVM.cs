@@ -66,6 +66,19 @@ namespace ModelProcessor.Tasks
                     return;
                 }
 
+                // An empty name or a sibling's name is refused; App.HandleRenameExceptions shows
+                // the message. Windows file names ignore case, so the comparison does too.
+                if (string.IsNullOrWhiteSpace(value))
+                {
+                    throw new FileNameNotAllowedException(value);
+                }
+
+                if (DataModel.Parent?.Children.Any(c => !ReferenceEquals(c, DataModel) &&
+                        string.Equals(c.FileName, value, StringComparison.OrdinalIgnoreCase)) == true)
+                {
+                    throw new FileNameAlreadyTakenException(value);
+                }
+
                 var manager = PathManager;
                 var oldPath = manager is null ? null : DataModel.RelativePath;
                 base.FileName = value;
