@@ -65,6 +65,10 @@ namespace BraleNia
 					// before this runs.
 					if (context.GetValue(inFileOption) is FileInfo inFile && context.GetValue(outFileOption) is FileInfo outFile)
 					{
+						// GTLangUtil translates from the application's resources, so the application
+						// object and the chosen language come before anything is named.
+						_ = new System.Windows.Application();
+						ModelProcessorControls.Translator.GTLangUtil.SwitchLanguage(context.GetValue(langOption) ?? "en");
 						Converter.BraleNia converter = new Converter.BraleNia(logger);
 						// The input must be read completely before the output is written.
 						converter.ReadMPZ(inFile);

@@ -35,11 +35,12 @@ public abstract class AbsLegacyTask : AbsLegacyNode, ILegacyTask
 
         /// <summary>
         /// Part, Assembly and Drawing scope entries take the legacy flags, the other known kinds
-        /// are left as they are, and an unknown kind throws. ForEf is not applied here.
+        /// are left as they are, and an unknown kind throws. ForEf is not applied here. A task group
+        /// has no model scope, so only the other settings apply to it.
         /// </summary>
         public void ApplyTo(AbsTaskNodeVM task)
         {
-            foreach (var type in task.CreoModelScope)
+            foreach (var type in task.CreoModelScope ?? [])
             {
                 switch (type.Kind)
                 {
