@@ -51,7 +51,7 @@ namespace ModelProcessor.UI;
 				{
 					WebBrowser browser = new WebBrowser();
 					WebBrowser.Content = browser;
-					Uri location = new Uri(Path.Combine(Environment.CurrentDirectory, "about.html"));
+					Uri location = new Uri(Path.Combine(AppContext.BaseDirectory, "about.html"));
 					browser.Navigate(location);
 				});
 			}).Start();
