@@ -58,7 +58,7 @@ internal sealed class LogConsole
 
         // The console line carries only the time, while the file line carries the full date and
         // time.
-        string text = $"{DateTime.Now:T} - {string.Format(fmt, args)}{Environment.NewLine}";
+        string text = $"{DateTime.Now:T} - {(args.Length == 0 ? fmt : string.Format(fmt, args))}{Environment.NewLine}";
 
         // Console and file writes start together and are awaited together, so a failure in either
         // one is raised to the caller.
@@ -83,7 +83,7 @@ internal sealed class LogConsole
             return;
         }
 
-        string text = $"{DateTime.Now:T} - {string.Format(fmt, args)}{Environment.NewLine}";
+        string text = $"{DateTime.Now:T} - {(args.Length == 0 ? fmt : string.Format(fmt, args))}{Environment.NewLine}";
 
             Console.Out.Write(text);
             LogToFileOnlyS(fmt, args);
@@ -96,7 +96,7 @@ internal sealed class LogConsole
             return;
         }
 
-        string text = $"{DateTime.Now:F} - {string.Format(fmt, args)}{Environment.NewLine}";
+        string text = $"{DateTime.Now:F} - {(args.Length == 0 ? fmt : string.Format(fmt, args))}{Environment.NewLine}";
 
         await File.AppendAllTextAsync(LogFile!, text).ConfigureAwait(false);
     }
@@ -108,7 +108,7 @@ internal sealed class LogConsole
             return;
         }
 
-        string text = $"{DateTime.Now:F} - {string.Format(fmt, args)}{Environment.NewLine}";
+        string text = $"{DateTime.Now:F} - {(args.Length == 0 ? fmt : string.Format(fmt, args))}{Environment.NewLine}";
 
         File.AppendAllText(LogFile!, text);
     }
