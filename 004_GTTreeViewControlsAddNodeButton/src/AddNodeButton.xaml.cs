@@ -14,9 +14,13 @@ public partial class AddNodeButton
 {
     public static readonly DependencyProperty HighlightBrushProperty =
         DependencyProperty.Register(nameof(HighlightBrush), typeof(Brush),
-            typeof(AddNodeButton));
+            typeof(AddNodeButton), new PropertyMetadata(SystemColors.MenuHighlightBrush));
 
-    public Brush HighlightBrush { get; set; } = SystemColors.MenuHighlightBrush;
+    public Brush HighlightBrush
+    {
+        get => (Brush)GetValue(HighlightBrushProperty);
+        set => SetValue(HighlightBrushProperty, value);
+    }
 
     /// <summary>
     /// This is non-null only while highlighted, and holds the background to put back.
