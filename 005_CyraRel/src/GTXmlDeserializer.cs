@@ -394,6 +394,21 @@ namespace CyraRel
                 // We are dealing with a custom serializable class.
                 if (IsNil(reader))
                 {
+                    var nilElementName = reader.Name;
+                    var nilIsEmpty = reader.IsEmptyElement;
+                    reader.Read();
+                    if (!nilIsEmpty)
+                    {
+                        ExpectEndElement(reader, nilElementName);
+                    }
+                    if (nilElementName != expectedEndElement)
+                    {
+                        ExpectEndElement(reader, expectedEndElement);
+                    }
+                    else
+                    {
+                        reader.MoveToContent();
+                    }
                     // Set the result to null!
                     result = null;
                     return true;
