@@ -89,6 +89,7 @@ namespace LogTree {
 			Level = LogLevel.Info;
 			_childStatus = NodeStatus.Ok;
 			CurrentRunNode = null;
+			LookupTable.Clear();
 			if(LogContent.TextLength > 0)
 				LogContent.Remove(0, LogContent.TextLength);
 		}

@@ -36,6 +36,7 @@ public class LogTests {
 	[Fact]
 	public void MarkerLinesOutsideARunSetDisabledAndFilteredAndClearEmptiesTheLog() {
 		var log = new Log();
+		log.LogLine("A1 regenerated");
 		log.LogLine("Task class Foo is disabled.");
 		log.Conclude();
 		Assert.Equal(NodeStatus.Deactivated, log.Status);
@@ -47,7 +48,10 @@ public class LogTests {
 
 		log.LogLine("Discarded bracket.prt because it did not match the model filter.");
 		log.LogLine("[Debug] detail");
+		log.LogLine("A1 regenerated");
 		log.Conclude();
 		Assert.Equal(NodeStatus.Filtered, log.Status);
+		// A path seen before the clear gets a node in the tree again.
+		Assert.Equal("A1", Assert.IsType<LogTree.SpecializedNodes.Path>(Assert.Single(log.Children)).LogId);
 	}
 }
