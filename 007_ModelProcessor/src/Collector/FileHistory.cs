@@ -86,12 +86,13 @@ public class FileHistory : ModelBase
                     {
                         for (int i = 0; i < e.OldItems.Count; i++)
                         {
-                            var tempItem = ListDataModel.Files[i + e.OldStartingIndex];
-                            ListDataModel.Files.RemoveAt(i + e.OldStartingIndex);
-                            // Moving toward the back: removing first shifts the later slots down.
-                            // For example, two items moving from 1 to 5 give 5 - (2 - 1) = 4 as
-                            // the insert base.
-                            ListDataModel.Files.Insert(i + e.NewStartingIndex - (e.OldItems.Count - 1), tempItem);
+                            var tempItem = ListDataModel.Files[e.OldStartingIndex];
+                            ListDataModel.Files.RemoveAt(e.OldStartingIndex);
+                            // Moving toward the back: removing first shifts the later slots down,
+                            // so each item is taken from the old start and inserted at the last
+                            // slot of the new range. For example, two items moving from 1 to 5
+                            // are each inserted at 5 + (2 - 1) = 6.
+                            ListDataModel.Files.Insert(e.NewStartingIndex + (e.OldItems.Count - 1), tempItem);
                         }
                     }
                     break;
