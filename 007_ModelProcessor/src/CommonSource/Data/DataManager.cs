@@ -207,11 +207,30 @@ public class DataManager : ModelBase, IDataProvider<XmlWriter, XmlReader>, IMPXE
 
 	public void LoadMPX(IDataReader<XmlReader> reader, string path)
 	{
-		// The old folder is dropped first so the archive is unpacked into an empty, newly created
-		// folder rather than over stale files.
-		this.CleanCurrentTempDirectory();
+		// The archive is unpacked into an empty, newly created folder rather than over stale files;
+		// the old folder is dropped only once unpacking succeeded.
+		var previousTemp = this._currentTempPath;
+		this._currentTempPath = null;
 		var archivist = new Archivist(LogManager.GetLogger(nameof(Archivist)));
-		archivist.UnzipDirectory(this.CurrentTempPath, path);
+		try
+		{
+			archivist.UnzipDirectory(this.CurrentTempPath, path);
+		}
+		catch
+		{
+			this.CleanCurrentTempDirectory();
+			this._currentTempPath = previousTemp;
+			throw;
+		}
+
+		if (previousTemp is not null)
+		{
+			var loadedTemp = this._currentTempPath;
+			this._currentTempPath = previousTemp;
+			this.CleanCurrentTempDirectory();
+			this._currentTempPath = loadedTemp;
+		}
+
 		this._mpzRootNode = new MPZRootNodeDM(this);
 		this._mpzRootNode.ReadMPX(this.CurrentTempPath, reader);
 		// Metadata is read after the tree so the loaded root receives it; a missing metadata file
@@ -532,9 +551,22 @@ public class DataManager : ModelBase, IDataProvider<XmlWriter, XmlReader>, IMPXE
 		{
 			var subFolderName = Path.GetFileName(subFolder);
 			var targetSubFolderName = Path.Combine(path, subFolderName);
-			// The subfolder model is built from the bare folder name, so its RelativePath is
-			// resolved against the temp root, not against the parent folder.
-			this.ExportFolder(targetSubFolderName, new MPZSubfolderDM(subFolderName));
+			// The subfolder is copied from its actual location below the parent folder.
+			CopyDirectory(subFolder, targetSubFolderName);
+		}
+	}
+
+	private static void CopyDirectory(string sourcePath, string targetPath)
+	{
+		Directory.CreateDirectory(targetPath);
+		foreach (var file in Directory.GetFiles(sourcePath))
+		{
+			File.Copy(file, Path.Combine(targetPath, Path.GetFileName(file)), true);
+		}
+
+		foreach (var subFolder in Directory.GetDirectories(sourcePath))
+		{
+			CopyDirectory(subFolder, Path.Combine(targetPath, Path.GetFileName(subFolder)));
 		}
 	}
 
