@@ -65,6 +65,11 @@ namespace ModelProcessor.CommonSource.Diagnostics
 			return ReferenceEquals(this, obj) || obj is MissingXmlAttribute other && Equals(other);
 		}
 
+		public override int GetHashCode()
+		{
+			return AttributeName.GetHashCode();
+		}
+
 		public override string ToString()
 		{
 			return $"Missing XML Attribute: {AttributeName}";
@@ -116,6 +121,11 @@ namespace ModelProcessor.CommonSource.Diagnostics
 			return ReferenceEquals(this, obj) || obj is MTEFieldNotFound other && Equals(other);
 		}
 
+		public override int GetHashCode()
+		{
+			return FieldName.GetHashCode();
+		}
+
 		public override string ToString()
 		{
 			return $"MTE Field not found: {FieldName}";
@@ -156,6 +166,11 @@ namespace ModelProcessor.CommonSource.Diagnostics
 		public override bool Equals(object? obj)
 		{
 			return ReferenceEquals(this, obj) || obj is RunBeforeB0Warning other && Equals(other);
+		}
+
+		public override int GetHashCode()
+		{
+			return typeof(RunBeforeB0Warning).GetHashCode();
 		}
 
         public override string ToString()
@@ -231,6 +246,11 @@ namespace ModelProcessor.CommonSource.Diagnostics
 			return ReferenceEquals(this, obj) || obj is TranslatedWarning other && Equals(other);
 		}
 
+		public override int GetHashCode()
+		{
+			return TranslationKey.GetHashCode();
+		}
+
 		public override string ToString()
 		{
 			return $"Warning: {TranslationKey}";
@@ -290,6 +310,11 @@ namespace ModelProcessor.CommonSource.Diagnostics
 		public override bool Equals(object? obj)
 		{
 			return ReferenceEquals(this, obj) || obj is UnmatchedXmlAttribute other && Equals(other);
+		}
+
+		public override int GetHashCode()
+		{
+			return HashCode.Combine(AttributeName, AttributeValue);
 		}
 
 		public override string ToString()
@@ -357,6 +382,11 @@ namespace ModelProcessor.CommonSource.Diagnostics
 			return ReferenceEquals(this, obj) || obj is UnmatchedXmlElement other && Equals(other);
 		}
 
+		public override int GetHashCode()
+		{
+			return HashCode.Combine(ElementName, MarkupText);
+		}
+
 		public override string ToString()
 		{
 			return $"Unmatched XML Element: {ElementName} with XML Text {MarkupText}";
@@ -415,6 +445,11 @@ namespace ModelProcessor.CommonSource.Diagnostics
         public override bool Equals(object? obj)
         {
             return ReferenceEquals(this, obj) || obj is UnsupportedLegacyTask other && Equals(other);
+        }
+
+        public override int GetHashCode()
+        {
+            return HashCode.Combine(MessageKey, MarkupText);
         }
 
         public override string ToString()

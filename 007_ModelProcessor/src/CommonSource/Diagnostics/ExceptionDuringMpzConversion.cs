@@ -66,13 +66,18 @@ public sealed class ExceptionDuringMpzConversion : AbsDiagnostics, IDeepCopyable
 
     /// <summary>
     /// Two references to the same object are equal at once. Otherwise the type is checked and the
-    /// values are compared. GetHashCode is not overridden, so equal instances may hash differently.
+    /// values are compared.
     /// </summary>
     public override bool Equals(object? obj)
     {
         if (this != obj)
             return obj is ExceptionDuringMpzConversion mpzConversion && Equals(mpzConversion);
         return true;
+    }
+
+    public override int GetHashCode()
+    {
+        return HashCode.Combine(ElementName, MarkupText, ExceptionMessage, ExceptionText, ExceptionType);
     }
 
     public override string ToString()
