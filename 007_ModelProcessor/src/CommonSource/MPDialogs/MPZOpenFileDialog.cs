@@ -103,8 +103,8 @@ namespace ModelProcessor.CommonSource.MPDialogs
                 var path = ((OpenFileDialog)dlg).FileName;
                 try
                 {
-                    // ReadFile writes read errors to the console and returns the partial or empty
-                    // text, so a failure here can come back as "" instead of an exception.
+                    // ReadFile writes read errors to the console and rethrows them, so a failure
+                    // here surfaces as an exception.
                     var content = ReadFile(path);
                     return content;
                 }
@@ -170,6 +170,7 @@ namespace ModelProcessor.CommonSource.MPDialogs
             {
                 Console.WriteLine("The file could not be read:");
                 Console.WriteLine(e.Message);
+                throw;
             }
 
             return builder.ToString();
