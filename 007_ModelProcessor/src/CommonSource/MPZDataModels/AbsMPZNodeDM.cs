@@ -175,6 +175,7 @@ namespace ModelProcessor.CommonSource.MPZDataModels
             foreach (var child in ((AbsMPZNodeDM)instance).Children.Select(c => c.Clone()))
             {
                 clone.Add(child);
+                child.Parent = this;
             }
             // The new collection is fully built before it replaces the old one.
             this._children = clone;
