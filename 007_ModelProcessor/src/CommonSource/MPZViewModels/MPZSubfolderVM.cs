@@ -68,11 +68,11 @@ namespace ModelProcessor.CommonSource.MPZViewModels
                 string folderName = System.IO.Path.GetFileName(path);
                 try
                 {
-                    // The pasted folder is built as a batch-rules subfolder, not as this type, and
+                    // The pasted folder is built as a plain subfolder, like this type, and
                     // is named after the last path segment.
-                    MPZBatchRulesSubfolderDM subfolderDm = new MPZBatchRulesSubfolderDM(folderName);
+                    MPZSubfolderDM subfolderDm = new MPZSubfolderDM(folderName);
                     subfolderDm.ReadMPX(path, reader);
-                    MPZBatchRulesSubfolderVM subfolder = new MPZBatchRulesSubfolderVM(subfolderDm);
+                    MPZSubfolderVM subfolder = new MPZSubfolderVM(subfolderDm);
                     // Nothing is added when reading fails; the exception is swallowed so one bad
                     // folder does not stop a paste of several items.
                     AddAndLinkChild(subfolder);
