@@ -236,13 +236,13 @@ public partial class MainWindow : MetroWindow,
 					catch (OperationCanceledException)
 					{
 						// Dispatcher.Invoke rethrows this on the calling thread, so a cancelled
-						// save also aborts the open; other save errors are dropped and the open
-						// goes on.
+						// save also aborts the open.
 						throw;
 					}
-					catch (Exception)
+					catch (Exception ex)
 					{
-						// ignore
+						// Any other save error also aborts the open, so the unsaved changes are kept.
+						throw new OperationCanceledException(ex.Message, ex);
 					}
 				}
 			});
