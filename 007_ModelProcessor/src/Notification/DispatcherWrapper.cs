@@ -58,7 +58,7 @@ namespace ModelProcessor.Notification
         }
         public void BeginInvoke(Action callback, DispatcherPriority priority)
         {
-            dispatcher.BeginInvoke(callback, priority);
+            dispatcher?.BeginInvoke(callback, priority);
         }
 
         public Task InvokeAsync(Func<Task> asyncCallback)
