@@ -102,7 +102,8 @@ internal class IconPreviewConverter : IMultiValueConverter
       };
       // Buffer size is Stride times Height. For example, 32 by 32 Bgra32 gives a stride of 128 and
       // 4096 bytes. Create copies the pixels, so unlocking afterwards is allowed.
-      BitmapSource bitmapSource = BitmapSource.Create(width, height, dpiX, dpiY, pixelType, null, bitmapData.Scan0, bitmapData.Stride * bitmapData.Height, bitmapData.Stride);
+      BitmapPalette? palette = (bitmap.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) != 0 ? new BitmapPalette(Array.ConvertAll(bitmap.Palette.Entries, c => Color.FromArgb(c.A, c.R, c.G, c.B))) : null;
+      BitmapSource bitmapSource = BitmapSource.Create(width, height, dpiX, dpiY, pixelType, palette, bitmapData.Scan0, bitmapData.Stride * bitmapData.Height, bitmapData.Stride);
 
       bitmap.UnlockBits(bitmapData);
 
