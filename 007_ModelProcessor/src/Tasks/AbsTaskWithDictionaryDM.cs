@@ -57,13 +57,14 @@ public abstract class AbsTaskWithDictionaryDM : AbsTaskDM
             return true;
         }
 
-        // Format is not compared, so two tasks differing only in format are reported equal.
+        // All settings, including the format, are compared.
         bool r = true
             && base.Equals(other)
             && TranslatePartsOfValue.Equals(other.TranslatePartsOfValue)
             && ActionIfTranslationNotFound.Equals(other.ActionIfTranslationNotFound)
             && FallbackValue.Equals(other.FallbackValue)
             && File.Equals(other.File)
+            && Format.Equals(other.Format)
             ;
 
         return r;
