@@ -40,8 +40,12 @@ namespace ModelProcessor.Tasks.AddViewTask
 					// Apply rotation to the 3d model when slider value changes
 					double modelAngle = slider.Value;
 					// The live preview angle is stored without an undo entry. The data model angle
-					// is only written when the drag completes.
+					// is written when the drag completes, or at once when no drag is in progress.
 					dataModel.AnglesRotationVM.CurrentXAngle = modelAngle;
+					if (!dataModel.IsXAngleDragging)
+					{
+						dataModel.RotationAngleAroundXAxisInDegree = modelAngle.ToString("F2", CultureInfo.InvariantCulture);
+					}
 					var rotationMatrix = CalculateRotationMatrix(dataModel.AnglesRotationVM.CurrentXAngle, dataModel.AnglesRotationVM.CurrentYAngle, dataModel.AnglesRotationVM.CurrentZAngle);
 					rotationMatrix.Scale(new System.Windows.Media.Media3D.Vector3D(dataModel.AnglesRotationVM.Current3DModelScale, dataModel.AnglesRotationVM.Current3DModelScale, dataModel.AnglesRotationVM.Current3DModelScale));
 					var rotationTransform = new System.Windows.Media.Media3D.MatrixTransform3D(rotationMatrix);
@@ -81,6 +85,10 @@ namespace ModelProcessor.Tasks.AddViewTask
 
 					double modelAngle = slider.Value;
 					dataModel.AnglesRotationVM.CurrentYAngle = modelAngle;
+					if (!dataModel.IsYAngleDragging)
+					{
+						dataModel.RotationAngleAroundYAxisInDegree = modelAngle.ToString("F2", CultureInfo.InvariantCulture);
+					}
 					var rotationMatrix = CalculateRotationMatrix(dataModel.AnglesRotationVM.CurrentXAngle, dataModel.AnglesRotationVM.CurrentYAngle, dataModel.AnglesRotationVM.CurrentZAngle);
 					rotationMatrix.Scale(new System.Windows.Media.Media3D.Vector3D(dataModel.AnglesRotationVM.Current3DModelScale, dataModel.AnglesRotationVM.Current3DModelScale, dataModel.AnglesRotationVM.Current3DModelScale));
 					var rotationTransform = new System.Windows.Media.Media3D.MatrixTransform3D(rotationMatrix);
@@ -100,6 +108,10 @@ namespace ModelProcessor.Tasks.AddViewTask
 					// Apply rotation to the 3d model when slider value changes
 					double modelAngle = slider.Value;
 					dataModel.AnglesRotationVM.CurrentZAngle = modelAngle;
+					if (!dataModel.IsZAngleDragging)
+					{
+						dataModel.RotationAngleAroundZAxisInDegree = modelAngle.ToString("F2", CultureInfo.InvariantCulture);
+					}
 					var rotationMatrix = CalculateRotationMatrix(dataModel.AnglesRotationVM.CurrentXAngle, dataModel.AnglesRotationVM.CurrentYAngle, dataModel.AnglesRotationVM.CurrentZAngle);
 					rotationMatrix.Scale(new System.Windows.Media.Media3D.Vector3D(dataModel.AnglesRotationVM.Current3DModelScale, dataModel.AnglesRotationVM.Current3DModelScale, dataModel.AnglesRotationVM.Current3DModelScale));
 					var rotationTransform = new System.Windows.Media.Media3D.MatrixTransform3D(rotationMatrix);
