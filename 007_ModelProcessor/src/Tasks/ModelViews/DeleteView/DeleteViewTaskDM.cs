@@ -79,7 +79,7 @@ public sealed class DeleteViewTaskDM : AbsTaskDM, IEquatable<DeleteViewTaskDM>, 
                           && Name.Equals(other.Name)
     );
 
-    public override bool Equals(object? obj) => base.Equals(obj) || (obj is DeleteViewTaskDM other && this.Equals(other));
+    public override bool Equals(object? obj) => obj is DeleteViewTaskDM other && this.Equals(other);
 
     public override string ToString()
     {
