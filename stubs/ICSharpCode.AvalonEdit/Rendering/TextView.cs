@@ -11,6 +11,9 @@ namespace ICSharpCode.AvalonEdit.Rendering;
 public class TextView : FrameworkElement {
 	internal TextDocument? Document { get; set; }
 
+	/// <summary>The stand-in shows the whole text without scrolling, so the offset is always zero.</summary>
+	public Vector ScrollOffset => default;
+
 	internal FormattedText Format(string text) =>
 		new(text, CultureInfo.CurrentCulture, FlowDirection,
 			new Typeface(TextElement.GetFontFamily(this), TextElement.GetFontStyle(this), TextElement.GetFontWeight(this), TextElement.GetFontStretch(this)),

@@ -242,9 +242,10 @@ namespace ModelProcessor.UI.Controls.VariableCompletion
             {
                 TextView textView = textEditor.TextArea.TextView;
                 Rect local = textEditor.TextArea.Caret.CalculateCaretRectangle();
-                // The caret rectangle is relative to the TextView and must be translated because
-                // the popup is placed against the editor.
-                return new Rect(textView.TranslatePoint(local.Location, textEditor), local.Size);
+                // The caret rectangle is in document coordinates, so the scroll offset is removed
+                // and the point is translated because the popup is placed against the editor.
+                Point location = local.Location - textView.ScrollOffset;
+                return new Rect(textView.TranslatePoint(location, textEditor), local.Size);
             }
 
             private void OnPreviewKeyDown(object sender, KeyEventArgs e)
