@@ -155,9 +155,9 @@ namespace ModelProcessor.UndoRedo
         /// </summary>
         internal void ClearUndoStack()
         {
-            // The enable flags are not updated here or in ClearContainer, so IsUndoEnable and
-            // IsRedoEnable can still read true on empty stacks.
+            // Disables the undo button together with the stack; ClearContainer also disables redo.
             _undoStack.Clear();
+            IsUndoEnable = false;
         }
 
         /// <summary>
@@ -167,6 +167,8 @@ namespace ModelProcessor.UndoRedo
         {
             _undoStack.Clear();
             _redoStack.Clear();
+            IsUndoEnable = false;
+            IsRedoEnable = false;
         }
 
         /// <summary>
@@ -270,10 +272,20 @@ namespace ModelProcessor.UndoRedo
 
                 IUndoRedoEntry entry = _redoStack.Pop();
 
-                // Redo has no BUNDLE case, so a bundle falls to the default branch and runs the
-                // bundle's own UndoRedoAction, not its members.
+                // Bundle members are replayed in array order, each using its own action.
                 switch (entry.UndoRedoType)
                 {
+                    case UndoType.BUNDLE:
+                        UndoRedoEntry[] bundleEntries = (entry as UndoRedoBundleEntry)?.UndoRedoEntries;
+                        if (bundleEntries != null)
+                        {
+                            foreach (UndoRedoEntry redoEntry in bundleEntries)
+                            {
+                                redoEntry.UndoRedoAction?.Invoke();
+                            }
+                        }
+                        break;
+
                     case UndoType.TREE_UNDO_COMMAND:
                         ((TreeUndoRedoCommand<TreeViewItemVM>)entry).Redo();
                         break;
