@@ -135,10 +135,9 @@ public abstract class AbsPageVM : ModelBase
     {
         if (sender is UndoRedoContainer)
         {
-            // Undo readiness is compared with the container's entry count while redo readiness
-            // uses the cached flag, so the undo command is notified whenever IsUndoEnable and the
-            // entry count disagree.
-            if (_undoRedoContainer.IsUndoEnable != CanExecuteUndo())
+            // Undo and redo readiness are each compared with their cached flag, so each command is
+            // notified whenever the container's flag changes.
+            if (_undoRedoContainer.IsUndoEnable != _canExecuteUndo)
             {
                 _canExecuteUndo = _undoRedoContainer.IsUndoEnable;
                 (OnUndoCommand as RelayCommand)?.NotifyCanExecuteChanged();
@@ -219,9 +218,8 @@ public abstract class AbsPageVM : ModelBase
             cur.IsExpanded = true;
         }
 
-        // Rename is started on the selected node, not on the new list, so it depends on the
-        // current selection.
-        CurrentSelectedTreeNode?.RenameCommand.Execute(Manager);
+        // Rename is started on the new list.
+        newActionListVM.RenameCommand.Execute(Manager);
     }
 
     private void CreateNewBatchRules(TreeViewItemVM? obj)
@@ -319,15 +317,11 @@ public abstract class AbsPageVM : ModelBase
     private void CreateNewBatchExcludeRule(TreeViewItemVM? obj)
     {
         CreateNewBatchRule(obj, "Batch_Screen_NewBatchExcludeRuleName", RuleKind.ExcludeRule);
-        // A second undo entry is raised on the target node, on top of the one raised on the new
-        // rule inside CreateNewBatchRule, so one add can produce two entries.
-        obj?.RaiseUndoRedoEntryCreated(new UndoRedoEntryCreatedEventArgs(new ItemAddedOrRemovedEntry("ItemAddedOrRemoved", string.Empty)));
     }
 
     private void CreateNewBatchIncludeRule(TreeViewItemVM? obj)
     {
         CreateNewBatchRule(obj, "Batch_Screen_NewBatchIncludeRuleName", RuleKind.IncludeRule);
-        obj?.RaiseUndoRedoEntryCreated(new UndoRedoEntryCreatedEventArgs(new ItemAddedOrRemovedEntry("ItemAddedOrRemoved", string.Empty)));
     }
 
     private void OpenHelp(string? obj)
@@ -763,7 +757,7 @@ public abstract class AbsPageVM : ModelBase
 
         // Selection moves to the parent before removal with undo recording switched off, so the
         // selection change never becomes an undo entry; recording is switched back on only when
-        // the delete handler allowed undo, and otherwise it stays off after this method returns.
+        // the delete handler allowed undo, and otherwise it stays off until the node is removed.
         UndoContainer.ShouldBeUndoEntryIgnored = true;
 
         var parent = obj.Parent;
@@ -781,6 +775,7 @@ public abstract class AbsPageVM : ModelBase
         // This runs after the selection change so the removed node is no longer selected; a node
         // with no parent throws here, because only the null check above guards the parent.
         obj.Parent!.Children.Remove(obj);
+        UndoContainer.ShouldBeUndoEntryIgnored = false;
     }
 
     public bool CanRename()
