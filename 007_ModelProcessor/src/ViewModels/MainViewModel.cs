@@ -600,7 +600,11 @@ public class MainViewModel : ModelBase, IDataManagerConnection,
         if (_dataManager.CurrentMpxFileName is null)
         {
             SaveAs("ProjectScreen_SaveFileDialog_Title", file);
-            HasUnsavedChanges = false;
+            if (isAppClosing && HasUnsavedChanges)
+            {
+                throw new IOException("Failed to save the file during application shutdown.");
+            }
+
             return;
         }
 
@@ -678,8 +682,10 @@ public class MainViewModel : ModelBase, IDataManagerConnection,
     {
         //Inserting a temporary file name. We don't want to change the active file name when just exporting a copy
         var tmpFileName = _dataManager.CurrentMpxFileName;
+        var hadUnsavedChanges = HasUnsavedChanges;
         SaveAs("ProjectScreen_SaveAsCopyFileDialog_Title", file);
         _dataManager.CurrentMpxFileName = tmpFileName;
+        HasUnsavedChanges = hadUnsavedChanges;
         UpdateWindowTitle();
     }
 
@@ -703,6 +709,8 @@ public class MainViewModel : ModelBase, IDataManagerConnection,
             // As in Load, the view models and pages are rebuilt from the loaded data.
             _mpzRoot = new MPZRootNodeVM(_dataManager.GetRoot());
             RebuildMenuItems();
+            ResetUndoEntries();
+            HasUnsavedChanges = false;
         }
         catch (Exception ex)
         {
@@ -758,6 +766,7 @@ public class MainViewModel : ModelBase, IDataManagerConnection,
                     {
                         _dataManager.LoadMPX(new DataIOReader<XmlReader>(new XmlSerializerFactory()),
                             convertedMpxFile.FullName);
+                        HasUnsavedChanges = false;
                         switch (importDialog.ViewModel.OpenBehavior)
                         {
                             case MPZImportOpenBehavior.OpenAsNewProject:
@@ -801,6 +810,7 @@ public class MainViewModel : ModelBase, IDataManagerConnection,
                 else
                 {
                     _dataManager.LoadMPX(new DataIOReader<XmlReader>(new XmlSerializerFactory()), fileName);
+                    HasUnsavedChanges = false;
                     if (_dataManager.CurrentMpxFileName is { } currentFile)
                     {
                         Settings.ModelProcessorSettings.AppendFileToHistory(new FileInfo(currentFile));
@@ -832,6 +842,7 @@ public class MainViewModel : ModelBase, IDataManagerConnection,
                 // Pages are rebuilt so they bind to the new root and no longer reference the old
                 // tree.
                 RebuildMenuItems();
+                ResetUndoEntries();
             }
         }
         catch (XmlException ex)
