@@ -166,6 +166,7 @@ public partial class BatchPage
             {
                 vm.InitClipboardService(_clipboardService);
                 vm.InitClipboardService(_clipboardService);
+                vm.IsActivePage = true;
 
                 // Deferred so the requery runs after Loaded has finished. Send is the highest
                 // dispatcher priority, so it runs before pending input or render work.
@@ -192,7 +193,7 @@ public partial class BatchPage
                 // page is not shown.
                 vm.InitClipboardService(null);
                 vm.InitClipboardService(null);
-                vm.IsActivePage = true;
+                vm.IsActivePage = false;
             }
         }
     }
