@@ -201,5 +201,9 @@ public class MTETests {
 		container.Redo();
 		Assert.Equal("Slot", feature.DataModel.Title.GetTranslation("en"));
 		Assert.Equal((1, 1), (container.SizeOfUndoEntries(), container.SizeOfRedoEntries()));
+
+		// Clearing, as a new or opened project does, disables undo and redo.
+		container.ClearContainer();
+		Assert.False(container.IsUndoEnable || container.IsRedoEnable);
 	}
 }

@@ -128,9 +128,9 @@ namespace ModelProcessorControls.UndoRedo
         /// </summary>
         public void ClearUndoStack()
         {
-            // Neither this nor ClearContainer updates IsUndoEnable or IsRedoEnable, so bound
-            // buttons keep their last state until the next add, undo or redo.
+            // Disables the undo button together with the stack; ClearContainer also disables redo.
             this._undoStack.Clear();
+            this.IsUndoEnable = false;
         }
 
         /// <summary>
@@ -140,6 +140,8 @@ namespace ModelProcessorControls.UndoRedo
         {
             this._undoStack.Clear();
             this._redoStack.Clear();
+            this.IsUndoEnable = false;
+            this.IsRedoEnable = false;
         }
         /// <summary>
         /// Returns whether the redo stack is empty.
@@ -242,11 +244,25 @@ namespace ModelProcessorControls.UndoRedo
             try
             {
                 this._isUndoRedoActive = true;
-                // Unlike Undo, a bundle is not expanded here: only a plain UndoRedoEntry has its
-                // action invoked, and a bundle is moved back to the undo stack without running
-                // anything.
+                // As in Undo, a bundle runs each contained entry's action in array order.
                 IUndoRedoEntry lastUndoRedoEntry = this._redoStack.Pop();
-                (lastUndoRedoEntry as UndoRedoEntry)?.UndoRedoAction?.Invoke();
+                if (lastUndoRedoEntry.UndoRedoType == UndoType.BUNDLE)
+                {
+                    UndoRedoEntry[] entries = (lastUndoRedoEntry as UndoRedoBundleEntry)?.UndoRedoEntries;
+
+                    if (entries != null)
+                    {
+                        foreach (UndoRedoEntry bundledEntry in entries)
+                        {
+                            bundledEntry.UndoRedoAction?.Invoke();
+                        }
+                    }
+                }
+                else
+                {
+                    (lastUndoRedoEntry as UndoRedoEntry)?.UndoRedoAction?.Invoke();
+                }
+
                 this._undoStack.Push(lastUndoRedoEntry);
             }
             catch
