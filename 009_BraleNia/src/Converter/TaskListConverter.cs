@@ -91,12 +91,12 @@ namespace BraleNia.Converter
 
         private void ConvertTasks(XmlDocument oldTaskList, MPZTaskListRootVM newTaskList)
         {
-            // A missing or wrongly named root element logs an error and yields an empty task list,
-            // but the caller still deletes the old file.
+            // A missing or wrongly named root element logs an error and throws, so the caller
+            // keeps the old file.
             if (oldTaskList.DocumentElement?.Name != "root")
             {
                 logger.Error("Expected 'root' as action list root node, got {actual}", oldTaskList.DocumentElement?.Name ?? "<NULL>");
-                return;
+                throw new InvalidOperationException("Unexpected task list root node: " + (oldTaskList.DocumentElement?.Name ?? "<NULL>"));
             }
 
             foreach (XmlNode node in oldTaskList.DocumentElement.ChildNodes)
