@@ -48,10 +48,10 @@ internal sealed class DeleteModelRelationLines : AbsLegacyTask
         DeleteModelRelationsTaskVM dmVM = new(dm);
         dmVM.Lines.Clear();
 
-        // dellinec is read again on every pass, and after the first read it is probably consumed
-        // and gone, so the bound likely falls back to 100; any stated count appears to be ignored
-        // after the first iteration.
-        for (int i = 0; i < (AbsLegacyNode.ConsumeIntAttribute(taskNode, "dellinec") ?? 100); i++)
+        // dellinec is read once before the loop, so the stated count bounds every pass; 100 is
+        // used when it is missing.
+        int lineCount = AbsLegacyNode.ConsumeIntAttribute(taskNode, "dellinec") ?? 100;
+        for (int i = 0; i < lineCount; i++)
         {
             // A missing delline entry is skipped, and every present entry is converted from the
             // imported regex form.
