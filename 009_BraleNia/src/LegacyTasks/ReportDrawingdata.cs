@@ -84,8 +84,8 @@ namespace BraleNia.LegacyTasks
                 ReportDimensionOutsideSheet = ConsumeBoolAttribute(taskNode, "notesOutside") ?? false,
                 ReportUsedSymbols = ConsumeBoolAttribute(taskNode, "symbs") ?? false,
                 ReportSymbolPaths = ConsumeBoolAttribute(taskNode, "symbolpaths") ?? false,
-                ReportDetailNotes = ConsumeBoolAttribute(taskNode, "fonts") ?? false,
-                ReportDetailNotesFonts = ConsumeBoolAttribute(taskNode, "notes") ?? false,
+                ReportDetailNotes = ConsumeBoolAttribute(taskNode, "notes") ?? false,
+                ReportDetailNotesFonts = ConsumeBoolAttribute(taskNode, "fonts") ?? false,
                 ReportDetailNotesFontsWithoutDefault = ConsumeBoolAttribute(taskNode, "fontsWithoutDefault") ?? false,
                 ReportDetailNotesOutsideSheet = ConsumeBoolAttribute(taskNode, "annotOutside") ?? false,
             };
