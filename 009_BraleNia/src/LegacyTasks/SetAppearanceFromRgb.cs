@@ -27,7 +27,7 @@ public sealed class SetAppearanceFromRgb : AbsLegacyTask
         const double max = 100d;
         // Alpha is read as 0..1 and turned into a 0..100 transparency: col_a 0.25 gives (1 - 0.25)
         // * 100 = 75. A missing col_a falls back to 1, giving 0.
-        double transparency = (min - ConsumeDoubleAttribute(taskNode, "col_a") ?? min) * max;
+        double transparency = (min - (ConsumeDoubleAttribute(taskNode, "col_a") ?? min)) * max;
         // Channels arrive as 0..1 fractions and are floored onto 0..255, so 0.5 gives 127. Values
         // outside 0..1 are not clamped before the later byte casts.
         int color_r = System.Convert.ToInt32( Math.Floor((ConsumeDoubleAttribute(taskNode, "col_r") ?? 0) * 255));
