@@ -85,9 +85,10 @@ namespace BraleNia
 				}
 			});
 			
-			await rootCommand.Parse(args).InvokeAsync();
-			// returnCode stays 0 unless the action's catch block ran.
-			return returnCode;
+			int invokeCode = await rootCommand.Parse(args).InvokeAsync();
+			// returnCode is -1 when the action's catch block ran; else the invocation's exit code is
+			// returned, which is not 0 when the arguments could not be parsed.
+			return returnCode != 0 ? returnCode : invokeCode;
 		}
 	}
 }
