@@ -19,7 +19,7 @@ namespace ReportUtil
 		[DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto)]
 		private static extern nint SendMessage(nint hWnd, int msg, int wParam, nint lParam);
 		
-		[DllImport("kernel32.dll", CharSet = CharSet.Ansi)]
+		[DllImport("kernel32.dll", CharSet = CharSet.Unicode)]
 		private static extern uint GetModuleFileName(
 			[In] nint hModule,
 			StringBuilder? lpFilename,
@@ -49,15 +49,20 @@ namespace ReportUtil
 		}
 
 		/// <summary>
-		/// On Windows the path comes from the native module name, read into a buffer of MAX_PATH
-		/// characters; elsewhere from the main module, or "NULL" when that is unavailable.
+		/// On Windows the path comes from the native module name, read into a buffer that starts at MAX_PATH
+		/// characters and grows until the name fits; elsewhere from the main module, or "NULL" when that is unavailable.
 		/// </summary>
 		public static string GetExecutablePath()
 		{
 			if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
 			{
-				StringBuilder fileNameBuilder = new StringBuilder(MAX_PATH);
-				GetModuleFileName(nint.Zero, fileNameBuilder, MAX_PATH);
+				int capacity = MAX_PATH;
+				StringBuilder fileNameBuilder = new StringBuilder(capacity);
+				while (GetModuleFileName(nint.Zero, fileNameBuilder, capacity) >= capacity)
+				{
+					capacity *= 2;
+					fileNameBuilder = new StringBuilder(capacity);
+				}
 				return fileNameBuilder.ToString();
 			}
 			else
