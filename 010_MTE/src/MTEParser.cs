@@ -205,18 +205,32 @@ public static class MTEParser
 							continue;
 						}
 					}
-					MaybeLoadString(metadataMap, delegate(string val)
+					YamlNode errorPosition = null;
+					try
 					{
-						programName = val;
-					}, MetadataProgramNameName);
-					MaybeLoadString(metadataMap, delegate(string val)
+						MaybeLoadString(metadataMap, delegate(string val)
+						{
+							programName = val;
+						}, MetadataProgramNameName);
+						MaybeLoadString(metadataMap, delegate(string val)
+						{
+							programVersion = val;
+						}, MetadataProgramVersionName);
+						MaybeLoadString(metadataMap, delegate(string val)
+						{
+							toolName = val;
+						}, MetadataModuleName);
+					}
+					catch (YamlParseException ex)
 					{
-						programVersion = val;
-					}, MetadataProgramVersionName);
-					MaybeLoadString(metadataMap, delegate(string val)
+						errMsg = ex.Message;
+						errorPosition = ex.Position;
+					}
+					if (errMsg != null && errorPosition != null)
 					{
-						toolName = val;
-					}, MetadataModuleName);
+						yield return ErrorResult(errMsg, errorPosition);
+						continue;
+					}
 				}
 				else
 				{

@@ -140,15 +140,19 @@ public class MTETests {
 			inputs:
 			  fields:
 			    - {type: string, caption: No name}
+			---
+			metadata:
+			  programName: [Creo, Parametric]
 			""");
 		try {
 			var store = new MTEStore();
 			store.LoadMTEFile(new FileInfo(path));
 
 			Assert.Equal("B", ((MTEFeatureRenameStepVM)Assert.Single(Assert.Single(store.FeatureTemplates).Steps)).To);
-			Assert.Equal(2, store.Errors.Count);
+			Assert.Equal(3, store.Errors.Count);
 			Assert.Contains("Unknown Step \"explode\" at line 7 column 7", store.Errors[0]);
 			Assert.Contains("All string fields must have a name! at line 11 column 7", store.Errors[1]);
+			Assert.Contains("The programName value must be a scalar string at line 14 column 16", store.Errors[2]);
 			Assert.All(store.Errors, e => Assert.Contains(path, e));
 		}
 		finally {
