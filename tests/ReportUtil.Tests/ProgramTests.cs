@@ -50,6 +50,28 @@ public class ProgramTests : IDisposable
 	}
 
 	[Fact]
+	public async Task CsvAppendsTheNewRowsToTheReportOfAnEarlierRun()
+	{
+		var input = Path.Combine(_dir, "in.json");
+		File.WriteAllText(input, $$"""
+			[{"Kind": "ParameterReport", "Output": "{{Path.Combine(_dir, "r.csv")}}", "ReportName": "R", "ModelFile": "bracket.prt.1",
+			  "ID": "t1", "Timestamp": 1700000000000, "ParamTitle": "MASS", "ParamValue": "2.5", "ParamUnit": "kg"}]
+			""");
+		string[] args = ["-i", input, "-a", "-n", "CSV", "--line-break", "LF", "--separator", ";"];
+
+		Assert.Equal(0, await Run(args));
+		Assert.Equal(0, await Run(args));
+
+		Assert.Equal(
+			[
+				"\uFEFF\"File name\";\"MASS Value\";\"MASS Unit\"",
+				"\"bracket.prt.1\";\"2.5\";\"kg\"",
+				"\"bracket.prt.1\";\"2.5\";\"kg\"",
+			],
+			Lines("r.csv"));
+	}
+
+	[Fact]
 	public async Task CsvListWritesListItemsAndParametersInRowsOfTheirOwn()
 	{
 		Assert.Equal(0, await Run("-i", Input("r.csv", "r.csv"), "-n", "CSVList", "--line-break", "LF"));

@@ -139,7 +139,7 @@ public sealed class CSV : AbsCSVReportFormat, IMemoryReportFormat
                 continue;
             }
             // now we need to parse values...
-            var values = line.Split(","); // no one gets to make us use a custom separator when loading another file. We're here to report. not to be an excel clone.
+            var values = line.Split(Separator); // data rows use the same separator as the header row.
             // Every data row must have exactly one cell per header plus the file name cell. A
             // count of 0 or 1 more or less fails the whole load.
             if (values.Length != _headers.Count + 1)
@@ -231,7 +231,7 @@ public sealed class CSV : AbsCSVReportFormat, IMemoryReportFormat
                 if (IncludeFileNameInReport)
                 {
                     sw.Write("\"" + SanitizeCsvValue(pair.Key) + "\"");
-                    if (pair.Value.Count > 0)
+                    if (_headers.Count > 0)
                     {
                         sw.Write(Separator);
                     }
