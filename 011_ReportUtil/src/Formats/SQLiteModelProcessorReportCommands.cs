@@ -20,7 +20,7 @@ namespace ReportUtil.Formats
     {
       return kind switch
       {
-        ReportEntry.Kind.ParameterReport => "parameter_name, parameter_value, parameter_description, parameter_is_designated, parameter_unit, relation_driven, restriction_type",
+        ReportEntry.Kind.ParameterReport => "parameter_name, parameter_value, parameter_type, parameter_description, parameter_is_designated, parameter_unit, relation_driven, restriction_type",
         ReportEntry.Kind.ModelDataReport => "todo_implement_me",
         ReportEntry.Kind.CombinedStatesReport => "todo_implement_me",
         ReportEntry.Kind.DrawingDataReport => "todo_implement_me",
