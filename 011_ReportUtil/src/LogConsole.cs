@@ -25,7 +25,7 @@ internal sealed class LogConsole
 
         // Console lines carry only the time; the file copy from LogToFileOnly carries the full
         // date and time.
-        var msg = $"{DateTime.Now:T} - {String.Format(fmt, args)}{Environment.NewLine}";
+        var msg = $"{DateTime.Now:T} - {(args.Length == 0 ? fmt : String.Format(fmt, args))}{Environment.NewLine}";
         await Task.WhenAll(
             Console.Out.WriteAsync(msg),
             LogToFileOnly(fmt, args)
@@ -38,7 +38,7 @@ internal sealed class LogConsole
     public static async Task LogToFileOnly(string fmt, params object[] args)
     {
         if (String.IsNullOrWhiteSpace(fmt)) return;
-        var msg = $"{DateTime.Now:F} - {String.Format(fmt, args)}{Environment.NewLine}";
+        var msg = $"{DateTime.Now:F} - {(args.Length == 0 ? fmt : String.Format(fmt, args))}{Environment.NewLine}";
         await File.AppendAllTextAsync(LogFile, msg);
     }
 
@@ -66,9 +66,7 @@ internal sealed class LogConsole
             _sb.Append(value);
             if (value == '\n')
             {
-                // Braces are doubled because Log passes the text through String.Format; a raw "{"
-                // would otherwise throw a FormatException.
-                LogConsole.Log(_sb.ToString().Replace("{", "{{").Replace("}", "}}")).GetAwaiter().GetResult();
+                LogConsole.Log(_sb.ToString()).GetAwaiter().GetResult();
                 _sb.Clear();
             }
         }

@@ -119,9 +119,9 @@ public class ProgramTests : IDisposable
 	[Fact]
 	public async Task EntriesNamingTwoOutputFilesGiveTwoReports()
 	{
-		Assert.Equal(0, await Run("-i", Input("bracket.csv", "housing.csv"), "CSV", "--line-break", "LF"));
+		Assert.Equal(0, await Run("-i", Input("{bracket}.csv", "housing.csv"), "CSV", "--line-break", "LF"));
 
-		Assert.Equal("\"STEEL", Lines("bracket.csv")[1]);
+		Assert.Equal("\"STEEL", Lines("{bracket}.csv")[1]);
 		Assert.Equal("\"PLASTIC\",\"PLASTIC\",\"7.25\",\"kg\"", Lines("housing.csv")[1]);
 	}
 
