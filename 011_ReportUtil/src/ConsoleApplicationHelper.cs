@@ -16,14 +16,14 @@ internal static class ConsoleApplicationHelper
     private const int ICON_BIG = 1;
     private const int ICON_SMALL = 0;
     /// <summary>
-    /// Buffer size passed to GetModuleFileName; a longer path comes back truncated to this many
-    /// characters.
+    /// First buffer size passed to GetModuleFileName; the buffer grows while a longer path comes
+    /// back truncated to its size.
     /// </summary>
     private const int MAX_PATH = 255;
 
     [DllImport("user32.dll", CharSet = CharSet.Auto)]
     private static extern IntPtr SendMessage(IntPtr hWnd, int msg, int wParam, IntPtr lParam);
-    [DllImport("kernel32.dll")]
+    [DllImport("kernel32.dll", CharSet = CharSet.Unicode)]
     private static extern uint GetModuleFileName(IntPtr hModule, StringBuilder lpFilename, int nSize);
 
     /// <summary>
@@ -63,8 +63,13 @@ internal static class ConsoleApplicationHelper
     {
         if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows)) // the common platform
         {
-            var sb = new StringBuilder(MAX_PATH);
-            GetModuleFileName(IntPtr.Zero, sb, MAX_PATH);
+            var capacity = MAX_PATH;
+            var sb = new StringBuilder(capacity);
+            while (GetModuleFileName(IntPtr.Zero, sb, capacity) >= capacity)
+            {
+                capacity *= 2;
+                sb = new StringBuilder(capacity);
+            }
             return sb.ToString();
         }
         else

@@ -20,7 +20,7 @@ internal static class ConsoleApplicationHelper
     private const int MAX_PATH = 255;
 
     [DllImport("user32.dll", CharSet = CharSet.Auto)] private static extern nint SendMessage(nint hWnd, int msg, int wParam, nint lParam);
-    [DllImport("kernel32.dll")] private static extern uint GetModuleFileName(nint hModule, StringBuilder lpFilename, int nSize);
+    [DllImport("kernel32.dll", CharSet = CharSet.Unicode)] private static extern uint GetModuleFileName(nint hModule, StringBuilder lpFilename, int nSize);
 
     #endregion
 
@@ -52,15 +52,20 @@ internal static class ConsoleApplicationHelper
 
     /// <summary>
     /// On Windows, GetModuleFileName with a zero module gives the path of the running executable,
-    /// cut to at most MAX_PATH characters.
+    /// read into a buffer that starts at MAX_PATH characters and grows until the name fits.
     /// </summary>
     public static string GetExecutablePath()
     {
         if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
         {
-            StringBuilder path = new(MAX_PATH);
+            int capacity = MAX_PATH;
+            StringBuilder path = new(capacity);
 
-            _ = GetModuleFileName(nint.Zero, path, MAX_PATH);
+            while (GetModuleFileName(nint.Zero, path, capacity) >= capacity)
+            {
+                capacity *= 2;
+                path = new(capacity);
+            }
 
             return path.ToString();
         }
