@@ -74,7 +74,7 @@ public sealed class GroupLayersTaskDM : AbsTaskDM, IDeepCopyable<GroupLayersTask
         );
     }
 
-    public override bool Equals(object? obj) => base.Equals(obj) || (obj is GroupLayersTaskDM other && this.Equals(other));
+    public override bool Equals(object? obj) => obj is GroupLayersTaskDM other && this.Equals(other);
 
     public override string ToString()
     {

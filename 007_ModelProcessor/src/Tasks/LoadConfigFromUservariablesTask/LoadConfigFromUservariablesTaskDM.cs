@@ -76,7 +76,7 @@ public sealed class LoadConfigFromUservariablesTaskDM : AbsTaskDM, IDeepCopyable
         );
     }
 
-    public override bool Equals(object? obj) => base.Equals(obj) || (obj is LoadConfigFromUservariablesTaskDM other && this.Equals(other));
+    public override bool Equals(object? obj) => obj is LoadConfigFromUservariablesTaskDM other && this.Equals(other);
 
     public override string ToString()
     {

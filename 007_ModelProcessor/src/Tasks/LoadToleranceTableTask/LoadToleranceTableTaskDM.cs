@@ -73,7 +73,7 @@ sealed public class LoadToleranceTableTaskDM : AbsTaskDM, IDeepCopyable<LoadTole
         );
     }
 
-    public override bool Equals(object? obj) => base.Equals(obj) || (obj is LoadToleranceTableTaskDM other && this.Equals(other));
+    public override bool Equals(object? obj) => obj is LoadToleranceTableTaskDM other && this.Equals(other);
 
     public override string ToString()
     {

@@ -78,7 +78,7 @@ sealed public class MissingTaskDM : AbsTaskDM, IDeepCopyable<MissingTaskDM>, IEq
         );
     }
 
-    public override bool Equals(object? obj) => base.Equals(obj) || (obj is MissingTaskDM other && this.Equals(other));
+    public override bool Equals(object? obj) => obj is MissingTaskDM other && this.Equals(other);
 
     public override string ToString()
     {
