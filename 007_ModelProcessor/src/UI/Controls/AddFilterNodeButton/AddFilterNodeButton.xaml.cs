@@ -15,11 +15,16 @@ public partial class AddFilterNodeButton : Button
     public static readonly DependencyProperty HighlightBrushProperty = DependencyProperty.Register(
         "HighlightBrush",
         typeof(Brush),
-        typeof(AddFilterNodeButton));
+        typeof(AddFilterNodeButton),
+        new PropertyMetadata(SystemColors.MenuHighlightBrush));
 
     private Brush? _originalBackground = null;
 
-    public Brush HighlightBrush { get; set; } = SystemColors.MenuHighlightBrush;
+    public Brush HighlightBrush
+    {
+        get => (Brush)GetValue(HighlightBrushProperty);
+        set => SetValue(HighlightBrushProperty, value);
+    }
 
     public AddFilterNodeButton()
     {
