@@ -67,7 +67,7 @@ public abstract class GTTypeXmlBase<TSuperClass, TConcreteInstanceClass>
                 attrs = t.GetCustomAttributes(typeof(GTXmlCustomSerializer), true)
             })
             .Where(c => c.attrs != null && c.attrs.Length > 0)
-            .Select(c => (c.t, attr: (GTXmlCustomSerializer)c.attrs.Cast<GTXmlCustomSerializer>().First())))
+            .Select(c => (c.t, attr: c.attrs.Cast<GTXmlCustomSerializer>().First())))
         {
             var type0 = type;
 
@@ -169,7 +169,7 @@ public abstract class GTTypeXmlBase<TSuperClass, TConcreteInstanceClass>
                 attrs = t.GetCustomAttributes(typeof (GTXmlType), true)
             })
             .Where(c => c.attrs.Length != 0)
-            .Select(c => (c.t, attr: (GTXmlType)c.attrs.Cast<GTXmlType>().First())))
+            .Select(c => (c.t, attr: c.attrs.Cast<GTXmlType>().First())))
         {
             var type0 = type;
             var idAttribute0 = idAttribute;
@@ -199,7 +199,7 @@ public abstract class GTTypeXmlBase<TSuperClass, TConcreteInstanceClass>
                     attrs = f.GetCustomAttributes(typeof (GTXmlField), true)
                 })
                 .Where(c => c.attrs.Length != 0)
-                .Select(c => (c.f, attr: (GTXmlField)c.attrs.Cast<GTXmlField>().First())))
+                .Select(c => (c.f, attr: c.attrs.Cast<GTXmlField>().First())))
             {
                 var f = field;
                 var fieldIDAnnot = fieldIdAnnotation;
@@ -238,7 +238,7 @@ public abstract class GTTypeXmlBase<TSuperClass, TConcreteInstanceClass>
                     attrs = f.GetCustomAttributes(typeof(GTXmlEnumValue), true)
                 })
                 .Where(c => c.attrs.Length != 0)
-                .Select(c => (c.f, attr: (GTXmlEnumValue)c.attrs.Cast<GTXmlEnumValue>().First())))
+                .Select(c => (c.f, attr: c.attrs.Cast<GTXmlEnumValue>().First())))
             {
                 var f = enumField;
                 var enumValAnnot = enumValueAnnot;

@@ -89,7 +89,7 @@ public abstract partial class AbsComplexFilterVM : AbsFilterNodeVM, AbsIntermedi
             return;
         }
 
-        var newDataModel = (AbsComplexFilterDM)obj.Filter.Clone();
+        var newDataModel = obj.Filter.Clone();
 
         //Copy the children to the new filter
         foreach (var child in DataModel.Children)

@@ -256,7 +256,7 @@ public abstract class AbsPageVM : ModelBase
         // cleared before the rule set is selected and put into rename mode.
         Application.Current?.Dispatcher.Invoke(DispatcherPriority.Background, new Action(() =>
         {
-            ((TreeViewItemVM) newBatchRulesVM.Children[0]).IsSelected = false;
+            newBatchRulesVM.Children[0].IsSelected = false;
             newBatchRulesVM.IsSelected = true;
             newBatchRulesVM.RenameCommand.Execute(Manager);
         }));

@@ -353,7 +353,7 @@ namespace ModelProcessor.Views
                                         // succeeded + 1 failed of 8 gives "50.0% (4/8)". The
                                         // division is done in double so integer division does not
                                         // truncate to 0.
-                                        status.Append($"{(((double)succeededRunToolsCount + (double)failedRunToolsCount) / (double)progressBarMaximum) * 100.0:f1}% ({succeededRunToolsCount + failedRunToolsCount}/{progressBarMaximum}) {ModelProcessorControls.Translator.GTLangUtil.GetTranslation("Task_Status_FilesFinished_Title")}. ");
+                                        status.Append($"{((succeededRunToolsCount + (double)failedRunToolsCount) / progressBarMaximum) * 100.0:f1}% ({succeededRunToolsCount + failedRunToolsCount}/{progressBarMaximum}) {ModelProcessorControls.Translator.GTLangUtil.GetTranslation("Task_Status_FilesFinished_Title")}. ");
                                         status.Append($"{ModelProcessorControls.Translator.GTLangUtil.GetTranslation("Task_Status_Succeeded_Title")}: {succeededRunToolsCount}, {ModelProcessorControls.Translator.GTLangUtil.GetTranslation("Task_Status_Failed_Title")}: {failedRunToolsCount}");
                                     }
                                     else

@@ -11,7 +11,7 @@ public abstract class ModelBase : INotifyPropertyChanged
 
     public void OnPropertyChanged([CallerMemberName] string propertyName = default)
     {
-        this.PropertyChanged?.Invoke((object)this, new PropertyChangedEventArgs(propertyName));
+        this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
     }
 
     public void RaiseUndoRedoEntryCreated(UndoRedoEntryCreatedEventArgs args)
@@ -19,7 +19,7 @@ public abstract class ModelBase : INotifyPropertyChanged
         // An entry already marked handled is not passed on to subscribers.
         if (!args.IsHandled)
         {
-            this.UndoRedoEntryCreated?.Invoke((object)this, args);
+            this.UndoRedoEntryCreated?.Invoke(this, args);
         }
     }
 

@@ -90,8 +90,7 @@ internal sealed class WriteListReport: AbsLegacyTask {
         // sel picks the report kind; unsupported kinds and unknown values throw instead of
         // producing a task.
         var report = sel switch {
-            7 => new ReportFamilyTableTaskVM(new ReportFamilyTableTaskDM { ReportInstanceNames = true })
-            as AbsReportTaskVM,
+            7 => new ReportFamilyTableTaskVM(new ReportFamilyTableTaskDM { ReportInstanceNames = true }),
             9 => new ReportParameterTaskVM(new ReportParameterTaskDM {
                 Parameters = [new ParameterNameDM { Name = new RegexValue("*") }],
                 ReportDescription = true,

@@ -87,7 +87,7 @@ public sealed class CSVList : AbsCSVReportFormat, IMemoryReportFormat
             .Where(t => IncludeFileNameInReport || t != PartialReport.MODEL_NAME_HEADER)
             .ToList();
         var rows = _previousRows.Select(r => (titles: _previousTitles, row: r))
-            .Concat(table.Skip(1).Select(r => (titles: (List<string>) table[0], row: r)));
+            .Concat(table.Skip(1).Select(r => (titles: table[0], row: r)));
 
         using var sw = new StreamWriter(outStream, FileEncoding);
         sw.Write(string.Join(Separator, titles.Select(t => "\"" + SanitizeCsvValue(t) + "\"")));

@@ -77,7 +77,7 @@ namespace ModelProcessor.CommonSource.MPZDataModels
                     return this.FileName;
                 }
                 // Every parent is assumed to be an AbsMPZNodeDM; any other type fails the cast.
-                return Path.Combine(((AbsMPZNodeDM)Parent).RelativePath, FileName);
+                return Path.Combine(Parent.RelativePath, FileName);
             }
         }
 
@@ -97,7 +97,7 @@ namespace ModelProcessor.CommonSource.MPZDataModels
                     throw new NotSupportedException($"This {GetType().Name} node had no parent!");
                 // For example, a parent at "C:\Archive\A" with FileName "b" gives
                 // "C:\Archive\A\b". A DirectoryInfo is returned even for file nodes.
-                return new DirectoryInfo(Path.Combine(((AbsMPZNodeDM)Parent).AbsolutePath.FullName, FileName)); //deep recursion - terminated by the overloaded AbsolutePath in MPZRootNodeDM.
+                return new DirectoryInfo(Path.Combine(Parent.AbsolutePath.FullName, FileName)); //deep recursion - terminated by the overloaded AbsolutePath in MPZRootNodeDM.
             }
         }
 

@@ -133,7 +133,7 @@ public sealed class MPZFileDM : AbsMPZNodeDM, IEquatable<MPZFileDM>, IDeepCopyab
     }
 
     private void ShallowCloneFrom(MPZFileDM instance) {
-        base.CloneFrom((object)instance);
+        base.CloneFrom(instance);
     }
 
     internal override bool IsLeaf => true;

@@ -137,7 +137,7 @@ namespace ModelProcessor.CommonSource.MPZViewModels
                 // change of the load state.
                 OnPropertyChanged(nameof(FileHistory));
                 // The BeginInvoke is used to not set this property while the expander that shows this property is also being updated...
-                Application.Current?.Dispatcher.BeginInvoke((Delegate)(() =>
+                Application.Current?.Dispatcher.BeginInvoke(() =>
                 {
                     // Runs later at background priority, so by then the list can be empty; the
                     // count check protects the index.
@@ -146,7 +146,7 @@ namespace ModelProcessor.CommonSource.MPZViewModels
                         FileHistory.Files[0].IsSelected = true;
                         CurrentSelectedFileNode = FileHistory.Files[0];
                     }
-                }), DispatcherPriority.Background);
+                }, DispatcherPriority.Background);
                 
             }
             else if (e.PropertyName.Equals(nameof(FileHistory.FailedFiles)))
@@ -173,12 +173,12 @@ namespace ModelProcessor.CommonSource.MPZViewModels
                 CurrentSelectedFileNode = FileHistory.Files[0];
                 // Log selection and the finished state are set at idle priority, so the list
                 // controls can create the new entry first.
-                Application.Current?.Dispatcher.BeginInvoke((Delegate)(() =>
+                Application.Current?.Dispatcher.BeginInvoke(() =>
                 {
                     FileHistory.Files[0].SelectedLogNode = FileHistory.Files[0].LogTree;
                     FileHistory.Files[0].LogTree.IsSelected = true;
                     FileHistory.LoadState = LoadingStatus.Finished;
-                }), DispatcherPriority.ApplicationIdle);
+                }, DispatcherPriority.ApplicationIdle);
                 return FileHistory.Files[0];
             }
         }

@@ -91,7 +91,7 @@ public abstract class AbsFilterManager<TViewModelAttribute, TSettingsViewAttribu
                 var root = CreateNewRoot();
                 foreach (var prototype in AllObjects.SelectMany(category => category.Elements))
                 {
-                    if (typeof(AbsComplexFilterDM).IsAssignableFrom(((IGTTreeNodeVMPrototype)prototype).ElementType))
+                    if (typeof(AbsComplexFilterDM).IsAssignableFrom(prototype.ElementType))
                     {
                         root.Add(prototype);
                     }

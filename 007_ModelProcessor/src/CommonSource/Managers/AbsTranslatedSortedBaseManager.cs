@@ -42,7 +42,7 @@ namespace ModelProcessor.CommonSource.Managers
         {
             // The result is a clone of the container so searching never changes the cached palette
             // tree.
-            IPaletteContainerObject searchResult = (IPaletteContainerObject)((ICloneable)searchIn).Clone();
+            IPaletteContainerObject searchResult = (IPaletteContainerObject)searchIn.Clone();
             foreach(IPaletteObject listedObject in searchIn.Elements)
             {
                 // Items without elements are leaves and are added only when their own title
@@ -51,13 +51,13 @@ namespace ModelProcessor.CommonSource.Managers
                 {
                     if(SearchMatches(searchTerm, listedObject))
                     {
-                        IPaletteObject objectToAdd = (IPaletteObject)((ICloneable)listedObject).Clone();
+                        IPaletteObject objectToAdd = (IPaletteObject)listedObject.Clone();
                         searchResult.Add(objectToAdd);
                     }
                 }
                 else if (SearchMatches(searchTerm, listedObject))
                 {
-                    IPaletteObject foundContainer = (IPaletteObject)((ICloneable)listedObject).Clone();
+                    IPaletteObject foundContainer = (IPaletteObject)listedObject.Clone();
                     // A matching group keeps all its children, whether or not they match, and is
                     // shown expanded.
                     foreach(IPaletteObject element in listedObject.Elements)

@@ -65,7 +65,7 @@ public class TaskManager : AbsTranslatedSortedBaseManager, ITaskManager
                         // Assumes every element in these categories implements
                         // IGTTreeNodeVMPrototype, or the cast throws. Only TaskGroup prototypes
                         // are kept.
-                        if (((IGTTreeNodeVMPrototype)prototype).ElementType == typeof(TaskGroup)) _quickAccess?.Add(prototype);
+                        if (prototype.ElementType == typeof(TaskGroup)) _quickAccess?.Add(prototype);
                     }
                 }
 

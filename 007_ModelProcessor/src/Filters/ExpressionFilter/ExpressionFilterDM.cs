@@ -39,7 +39,7 @@ public sealed class ExpressionFilterDM : AbsFilterWithNameDM, IDeepCopyable<Expr
   public bool Equals(ExpressionFilterDM? other) {
     if (other is null) return false;
     // All three fields and the base name must match. String == is ordinal and case-sensitive.
-    return base.Equals((AbsFilterWithNameDM) other) && 
+    return base.Equals(other) && 
            Operator == other.Operator && 
            Expression == other.Expression &&
            Epsilon == other.Epsilon;

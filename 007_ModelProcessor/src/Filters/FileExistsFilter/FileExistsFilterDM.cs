@@ -30,7 +30,7 @@ public sealed class FileExistsFilterDM : AbsFilterDM, IDeepCopyable<FileExistsFi
   public bool Equals(FileExistsFilterDM? other) {
     if (other is null) return false;
     // string.Equals is ordinal and case-sensitive, so "A.txt" and "a.txt" count as different.
-    return base.Equals((AbsFilterNodeDM) other) && FileName.Equals(other.FileName);
+    return base.Equals(other) && FileName.Equals(other.FileName);
   }
 
   public override bool Equals(object? obj) {

@@ -26,7 +26,7 @@ public sealed class FormatNameFilterDM : AbsFilterWithNameDM, IDeepCopyable<Form
   public bool Equals(FormatNameFilterDM? other) {
     if (other is null) return false;
     // Equality covers only the inherited name state.
-    return base.Equals((AbsFilterWithNameDM) other);
+    return base.Equals(other);
   }
 
   /// <inheritdoc />

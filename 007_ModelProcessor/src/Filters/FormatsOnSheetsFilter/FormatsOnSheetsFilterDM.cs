@@ -28,7 +28,7 @@ public sealed class FormatsOnSheetsFilterDM : AbsFilterDM, IDeepCopyable<Formats
   public bool Equals(FormatsOnSheetsFilterDM? other) {
     if (other is null) return false;
     // Quantity takes part in equality, so filters differing only in it are unequal.
-    return base.Equals((AbsFilterNodeDM) other) && Quantity == other.Quantity;
+    return base.Equals(other) && Quantity == other.Quantity;
   }
 
   /// <inheritdoc />

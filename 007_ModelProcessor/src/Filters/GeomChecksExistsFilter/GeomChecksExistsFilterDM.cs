@@ -23,7 +23,7 @@ public sealed class GeomChecksExistsFilterDM : AbsFilterDM, IDeepCopyable<GeomCh
 
   public bool Equals(GeomChecksExistsFilterDM? other) {
     // The cast routes to the base Equals that compares common node fields.
-    return other is not null && base.Equals((AbsFilterNodeDM) other);
+    return other is not null && base.Equals(other);
   }
 
   public override bool Equals(object? obj) {

@@ -28,7 +28,7 @@ public sealed class InstanceExistsFilterDM : AbsFilterWithNameDM, IDeepCopyable<
   /// <inheritdoc/>
   public bool Equals(InstanceExistsFilterDM? other) {
     if (other is null) return false;
-    return base.Equals((AbsFilterWithNameDM) other);
+    return base.Equals(other);
   }
 
   /// <inheritdoc />

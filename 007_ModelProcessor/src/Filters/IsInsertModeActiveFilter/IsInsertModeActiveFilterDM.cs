@@ -22,7 +22,7 @@ public sealed class IsInsertModeActiveFilterDM : AbsFilterDM, IDeepCopyable<IsIn
 
   public bool Equals(IsInsertModeActiveFilterDM? other) {
     // Casting to AbsFilterNodeDM makes this compare the shared node state only.
-    return other is not null && base.Equals((AbsFilterNodeDM) other);
+    return other is not null && base.Equals(other);
   }
 
   public override bool Equals(object? obj) {

@@ -24,7 +24,7 @@ public sealed class IsMultiModelDrawingFilterDM : AbsFilterDM, IDeepCopyable<IsM
 
   public bool Equals(IsMultiModelDrawingFilterDM? other) {
     // The cast selects the base overload, so only the shared filter state is compared.
-    return other is not null && base.Equals((AbsFilterNodeDM) other);
+    return other is not null && base.Equals(other);
   }
 
   public override bool Equals(object? obj) {

@@ -26,7 +26,7 @@ public sealed class LinkedFilterDM : AbsFilterDM, IDeepCopyable<LinkedFilterDM>,
    public bool Equals(LinkedFilterDM? other)
    {
       if (other is null) return false;
-      return base.Equals((AbsFilterNodeDM)other) && LinkedPath == other.LinkedPath;
+      return base.Equals(other) && LinkedPath == other.LinkedPath;
    }
 
    public override bool Equals(object? obj)

@@ -20,7 +20,7 @@ namespace ModelProcessor.Filters.ModelHasCircularReferencesFilter
     public bool Equals(ModelHasCircularReferencesFilterDM? other)
     {
       if (other is null) return false;
-      return base.Equals((AbsFilterNodeDM)other);
+      return base.Equals(other);
     }
 
     public override bool Equals(object? obj)

@@ -30,7 +30,7 @@ namespace ModelProcessor.Filters.ModelHasFeatureFilter
     public bool Equals(ModelHasFeatureFilterDM? other)
     {
       if (other is null) return false;
-      return base.Equals((AbsFilterNodeDM)other) && Equals(FeatureFilter, other.FeatureFilter);
+      return base.Equals(other) && Equals(FeatureFilter, other.FeatureFilter);
     }
 
     public override bool Equals(object? obj)

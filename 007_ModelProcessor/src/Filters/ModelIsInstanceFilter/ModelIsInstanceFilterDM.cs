@@ -20,7 +20,7 @@ namespace ModelProcessor.Filters.ModelIsInstanceFilter
     public bool Equals(ModelIsInstanceFilterDM? other)
     {
       if (other is null) return false;
-      return base.Equals((AbsFilterNodeDM)other);
+      return base.Equals(other);
     }
 
     public override bool Equals(object? obj)

@@ -20,7 +20,7 @@ namespace ModelProcessor.Filters.ModelIsModifiedFilter
     public bool Equals(ModelIsModifiedFilterDM? other)
     {
       if (other is null) return false;
-      return base.Equals((AbsFilterNodeDM)other);
+      return base.Equals(other);
     }
 
     public override bool Equals(object? obj)

@@ -28,7 +28,7 @@ public sealed class ModelIsPDMObjectFilterDM : AbsFilterDM, IDeepCopyable<ModelI
 
 	public bool Equals(ModelIsPDMObjectFilterDM? other) {
 		if (other is null) return false;
-		return base.Equals((AbsFilterNodeDM)other) &&
+		return base.Equals(other) &&
 		       FromHdd == other.FromHdd &&
 		       NeverSaved == other.NeverSaved &&
 		       FromCommonspaceAndCheckedOut == other.FromCommonspaceAndCheckedOut &&

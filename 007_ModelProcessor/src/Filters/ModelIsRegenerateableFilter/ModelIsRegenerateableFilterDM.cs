@@ -23,7 +23,7 @@ public sealed class ModelIsRegenerateableFilterDM : AbsFilterDM, IDeepCopyable<M
 
 	public bool Equals(ModelIsRegenerateableFilterDM? other) {
 		if (other is null) return false;
-		return base.Equals((AbsFilterNodeDM)other) && ForceRegeneration == other.ForceRegeneration;
+		return base.Equals(other) && ForceRegeneration == other.ForceRegeneration;
 	}
 
 	public override bool Equals(object? obj) {

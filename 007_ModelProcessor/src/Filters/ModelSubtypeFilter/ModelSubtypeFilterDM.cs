@@ -24,7 +24,7 @@ public sealed class ModelSubtypeFilterDM : AbsFilterDM, IDeepCopyable<ModelSubty
 
 	public bool Equals(ModelSubtypeFilterDM? other) {
 		if (other is null) return false;
-		return base.Equals((AbsFilterNodeDM)other) && Subtype == other.Subtype;
+		return base.Equals(other) && Subtype == other.Subtype;
 	}
 
 	public override bool Equals(object? obj) {

@@ -32,7 +32,7 @@ namespace ModelProcessor.Filters.SolidAccuracyFilter
         public bool Equals(SolidAccuracyFilterDM? other)
         {
             if (other is null) return false;
-            return base.Equals((AbsFilterNodeDM)other) &&
+            return base.Equals(other) &&
                    Accuracy.Equals(other.Accuracy) &&
                    AccuracyKind == other.AccuracyKind &&
                    Operator == other.Operator;

@@ -78,7 +78,7 @@ namespace ModelProcessor.Tasks.CallPluginTask
                     // A clone is stored so that later edits do not change the template inside the
                     // list entry. Picking the same list item again therefore yields a separate
                     // copy.
-                    var tx = new PluginCallTemplateVM((PluginCallTemplateDM)tm.DataModel.Clone());
+                    var tx = new PluginCallTemplateVM(tm.DataModel.Clone());
                     Template = tx;
                 }
 
