@@ -94,7 +94,7 @@ public sealed class SQLite : AbsReportFormat, IDisposable
     /// constraint still holds, e.g. no parameter of the same name in it yet. Otherwise it inserts a
     /// new entry. Throws when not connected or when the insert fails.
     /// </summary>
-    private (int sessionId, int entryId) EntryFor(
+    private (int reportedDataId, int entryId) EntryFor(
         ReportEntry entry,
         int sessionId,
         int taskId,
@@ -141,9 +141,8 @@ public sealed class SQLite : AbsReportFormat, IDisposable
 
         if (newIds is not null)
         {
-            var result = (sessionId: newIds.Value.sessionId, entryId: newIds.Value.entryId);
-            latestEntryId = result.sessionId;
-            return result;
+            latestEntryId = newIds.Value.reportedDataId;
+            return newIds.Value;
         }
 
         throw new Exception("Could not create report entry!");

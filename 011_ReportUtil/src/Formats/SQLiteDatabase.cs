@@ -179,7 +179,7 @@ public sealed class SQLiteDatabase : IDisposable
         throw new Exception($"Got malformed Model ID: {result} for model {entry.ModelFile}");
     }
 
-    public (int sessionId, int entryId)? GetExistingReportEntry(ReportEntry.Kind kind, int latestEntryId, int sessionId, int taskId, int modelId)
+    public (int reportedDataId, int entryId)? GetExistingReportEntry(ReportEntry.Kind kind, int latestEntryId, int sessionId, int taskId, int modelId)
     {
         using var command = commands.GetGeneralReportEntryCommand(latestEntryId, sessionId, modelId, taskId, kind);
         using var reader = command.ExecuteReader(CommandBehavior.SingleRow);
@@ -189,7 +189,7 @@ public sealed class SQLiteDatabase : IDisposable
         return reader.Read() ? (reader.GetInt32(0), reader.GetInt32(1)) : null;
     }
 
-    public (int sessionId, int entryId)? InsertNewEntry(ReportEntry.Kind kind, int sessionId, int taskId, int modelId)
+    public (int reportedDataId, int entryId)? InsertNewEntry(ReportEntry.Kind kind, int sessionId, int taskId, int modelId)
     {
         using var command = commands.InsertNewEntryCommand(kind, sessionId, modelId, taskId);
         using var reader = command.ExecuteReader(CommandBehavior.SingleRow);
