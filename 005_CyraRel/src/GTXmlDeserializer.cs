@@ -357,11 +357,11 @@ namespace CyraRel
                 throw new NotSupportedException("Could not instantiate " + gtDeserializerType);
             }
 
-            MethodInfo loadAssembyMethod = gtDeserializerObj.GetType().GetMethod("LoadAssembly", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { typeof(Assembly) }, null);
+            MethodInfo loadAssemblyMethod = gtDeserializerObj.GetType().GetMethod("LoadAssembly", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { typeof(Assembly) }, null);
 
             // The nested deserializer loads the assembly that declares the field type, which may
             // differ from this instance's assembly.
-            loadAssembyMethod.Invoke(gtDeserializerObj, new object?[] { Assembly.GetAssembly(type) });
+            loadAssemblyMethod.Invoke(gtDeserializerObj, new object?[] { Assembly.GetAssembly(type) });
 
             MethodInfo readObjectMethod = gtDeserializerObj.GetType().GetMethod("ReadObject", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { typeof(XmlReader) }, null);
 

@@ -51,9 +51,9 @@ namespace ModelProcessor.Notification
             // Blocks the calling thread until the callback has run on the dispatcher thread.
             dispatcher?.Invoke(callback, priority, token);
         }
-        public void BeginInvoking(Action callback, DispatcherPriority priortiy, System.Threading.CancellationToken token)
+        public void BeginInvoking(Action callback, DispatcherPriority priority, System.Threading.CancellationToken token)
         {
-            dispatcher?.BeginInvoke(callback, priortiy);
+            dispatcher?.BeginInvoke(callback, priority);
 
         }
         public void BeginInvoke(Action callback, DispatcherPriority priority)

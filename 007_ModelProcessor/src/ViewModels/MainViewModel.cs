@@ -408,7 +408,7 @@ public class MainViewModel : ModelBase, IDataManagerConnection,
         };
         TaskPage = new TaskPageVM(_mpzRoot, Settings, StatusBarVM, _dispatcher, RunPage, TaskPageUndoContainer,
             _dataManager);
-        ProjectPage = new ProjectPageVM(_mpzRoot, this, Settings, _statusBarVM, _dispatcher, ProejctPageUndoContainer,
+        ProjectPage = new ProjectPageVM(_mpzRoot, this, Settings, _statusBarVM, _dispatcher, ProjectPageUndoContainer,
             _dataManager);
         FiltersPage = new FiltersPageVM(_mpzRoot, Settings, StatusBarVM, FiltersPageUndoContainer, _dispatcher,
             _dataManager);
@@ -423,7 +423,7 @@ public class MainViewModel : ModelBase, IDataManagerConnection,
         // The undo containers are long-lived properties, so each rebuild attaches OnUndoAdd again.
         // OnUndoAdd only sets a flag, so repeated delivery changes nothing further.
         TaskPageUndoContainer.UndoEntryAdded += OnUndoAdd;
-        ProejctPageUndoContainer.UndoEntryAdded += OnUndoAdd;
+        ProjectPageUndoContainer.UndoEntryAdded += OnUndoAdd;
         FiltersPageUndoContainer.UndoEntryAdded += OnUndoAdd;
         BatchPageUndoContainer.UndoEntryAdded += OnUndoAdd;
 
@@ -452,7 +452,7 @@ public class MainViewModel : ModelBase, IDataManagerConnection,
     private UndoRedoContainer FiltersPageUndoContainer { get; } =
         new("FiltersPageUndoContainer");
 
-    private UndoRedoContainer ProejctPageUndoContainer { get; } =
+    private UndoRedoContainer ProjectPageUndoContainer { get; } =
         new("ProjectPageUndoContainer");
 
     public bool HasUnsavedChanges { get; set; }
@@ -590,7 +590,7 @@ public class MainViewModel : ModelBase, IDataManagerConnection,
         TaskPageUndoContainer.ClearContainer();
         BatchPageUndoContainer.ClearContainer();
         FiltersPageUndoContainer.ClearContainer();
-        ProejctPageUndoContainer.ClearContainer();
+        ProjectPageUndoContainer.ClearContainer();
     }
 
     public void Save(string? file = null, bool isAppClosing = false)
