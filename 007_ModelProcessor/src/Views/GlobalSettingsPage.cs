@@ -33,7 +33,7 @@ public partial class GlobalSettingsPage : UserControl
         ((AbsPageVM)DataContext).UpdateSelectedSettingsNode(treeViewSettingsItem);
     }
 
-    private void TODO_Deutsch_RemoveMe(object sender, RoutedEventArgs e)
+    private void GermanButtonClick(object sender, RoutedEventArgs e)
     {
         MainViewModel.ChangeLang("de");
         // The message is sent only after ChangeLang returns, so listeners act once the language
@@ -41,18 +41,18 @@ public partial class GlobalSettingsPage : UserControl
         WeakReferenceMessenger.Default.Send(new GTLangChangedMessage());
     }
 
-    private void TODO_English_RemoveMe(object sender, RoutedEventArgs e)
+    private void EnglishButtonClick(object sender, RoutedEventArgs e)
     {
         MainViewModel.ChangeLang("en");
         WeakReferenceMessenger.Default.Send(new GTLangChangedMessage());
     }
-    private void TODO_Dark_RemoveMe(object sender, RoutedEventArgs e)
+    private void DarkThemeButtonClick(object sender, RoutedEventArgs e)
     {
         // Unlike the language handlers, theme changes send no message.
         MainViewModel.ChangeTheme("DarkTheme");
     }
 
-    private void TODO_Light_RemoveMe(object sender, RoutedEventArgs e)
+    private void LightThemeButtonClick(object sender, RoutedEventArgs e)
     {
         MainViewModel.ChangeTheme("LightTheme");
     }
