@@ -56,9 +56,6 @@ namespace ModelProcessor.Tasks.ModelViews.ViewSetter
             get { return _dataModel.Name; }
             set
             {
-                // The current Name is first kept as the old value, so SetDmProperty compares
-                // against and records the current Name.
-                _oldRegexValue = _dataModel.Name;
                 SetDmProperty<RegexValue>((val) => { _dataModel.Name = val; },
                                             _dataModel.Name, value, nameof(NameName));
                 // The stored value becomes the old value for the next set.
