@@ -492,6 +492,16 @@ namespace ModelProcessor.ViewModels
                     _dispatcher.Invoke(() => _clipboardService.AddPathToClipboard(path));
                     return;
                 }
+                // A file node is copied as the file itself, so a cut does not lose it.
+                if (selectedNode is MPZFileVM fileVM)
+                {
+                    Name = fileVM.FileName;
+                    ClipboardFileHandler.ClearDirectory(_pathToClipboardDir);
+                    string path = Path.Combine(_pathToClipboardDir, Name);
+                    File.Copy(_dataManagerConnection.ResolveRelativePath(fileVM.RelativePath), path);
+                    _dispatcher.Invoke(() => _clipboardService.AddPathToClipboard(path));
+                    return;
+                }
             }
         }
 

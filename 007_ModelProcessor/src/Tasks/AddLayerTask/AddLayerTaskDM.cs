@@ -37,9 +37,9 @@ public sealed class AddLayerTaskDM : AbsTaskDM, IEquatable<AddLayerTaskDM>, IDee
    {
       var data = (AddLayerTaskDM)instance;
       base.CloneFrom(data);
-      // A new collection is built so later adds or removes on either task don't affect the other,
-      // but the RegexValue items themselves are shared, not cloned.
-      Names = new ObservableCollection<RegexValue>(from n in data.Names select n);
+      // A new collection of cloned RegexValue items, so later edits on either task don't affect
+      // the other.
+      Names = new ObservableCollection<RegexValue>(from n in data.Names select n.Clone());
       RegenAndRemove = data.RegenAndRemove;
       TemplateFile = data.TemplateFile;
    }
