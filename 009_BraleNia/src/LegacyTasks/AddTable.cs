@@ -24,8 +24,8 @@ namespace BraleNia.LegacyTasks
         {
             ModelProcessor.Tasks.AddTableTask.AddTableTaskDM dm = new()
             {
-                // @tablepath and @tablename — concatenate to get full TableFile path
-                TableFile = ConsumeStringAttribute(taskNode, "tablepath") + ConsumeStringAttribute(taskNode, "tablename"),
+                // @tablepath and @tablename — joined with a separator to get full TableFile path
+                TableFile = Path.Join(ConsumeStringAttribute(taskNode, "tablepath"), ConsumeStringAttribute(taskNode, "tablename")),
             };
 
             // @fn_{i}, @sheet_{i}, @posx_{i}, @posy_{i} — loop up to 200 entries

@@ -25,10 +25,10 @@ namespace BraleNia.LegacyTasks
                 // @view — Name
                 Name = ConsumeStringAttribute(taskNode, "view") ?? "",
             };
-            // @type2 — SimpRepType enum.
+            // @type2 — SimpRepType enum; values 7 and 8 map crosswise.
             int type2 = ConsumeIntAttribute(taskNode, "type2") ?? 7;
-            // The legacy integers map onto the enum by position; an absent type2 defaults to 7
-            // (DefaultEnvelope), while any value outside 0 to 8 gives Reverse.
+            // The legacy integers 0 to 6 map onto the enum by position; an absent type2 defaults
+            // to 7 (None), while any value outside 0 to 8 gives Reverse.
             dm.Type = type2 switch
             {
                 0 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.Reverse,
@@ -38,8 +38,8 @@ namespace BraleNia.LegacyTasks
                 4 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.Geometric,
                 5 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.Graphics,
                 6 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.Symbolic,
-                7 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.DefaultEnvelope,
-                8 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.None,
+                7 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.None,
+                8 => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.DefaultEnvelope,
                 _ => ModelProcessor.Tasks.CreateSimpRepTask.SimpRepType.Reverse
             };
             return new ModelProcessor.Tasks.CreateSimpRepTask.CreateSimpRepTaskVM(dm);

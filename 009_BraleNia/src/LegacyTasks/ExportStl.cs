@@ -12,8 +12,8 @@ namespace BraleNia.LegacyTasks
     internal sealed class ExportStl : AbsLegacyTask
     {
         /// <summary>
-        /// Maps "exportStl". The "ascii" code is inverted: 1, or a missing attribute, gives BINARY
-        /// and any other integer gives ASCII.
+        /// Maps "exportStl". An "ascii" code of 1 gives ASCII; any other integer, or a missing
+        /// attribute, gives Binary.
         /// </summary>
         protected override AbsTaskNodeVM ConvertTask(XmlElement taskNode, AbsTaskGroupVM? newParent, MPZTaskListRootVM newTaskList,
                                                     TaskListConverter.Scope scope, TaskParams taskParameters, IChildrenConverter childrenConverter)
@@ -27,11 +27,11 @@ namespace BraleNia.LegacyTasks
                 IsOverwriteActive = false,
                 IsExportToModelDirectoryActive = ConsumeBoolAttribute(taskNode, "folderFromModel") ?? false,
                 ExportProfile = ConsumeStringAttribute(taskNode, "config") ?? "",
-                OutputMode = (ConsumeIntAttribute(taskNode, "ascii") ?? 1) == 1
-                    ? ModelProcessor.Tasks.ExportSTLTask.STLOutputMode.Binary
-                    : ModelProcessor.Tasks.ExportSTLTask.STLOutputMode.ASCII,
+                OutputMode = (ConsumeIntAttribute(taskNode, "ascii") ?? 0) == 1
+                    ? ModelProcessor.Tasks.ExportSTLTask.STLOutputMode.ASCII
+                    : ModelProcessor.Tasks.ExportSTLTask.STLOutputMode.Binary,
             };
-            // With the sample value ascii="0", the converted task is written as ASCII.
+            // With the sample value ascii="0", the converted task is written as Binary.
             return new ExportSTLTaskVM(newTaskMock);
         }
     }

@@ -9,7 +9,8 @@ using ModelProcessor.Tasks.TaskGroup;
 
 /// <summary>
 /// Maps a legacy "setUnits" entry; an unrecognised unit name in any custom length, mass, force,
-/// time or temperature attribute aborts the conversion with an exception.
+/// time or temperature attribute aborts the conversion with an exception. A missing name gives
+/// the unit's default.
 /// </summary>
 [LegacyTask("setUnits")]
 sealed class SetUnits: AbsLegacyTask
@@ -44,6 +45,7 @@ sealed class SetUnits: AbsLegacyTask
                 (_, "micron") => LengthKind.MICRON,
                 (_, "mil") => LengthKind.MIL,
                 (_, "mm") => LengthKind.MM,
+                (_, "") => default,
                 (_, var length) => throw new InvalidConvertedEnumValueException("jcn2", length, typeof(LengthKind)),
             },
             CustomMass = (ConsumeIntAttribute(taskNode, "jc3"), ConsumeStringAttribute(taskNode, "jcn3") ?? "") switch
@@ -56,6 +58,7 @@ sealed class SetUnits: AbsLegacyTask
                 (_, "slug") => MassKind.SLUG,
                 (_, "ton-m") => MassKind.TONM,
                 (_, "tonne") => MassKind.TONNE,
+                (_, "") => default,
                 (_, var mass) => throw new InvalidConvertedEnumValueException("jcn3", mass, typeof(MassKind)),
             },
             CustomForce = (ConsumeIntAttribute(taskNode, "jc4"), ConsumeStringAttribute(taskNode, "jcn6") ?? "") switch
@@ -68,6 +71,7 @@ sealed class SetUnits: AbsLegacyTask
                 (_, "N") => ForceKind.N,
                 (_, "ounce-f") => ForceKind.OUNCEF,
                 (_, "ton") => ForceKind.TON,
+                (_, "") => default,
                 (_, var force) => throw new InvalidConvertedEnumValueException("jcn6", force, typeof(ForceKind)),
             },
             CustomTime = (ConsumeIntAttribute(taskNode, "jc5"), ConsumeStringAttribute(taskNode, "jcn4") ?? "") switch
@@ -79,6 +83,7 @@ sealed class SetUnits: AbsLegacyTask
                 (_, "msec") => TimeKind.MSEC,
                 (_, "sec") => TimeKind.SEC,
                 (_, "week") => TimeKind.WEEK,
+                (_, "") => default,
                 (_, var time) => throw new InvalidConvertedEnumValueException("jcn4", time, typeof(TimeKind)),
             },
             CustomTemp = (ConsumeIntAttribute(taskNode, "jc6"), ConsumeStringAttribute(taskNode, "jcn5") ?? "") switch
@@ -87,6 +92,7 @@ sealed class SetUnits: AbsLegacyTask
                 (_, "F") => TempKind.F,
                 (_, "K") => TempKind.K,
                 (_, "R") => TempKind.R,
+                (_, "") => default,
                 (_, var temp) => throw new InvalidConvertedEnumValueException("jcn5", temp, typeof(TempKind)),
             },
             Conversion = (ConsumeIntAttribute(taskNode, "conversion") ?? 1) == 1
