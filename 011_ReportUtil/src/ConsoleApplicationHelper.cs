@@ -38,6 +38,11 @@ internal static class ConsoleApplicationHelper
     }
 
     /// <summary>
+    /// The window only holds the icon's handle, so the icon is kept alive for the whole process.
+    /// </summary>
+    private static System.Drawing.Icon? ConsoleIcon;
+
+    /// <summary>
     /// Returns without effect on non-Windows platforms; on Windows a missing resource throws
     /// NotSupportedException, which Main turns into exit code -4.
     /// </summary>
@@ -49,9 +54,7 @@ internal static class ConsoleApplicationHelper
         // load embedded icon
         var assembly = typeof(ConsoleApplicationHelper).GetTypeInfo().Assembly;
         var rsc = assembly.GetManifestResourceStream(resourceKey) ?? throw new NotSupportedException($"Resource not found: {resourceKey} - Please build the project in ReleaseStandalone mode");
-        // The Icon is disposed once the messages are sent, so the window must not rely on the
-        // handle afterwards.
-        using var icon = new System.Drawing.Icon(rsc);
+        var icon = ConsoleIcon = new System.Drawing.Icon(rsc);
         SetWindowIcon(icon);
     }
 

@@ -39,12 +39,17 @@ internal static class ConsoleApplicationHelper
         _ = SendMessage(handle, WM_SETICON, ICON_BIG, icon.Handle);
     }
 
+    /// <summary>
+    /// The window only holds the icon's handle, so the icon is kept alive for the whole process.
+    /// </summary>
+    private static Icon? ConsoleIcon;
+
     public static void SetConsoleIcon(string resourceKey)
     {
         // Only Windows has the window messages used here; elsewhere this does nothing.
         if (Environment.OSVersion.Platform == PlatformID.Win32NT)
         {
-            using Icon icon = new(typeof(ConsoleApplicationHelper).GetTypeInfo().Assembly.GetManifestResourceStream(resourceKey) ?? throw new NotSupportedException("Resource not found: " + resourceKey + " - Please build the project in ReleaseStandalone mode"));
+            Icon icon = ConsoleIcon = new(typeof(ConsoleApplicationHelper).GetTypeInfo().Assembly.GetManifestResourceStream(resourceKey) ?? throw new NotSupportedException("Resource not found: " + resourceKey + " - Please build the project in ReleaseStandalone mode"));
 
             SetWindowIcon(icon);
         }

@@ -35,6 +35,11 @@ namespace ReportUtil
 			SendMessage(consoleWnd, WM_SETICON, ICON_BIG, icon.Handle);
 		}
 		
+		/// <summary>
+		/// The window only holds the icon's handle, so the icon is kept alive for the whole process.
+		/// </summary>
+		private static Icon? ConsoleIcon;
+
 		public static void SetConsoleIcon(string resourceKey)
 		{
 			// The icon is only applied on Windows NT platforms; elsewhere the call does nothing.
@@ -43,7 +48,7 @@ namespace ReportUtil
 				using Stream? stream = typeof(ConsoleApplicationHelper).GetTypeInfo().Assembly.GetManifestResourceStream(resourceKey);
 				if (stream == null)
 					throw new NotSupportedException($"Resource not found: {resourceKey} - Please build the project in ReleaseStandalone mode");
-				using Icon icon = new Icon(stream);
+				Icon icon = ConsoleIcon = new Icon(stream);
 				SetWindowIcon(icon);
 			}
 		}
