@@ -121,7 +121,8 @@ namespace ModelProcessor.Client
             _nlogLogger.Debug($"Starting Client in {(Headless ? "headless" : "concurrent")} mode in Creo ({PathToCreo}) Working Dir {creoWorkingDir}, model file {creoModelFileName}. MPX File: {fullMpzFileName}, XML File: {relativePathToRunXmlFile}");
 
             // The first continuation fires ExecutionFinished whatever the outcome, so listeners
-            // always get a complete-run result even after a fault or cancellation.
+            // always get a complete-run result even after a fault or cancellation; each
+            // continuation then rethrows a fault, so it reaches the task that Run waits on.
             Task myTask = client
                 .StartConsumeServices(genericObject, mdoc, _tokenSource, _dispatcher, resources)
                 .ContinueWith(t =>
@@ -134,8 +135,10 @@ namespace ModelProcessor.Client
                             ExecutedObjectPosition = MPClient_NativeGenObject.Types.ObjectChain.Hybrid,
                             CompleteRun = true
                         });
+                    t.GetAwaiter().GetResult();
                 }).ContinueWith(t =>
                 {
+                    t.GetAwaiter().GetResult();
                     _nlogLogger.Debug("Server Execution finished successfully");
                 })
                 .ContinueWith(t =>
@@ -145,6 +148,7 @@ namespace ModelProcessor.Client
                     _dispatcher.BeginInvoking(() => executedFile.LogTree.Conclude(),
                         System.Windows.Threading.DispatcherPriority.DataBind,
                         _tokenSource.Token);
+                    t.GetAwaiter().GetResult();
                 });
 
             if (!Headless)

@@ -63,14 +63,14 @@ namespace ModelProcessor.Notification
 
         public Task InvokeAsync(Func<Task> asyncCallback)
         {
-            // The returned task completes once the callback has returned its task, not when that
-            // inner task finishes.
-            return dispatcher?.InvokeAsync(asyncCallback).Task ?? Task.CompletedTask;
+            // The returned task completes when the callback's own task finishes, and carries its
+            // exceptions.
+            return dispatcher?.InvokeAsync(asyncCallback).Task.Unwrap() ?? Task.CompletedTask;
         }
 
         public Task InvokeAsync(Func<Task> asyncCallback, DispatcherPriority priority)
         {
-            return dispatcher?.InvokeAsync(asyncCallback, priority).Task ?? Task.CompletedTask;
+            return dispatcher?.InvokeAsync(asyncCallback, priority).Task.Unwrap() ?? Task.CompletedTask;
         }
     }
 }

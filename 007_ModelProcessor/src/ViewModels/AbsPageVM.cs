@@ -467,17 +467,10 @@ public abstract class AbsPageVM : ModelBase
             vm.UndoRedoEntryCreated += obj.OnUndoRedoEntryCreated;
         }
 
-        // This throws after the folder has already been added to the tree, so a missing selection
-        // leaves the new folder in place.
-        if (CurrentSelectedTreeNode is null)
-        {
-            throw new ArgumentException("No item is selected.", nameof(CurrentSelectedTreeNode));
-        }
-
         // The selection switch is kept out of undo history; only the add and the later rename can
-        // create entries.
+        // create entries. With no node selected, the new folder is simply selected.
         UndoContainer.ShouldBeUndoEntryIgnored = true;
-        CurrentSelectedTreeNode.IsSelected = false;
+        CurrentSelectedTreeNode?.IsSelected = false;
         vm.IsSelected = true;
         UndoContainer.ShouldBeUndoEntryIgnored = false;
 

@@ -67,13 +67,12 @@ class MPSaveFileDialog : IMPDialog
         throw new NotImplementedException();
     }
 
-    public string ShowDialog()
+    public string? ShowDialog()
     {
         // Title and filter come from translations; a missing title translation falls back to "".
         CommonDialog dlg = CreateSaveDialog();
-        // A cancelled dialog yields "" here rather than null, unlike the overload that takes a
-        // title and filter.
-        var result = "";
+        // A cancelled dialog yields null, as with the overload that takes a title and filter.
+        string? result = null;
         if (dlg.ShowDialog() == true)
         {
             result = ((SaveFileDialog)dlg).FileName;

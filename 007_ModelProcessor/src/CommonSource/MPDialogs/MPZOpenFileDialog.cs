@@ -66,12 +66,11 @@ namespace ModelProcessor.CommonSource.MPDialogs
         }
 
 
-        public string ShowDialog()
+        public string? ShowDialog()
         {
             CommonDialog dlg = CreateOpenFileDialog();
 
-            // Unlike the other overloads, cancel throws OperationCanceledException instead of
-            // returning null, so callers must catch it.
+            // As with the other overloads, cancel returns null.
             if (dlg.ShowDialog() == true)
             {
                 var path = ((OpenFileDialog)dlg).FileName;
@@ -90,7 +89,7 @@ namespace ModelProcessor.CommonSource.MPDialogs
             }
             else
             {
-                throw new OperationCanceledException("Something went wrong while trying to open the file.\nIt seems the import file has been canceled.\n");
+                return null;
             }
         }
 

@@ -27,10 +27,21 @@ public sealed class DeleteFamilyTableInstanceTaskDM : AbsTaskDM, IDeepCopyable<D
 		new(CreoModelKindExtensions.AllCreoModelKinds().Select(v => new CreoModelTypes(v)));
 
 	/// <summary>
-	/// Gets the collection of instances associated with the current family table.
+	/// Gets the collection of instances associated with the current family table. Patterns read
+	/// from a task saved in the legacy format move into it on first access.
 	/// </summary>
 	[field: GTXmlField("InstanceNames")]
-	public ObservableCollection<RegexValue> Instances { get; set; } = [];
+	public ObservableCollection<RegexValue> Instances
+	{
+		get
+		{
+			foreach (var legacy in _legacyInstances)
+				field.Add(legacy.Name);
+			_legacyInstances.Clear();
+			return field;
+		}
+		set;
+	} = [];
 
 	/// <summary>
 	/// Gets or sets the legacy list of family table instances to delete. This property is
@@ -87,7 +98,7 @@ public sealed class DeleteFamilyTableInstanceTaskDM : AbsTaskDM, IDeepCopyable<D
 		}
 
 		// Only Instances counts here, compared in order. The legacy list is neither copied nor
-		// compared.
+		// compared, as reading Instances has moved it there.
 		return base.Equals(other)
 			&& Instances.SequenceEqual(other.Instances);
 	}
@@ -130,6 +141,8 @@ internal sealed class LegacyInstances
 	/// </summary>
 	[GTXmlField("Name")]
 	private RegexValue _name = new();
+
+	internal RegexValue Name => _name;
 
 	/// <summary>
 	/// Initializes a new instance of the <see cref="LegacyInstances" /> class.
