@@ -1534,8 +1534,12 @@ public class MainViewModel : ModelBase, IDataManagerConnection,
 
         try
         {
-            // A cancelled dialog arrives as OperationCanceledException and ends without a message.
+            // A cancelled dialog returns null and ends without a message.
             var fileName = dialog.ShowDialog(defaultName, filter);
+            if (fileName is null)
+            {
+                return;
+            }
             _dataManager.WriteLogFileAsText(fileName, logLines);
         }
         catch (OperationCanceledException)
